@@ -61,7 +61,7 @@ namespace CFormatDonnees
         {
             _date = date;
 
-            if (Options.typeDonnee == Options.TypeDonnee.Altitude)
+            if (Options.typeDonnee == Options.type_donnee.altitude)
                 _altitude = val;
             else
                 _deplacement = val;
@@ -85,7 +85,7 @@ namespace CFormatDonnees
             _temps = 0;
             _deplacement = 0;
             _altitude = 0;
-            if (Options.typeDonnee == Options.TypeDonnee.Altitude)
+            if (Options.typeDonnee == Options.type_donnee.altitude)
             {
                 _altitude = val;
             }
@@ -103,7 +103,7 @@ namespace CFormatDonnees
             _temps = tps;
             _deplacement = 0;
             _altitude = 0;
-            if (Options.typeDonnee == Options.TypeDonnee.Altitude)
+            if (Options.typeDonnee == Options.type_donnee.altitude)
             {
                 _altitude = val;
             }
@@ -117,7 +117,7 @@ namespace CFormatDonnees
         public bool isSameTps(Valeur val)
         {
             bool m = false;
-            if (Options.typeTemps == Options.TypeTemps.Date)
+            if (Options.typeTemps == Options.type_temps.ParDate)
             {
                 m = _date.CompareTo(val._date) == 0;
             }

@@ -1,0 +1,4 @@
+namespace CMetier
+{
+    public enum cleActivation { manquante, incorrecte, ok }
+}
