@@ -672,7 +672,7 @@ namespace CFormatDonnees
                 {
                     double Temps0 = this.getTempsDays(Vactives[i].Key);
                     double Temps1 = this.getTempsDays(Vactives[i + 1].Key);
-                    if (tpsdays >= Temps0 && tpsdays < Temps1)
+                    if (tpsdays >= Temps0 && tpsdays <= Temps1)
                     {
                         double Depl0 = this.getDeplacement(Vactives[i].Key);
                         double Depl1 = this.getDeplacement(Vactives[i + 1].Key);
