@@ -1,0 +1,7 @@
+using Xunit;
+
+namespace GeoDepl.Tests
+{
+    [CollectionDefinition("Options", DisableParallelization = true)]
+    public class OptionsCollection { }
+}
