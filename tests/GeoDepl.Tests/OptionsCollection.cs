@@ -1,0 +1,9 @@
+using Xunit;
+
+namespace GeoDepl.Tests
+{
+    [CollectionDefinition("Options", DisableParallelization = true)]
+    public class OptionsCollection
+    {
+    }
+}
