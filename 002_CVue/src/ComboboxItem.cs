@@ -1,6 +1,5 @@
 using CDonnees;
-using CTraitement;
-using ProtectionHL;
+using ProtectionHLname;
 using System;
 using System.Windows.Forms;
 

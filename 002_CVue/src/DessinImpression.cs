@@ -186,7 +186,7 @@ namespace CVue
         }
 
         // dessine le graphique
-        public void dessineGraphique(Graphics graphics, DataVisualization::Charting.Chart Chart, DecimalPoint ptHautGauche, Palette typePalette, bool xNumerique)
+        public void dessineGraphique(Graphics graphics, DataVisualization::Charting.Chart Chart, DecimalPoint ptHautGauche, Palette typePalette = Palette.BrightPastel, bool xNumerique = false)
         {
             // contour
             dessineContourGraphique(graphics, ptHautGauche);

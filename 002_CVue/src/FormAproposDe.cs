@@ -41,22 +41,22 @@ namespace CVue
             {
                 this.lblVersion.Text = "version du " + this.pub.introGeoDeplDate;
             }
-            // Locals start empty or as HL_LIMITED so that a failed query still leaves usable
+            // Locals start empty or as TRIAL_EVAL so that a failed query still leaves usable
             // values for the labels below.
             string infosDates = "";
             string infosNumSerie = "";
-            TYPE_LICENCE infosTypeLicence = TYPE_LICENCE.HL_LIMITED;
+            TYPE_LICENCE infosTypeLicence = TYPE_LICENCE.TRIAL_EVAL;
             string infosCodesLicences = "";
             string infosNom = "";
             // Must run before GetNom, which receives the licence codes string this call fills. On
             // failure infosDates keeps whatever the call left in it, so an evaluation label may
             // end with an empty date.
-            if (!CGlobalVar.GeodeplHl.GetKeyAndFeatureInfo(ref infosNumSerie, ref infosTypeLicence, ref infosDates, ref infosCodesLicences))
+            if (!CGlobalVar.GeodeplHl.GetKeyAndFeatureInfo(out infosNumSerie, out infosTypeLicence, out infosDates, out infosCodesLicences))
             {
                 infosNumSerie = "unknown";
-                infosTypeLicence = TYPE_LICENCE.HL_LIMITED;
+                infosTypeLicence = TYPE_LICENCE.TRIAL_EVAL;
             }
-            if (!CGlobalVar.GeodeplHl.GetNom(ref infosNom, ref infosCodesLicences))
+            if (!CGlobalVar.GeodeplHl.GetNom(out infosNom, out infosCodesLicences))
             {
                 infosNom = "unknown";
             }
@@ -65,27 +65,27 @@ namespace CVue
             // the label with its designer text.
             switch (infosTypeLicence)
             {
-                case TYPE_LICENCE.HL_LIMITED:
+                case TYPE_LICENCE.TRIAL_EVAL:
                     this.lblTypeLicence.Text = "Evaluation valable jusqu'au " + infosDates;
                     break;
 
-                case TYPE_LICENCE.HL_TIME:
+                case TYPE_LICENCE.TRIAL:
                     this.lblTypeLicence.Text = "Licence temporaire valable jusqu'au " + infosDates;
                     break;
 
-                case TYPE_LICENCE.HL_MONOPOSTE:
+                case TYPE_LICENCE.PERPETUAL_SINGLE:
                     this.lblTypeLicence.Text = "Licence perpétuelle monoposte";
                     break;
 
-                case TYPE_LICENCE.HL_RESEAU:
+                case TYPE_LICENCE.PERPETUAL_NET:
                     this.lblTypeLicence.Text = "Licence perpétuelle réseau";
                     break;
 
-                case TYPE_LICENCE.HL_NB_EXEC:
+                case TYPE_LICENCE.EXECUTIONS:
                     this.lblTypeLicence.Text = "Licence limitée en nombre d'exécutions";
                     break;
 
-                case TYPE_LICENCE.HL_DATE_LIMITEE:
+                case TYPE_LICENCE.EXPIRATION_DATE:
                     this.lblTypeLicence.Text = "Licence limitée jusqu’à une date";
                     break;
             }

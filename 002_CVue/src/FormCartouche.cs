@@ -9,7 +9,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using static GeoDepl;
+using static CVue.GeoDepl;
 
 namespace CVue
 {

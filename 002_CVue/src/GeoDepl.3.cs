@@ -10,7 +10,6 @@ using CMetier;
 using System.Runtime.InteropServices;
 namespace CVue
 {
-    [Guid("F0C61928-6AD4-4C4A-AE14-CE3FD711CF6C")]
     public partial class GeoDepl : Form
     {
         #region checkListBox
@@ -137,7 +136,7 @@ namespace CVue
                     pointsDisponibles.Clear();
                     chkPointsDisponibles.Items.Clear();
                     this.enregistrer();
-                    this.traitement.nouveauProjet();
+                    traitement.nouveauProjet();
                     this.premierEnregistrement = true;
                     this.nouveau(true);
                 }
@@ -145,14 +144,14 @@ namespace CVue
                 {
                     pointsDisponibles.Clear();
                     chkPointsDisponibles.Items.Clear();
-                    this.traitement.nouveauProjet();
+                    traitement.nouveauProjet();
                     this.premierEnregistrement = true;
                     this.nouveau(true);
                 }
             }
             else
             {
-                this.traitement.nouveauProjet();
+                traitement.nouveauProjet();
                 this.premierEnregistrement = true;
                 this.nouveau(true);
             }
@@ -186,7 +185,7 @@ namespace CVue
             {
                 try
                 {
-                    this.traitement.SupprimeValeur(tmpPoint, this.ligneAsupprimer.Tag.ToString());
+                    traitement.SupprimeValeur(tmpPoint, this.ligneAsupprimer.Tag.ToString());
                     if (traitement.Donnees.Ensemble.Points.ContainsKey(this.pOldNom))
                     {
                         if (traitement.Donnees.Ensemble.Points[this.pOldNom].Valeurs.Count == 0)
@@ -370,7 +369,7 @@ namespace CVue
         private void importerExcel(bool ajouter)
         {
             string strError = "";
-            if (CGlobalVar.GeodeplHl.Verify(ref strError))
+            if (CGlobalVar.GeodeplHl.Verify(out strError))
             {
                 FormImportExcel f = new FormImportExcel(ajouter);
                 f.ShowDialog();
@@ -600,7 +599,7 @@ namespace CVue
                                 DataGridViewRow rowTmp = dgdvwDonnees.Rows[i];
                                 switch (tmpType)
                                 {
-                                    case Options.type_temps.TEMPS_DATE:
+                                    case Options.type_temps.ParDate:
                                         // Si on a la bonne cellule et le bon numéro de point
                                         if ((Convert.ToDateTime(rowTmp.Cells[2].Value)).ToOADate() == dateTest &&
                                             (string)rowTmp.Cells[1].Value == repere)
@@ -662,7 +661,7 @@ namespace CVue
                                 DataGridViewRow rowTmp = dgdvwDonnees.Rows[i];
                                 switch (tmpType)
                                 {
-                                    case Options.type_temps.TEMPS_DATE:
+                                    case Options.type_temps.ParDate:
                                         // Si on a la bonne cellule et le bon numéro de point
                                         if ((Convert.ToDateTime(rowTmp.Cells[2].Value)).ToOADate() == dateTest &&
                                             (string)rowTmp.Cells[1].Value == repere)
@@ -710,7 +709,7 @@ namespace CVue
             FormCartouche fc = new FormCartouche();
             fc.ShowDialog();
             // actualise le titre de la fenêtre
-            string[] t = this.traitement.getFilename().Split('\\');
+            string[] t = traitement.getFilename().Split('\\');
             t = t[t.Length - 1].Split('.');
             this.Text = "GeoDepl - " + t[0] + " - " + traitement.getTitreCartouche();
         }
@@ -734,7 +733,7 @@ namespace CVue
                 this.Cursor = Cursors.WaitCursor;
                 //Ajoute les options de DGM à l'instance de l'objet TraitementDonnees qui s'occupera d'enregistrer
                 enregistrerOptions();
-                this.traitement.enregistrerProjet(Application.ProductVersion);
+                traitement.enregistrerProjet(Application.ProductVersion);
                 this.Cursor = Cursors.Default;
             }
         }
@@ -750,7 +749,7 @@ namespace CVue
             fseDialog.Filter = "Fichier GeoTassement (*.gts)|*.gts";
             fseDialog.FilterIndex = 2;
             fseDialog.Title = "Enregistrer sous";
-            fseDialog.FileName = this.traitement.getTitreCartouche();
+            fseDialog.FileName = traitement.getTitreCartouche();
             DialogResult frmRslt = fseDialog.ShowDialog();
 
             if (frmRslt == DialogResult.OK && fseDialog.FileName != "")
@@ -758,7 +757,7 @@ namespace CVue
                 this.Cursor = Cursors.WaitCursor;
                 //Ajoute les options de DGM à l'instance de l'objet TraitementDonnees qui s'occupera d'enregistrer
                 enregistrerOptions();
-                this.traitement.enregistrerProjet(fseDialog.FileName, Application.ProductVersion);
+                traitement.enregistrerProjet(fseDialog.FileName, Application.ProductVersion);
                 this.Cursor = Cursors.Default;
                 return frmRslt;
             }
@@ -804,7 +803,7 @@ namespace CVue
         private void ouvrir()
         {
             string strError = "";
-            if (CGlobalVar.GeodeplHl.Verify(ref strError))
+            if (CGlobalVar.GeodeplHl.Verify(out strError))
             {
                 this.tabEnsemble.SelectedTab = tabDonnees;
                 this.nouveau(false);
@@ -825,7 +824,7 @@ namespace CVue
                         {
                             seloectedFile = fseDialog.FileName;
                             myStream.Close();
-                            this.traitement.ouvrirProjet(seloectedFile, Application.ProductVersion);
+                            traitement.ouvrirProjet(seloectedFile, Application.ProductVersion);
                         }
                     }
                 }
@@ -871,7 +870,7 @@ namespace CVue
             RemplirDataGridView();
             remplirListBox();
             // Met à jour le titre du formulaire
-            string[] t = this.traitement.getFilename().Split('\\');
+            string[] t = traitement.getFilename().Split('\\');
             t = t[t.Length - 1].Split('.');
             this.Text = "GeoDepl - " + t[0] + " - " + traitement.getTitreCartouche();
         }

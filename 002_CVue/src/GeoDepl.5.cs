@@ -12,7 +12,6 @@ using System.Resources;
 
 namespace CVue
 {
-    [Guid("F0C61928-6AD4-4C4A-AE14-CE3FD711CF6C")]
     public partial class GeoDepl : Form
     {
         /***************************************************************************************************************/
@@ -27,7 +26,7 @@ namespace CVue
             valCalculeeAsaoka = Convert.ToDouble(0);
 
             string sMaessage = "";
-            if (CGlobalVar.GeodeplHl.Verify(ref sMaessage))
+            if (CGlobalVar.GeodeplHl.Verify(out sMaessage))
             {
                 this.Cursor = Cursors.WaitCursor;
 

@@ -1,8 +1,5 @@
-using Bibliotheque;
-using CAlpha.ClasseSerie;
 using CDonnees;
-using CMesSeries.ClasseExportAsaoka;
-using ProtectionHL;
+using ProtectionHLname;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -12,10 +9,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using LatihaSoft;
-using CMesSeries.ClasseExportAsaoka.ClasseSerieAsaoka;
 using CFormatDonnees;
-using CGeodeplHL;
 using CMetier;
 using Point = System.Drawing.Point;
 
@@ -254,7 +248,7 @@ namespace CVue
         private void majZoom()
         {
             string info = "";
-            if (CGlobalVar.GeodeplHl.Verify(ref info))
+            if (CGlobalVar.GeodeplHl.Verify(out info))
             {
                 foreach (ChartArea ca in graZoomAsaoka.ChartAreas)
                 {
@@ -755,7 +749,7 @@ namespace CVue
 
 
             string info = "";
-            if (!CGlobalVar.GeodeplHl.Verify(ref info))
+            if (!CGlobalVar.GeodeplHl.Verify(out info))
             {
                 MessageBox.Show(info, "Geodepl", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.Visible = false;
@@ -815,8 +809,10 @@ namespace CVue
 
                     DataTable dt = traitement.getResumeRecordon(point, options.isParDate(), taux);
                     dgdvwResumeRecordon.DataSource = dt;
-                    dgdvwResumeRecordon.Columns[2].Visible = CDonnees.Options.typeDonnee == Options.type_donnee.deplacement;
-                    dgdvwResumeRecordon.Columns[0].Visible = CDonnees.Options.typeTemps == Options.type_temps.temps;
+                    // Comme à l'impression (DessinImpression.dessineTitresRecordon) : la colonne 0
+                    // (dates) ne sert qu'en mode date, la colonne 2 (altitudes) qu'en altitudes.
+                    dgdvwResumeRecordon.Columns[2].Visible = CDonnees.Options.typeDonnee == Options.type_donnee.altitude;
+                    dgdvwResumeRecordon.Columns[0].Visible = CDonnees.Options.typeTemps == Options.type_temps.ParDate;
 
                     lblt0.Visible = true;
                     double temp = traitement.Recordont0finalPrimSecondMC(point);

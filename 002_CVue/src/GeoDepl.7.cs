@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
 using CVue.Properties;
-using DataAccessUnit;
 
 namespace CVue
 {
@@ -18,7 +17,7 @@ namespace CVue
         private void majResumeGlobal()
         {
             string error = "";
-            if (CGlobalVar.GeodeplHl.Verify(ref error))
+            if (CGlobalVar.GeodeplHl.Verify(out error))
             {
                 this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
@@ -278,7 +277,7 @@ namespace CVue
         public void imprimer()
         {
             String error = "";
-            if (CGlobalVar.GeodeplHl.Verify(ref error))
+            if (CGlobalVar.GeodeplHl.Verify(out error))
             {
                 tabEnsemble.SelectedIndex = 0;
                 numPage = 1;

@@ -326,7 +326,7 @@ namespace CVue
             dgdvwDonnees.Columns[f].DefaultCellStyle.Format = "d";
             // The date column is visible only in date mode; otherwise elapsed time is entered
             // directly.
-            if (Options.typeTemps == Options.type_temps.type_date)
+            if (Options.typeTemps == Options.type_temps.ParDate)
             {
                 dgdvwDonnees.Columns[f].Visible = true;
             }
@@ -342,7 +342,7 @@ namespace CVue
             dgdvwDonnees.Columns[f].DefaultCellStyle.Format = "G";
             // In date mode the elapsed time is derived from the dates, so the column is read-only
             // and greyed.
-            if (Options.typeTemps == Options.type_temps.type_date)
+            if (Options.typeTemps == Options.type_temps.ParDate)
             {
                 dgdvwDonnees.Columns[f].ReadOnly = true;
                 dgdvwDonnees.Columns[f].DefaultCellStyle.BackColor = Color.LightGray;
@@ -402,7 +402,7 @@ namespace CVue
 
             // Only evaluation and user licences get an end-date message; any other licence type
             // sees the about dialog alone.
-            if (Type == TYPE_LICENCE.TYPE_DEMO)
+            if (Type == TYPE_LICENCE.TRIAL_EVAL)
             {
                 MessageBox.Show(
                    "La version d'évaluation de GEODEPL prendra fin le " + DateFin + ".\nSi vous souhaitez étendre la période d'évaluation, veuillez contacter Editeur Exemple (logiciels@editeur.example)",
@@ -410,7 +410,7 @@ namespace CVue
                    MessageBoxButtons.OK,
                    MessageBoxIcon.Asterisk);
             }
-            else if (Type == TYPE_LICENCE.TYPE_UTILISATEUR)
+            else if (Type == TYPE_LICENCE.TRIAL)
             {
                 MessageBox.Show(
                   "La période d'utilisation de GEODEPL prendra fin le  " + DateFin + ".\nSi vous souhaitez augmenter cette période, veuillez contacter Editeur Exemple (logiciels@editeur.example)",
@@ -439,7 +439,7 @@ namespace CVue
             this.Visible = false;
 
             // Check if usb dongles is plugged
-            if (CGlobalVar.GeodeplHl.GetKeyAndFeatureInfo(ref keyID, ref Type, ref DateFin, ref error) == false)
+            if (CGlobalVar.GeodeplHl.GetKeyAndFeatureInfo(out keyID, out Type, out DateFin, out error) == false)
             {
                 MessageBox.Show(error, "Geodepl", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 exit = true;
@@ -460,7 +460,7 @@ namespace CVue
                 lblUniteTempsRecordon.Text = options.getUniteTemps();
             }
 
-            if (Type == TYPE_LICENCE.TYPE_DEMO)
+            if (Type == TYPE_LICENCE.TRIAL_EVAL)
             {
                 // Each watermark gets its own font size to suit the control it covers.
                 AddLabelEvaluation(graAsaoka, 80f);

@@ -1,25 +1,11 @@
 namespace CVue
 {
-    [System.Runtime.InteropServices.Guid("F0C61928-6AD4-4C4A-AE14-CE3FD711CF6C")]
     public partial class GeoDepl
     {
         /// <summary>
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         #region Windows Form Designer generated code
 

@@ -7,8 +7,6 @@ using CDonnees;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Data;
-using Drawings;
-using MetierDeplacement;
 using CMetier;
 using System.Windows.Forms.DataVisualization.Charting;
 namespace CVue
@@ -70,21 +68,21 @@ namespace CVue
             string idType = null;
             string featureInfo = null;
 
-            if (!CGlobalVar.GeodeplHl.GetKeyAndFeatureInfo(ref sn, ref tl, ref idType, ref featureInfo))
+            if (!CGlobalVar.GeodeplHl.GetKeyAndFeatureInfo(out sn, out tl, out idType, out featureInfo))
             {
                 sn = "unknown";
-                tl = TYPE_LICENCE.E_DH_RT_GEODESIE;
+                tl = TYPE_LICENCE.TRIAL_EVAL;
             }
 
             string nomSoc = null;
-            if (!CGlobalVar.GeodeplHl.GetNom(ref nomSoc, ref featureInfo))
+            if (!CGlobalVar.GeodeplHl.GetNom(out nomSoc, out featureInfo))
             {
                 nomSoc = "unknown";
             }
             dessin.NumSerie = sn;
             dessin.NomSociete = nomSoc;
             dessin.isUniversitaire = CGlobalVar.GeodeplHl.isUniversite;
-            if (tl == TYPE_LICENCE.DUREE_LIMITEE)
+            if (tl == TYPE_LICENCE.TRIAL)
                 dessin.isTrial = true;
             else
                 dessin.isTrial = false;
