@@ -54,17 +54,15 @@ namespace GeoDepl.Tests
         [Fact]
         public void LesDialoguesTrouventLeursRessources()
         {
-            using (new Fenetre(""))
+            Fenetre.traitement = new CMetier.TraitementDonnees();
+            using (var logo = new FormChoixLogoParDefaut())
             {
-                using (var logo = new FormChoixLogoParDefaut())
-                {
-                    Assert.Contains("logo", logo.Controls.Find("txtInformations", true).Single().Text);
-                }
-                using (new OptionsDonnees()) { }
-                using (new FormCartouche()) { }
-                using (new FormOptionsImpression()) { }
-                using (new FormAproposDe()) { }
+                Assert.Contains("logo", logo.Controls.Find("txtInformations", true).Single().Text);
             }
+            using (new OptionsDonnees()) { }
+            using (new FormCartouche()) { }
+            using (new FormOptionsImpression()) { }
+            using (new FormAproposDe()) { }
         }
     }
 }
