@@ -2,7 +2,6 @@ using System.Linq;
 using System.Windows.Forms;
 using CVue;
 using Xunit;
-using Fenetre = CVue.GeoDepl;
 
 namespace GeoDepl.Tests
 {
@@ -12,10 +11,6 @@ namespace GeoDepl.Tests
     [CollectionDefinition("GUI", DisableParallelization = true)]
     public class CollectionGui { }
 
-    /// <summary>
-    /// La fenêtre principale construite comme au lancement, sans passer la vérification de licence
-    /// de GeoDepl_Load (elle n'est ni affichée ni chargée).
-    /// </summary>
     [Collection("GUI")]
     public class GeoDeplFenetreTests
     {
@@ -27,9 +22,9 @@ namespace GeoDepl.Tests
         [Fact]
         public void FenetrePrincipaleAvecSesOngletsEtMenus()
         {
-            using (var fenetre = new Fenetre(""))
+            using (var fenetre = Fenetre.Ouvrir())
             {
-                Assert.NotNull(Fenetre.traitement);
+                Assert.NotNull(CVue.GeoDepl.traitement);
 
                 var onglets = (TabControl)fenetre.Controls.Find("tabEnsemble", true).Single();
                 Assert.Equal(new[] { "Données", "Déplacement", "Asaoka", "ValleLix", "Recordon", "Alpha", "Résumé de Recordon", "Résumé global" },
@@ -54,7 +49,7 @@ namespace GeoDepl.Tests
         [Fact]
         public void LesDialoguesTrouventLeursRessources()
         {
-            Fenetre.traitement = new CMetier.TraitementDonnees();
+            CVue.GeoDepl.traitement = new CMetier.TraitementDonnees();
             using (var logo = new FormChoixLogoParDefaut())
             {
                 Assert.Contains("logo", logo.Controls.Find("txtInformations", true).Single().Text);
