@@ -28,6 +28,23 @@ namespace CVue
             string sMaessage = "";
             if (CGlobalVar.GeodeplHl.Verify(out sMaessage))
             {
+                dessineGraphiquesApresVerification(nomPoint, chVitesse, chAltfTpsEtDeplfTps, chAsaoka, chZoomAsaoka, chRecordon, chValleLix,
+                    ch2ValleLix, chAlpha, chAlphaTous, ref dvalInterAsaoka, ref valCalculeeAsaoka, ref ptpsFiabilite, ref ptFinRecordon);
+            }
+            else
+            {
+                MessageBox.Show(sMaessage, "Geodepl", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// Suite de dessineGraphiques, la licence vérifiée : trace les graphiques du point
+        /// </summary>
+        private void dessineGraphiquesApresVerification(string nomPoint, Chart chVitesse, Chart chAltfTpsEtDeplfTps, Chart chAsaoka, Chart chZoomAsaoka, Chart chRecordon, Chart chValleLix,
+            Chart ch2ValleLix, Chart chAlpha, Chart chAlphaTous, ref double dvalInterAsaoka, ref double valCalculeeAsaoka, ref double ptpsFiabilite, ref object ptFinRecordon)
+        {
+            {
                 this.Cursor = Cursors.WaitCursor;
 
                 traitement.actualisePointsActifs(pointsSelectionnes);
@@ -861,9 +878,11 @@ namespace CVue
                         }
                         else
                         {
+                            // en mode temps, l'axe part du temps 0 (les courbes aussi), non de la première date
+                            min = DateTime.FromOADate(0);
                             if (traitement.getImposeAbscissesRecordon(nomPoint))
                             {
-                                min = traitement.getValMinXRecordon(nomPoint);
+                                min = DateTime.FromOADate(traitement.getValMinXRecordon(nomPoint));
                                 max12 = traitement.getValMaxXRecordon(nomPoint);
                             }
                             else
@@ -911,7 +930,7 @@ namespace CVue
                                 {
                                     var temp = (DateTime)min;
                                     double tempMin12 = temp.ToOADate();
-                                    double tempMax123 = tempMin12 + (double)max12;
+                                    double tempMax123 = (double)max12;
 
                                     area.AxisX.Interval = traitement.ArrondirPourGraph((tempMax123 - tempMin12) / 10);
                                     area.AxisX.Minimum = Math.Floor(tempMin12 / area.AxisX.Interval) * area.AxisX.Interval;
@@ -992,10 +1011,10 @@ namespace CVue
                             traitement.getLigneFiabilite(nomPoint, out ptpsFiabilite);
                             string resultat1 = "Fiable --->";
                             DateTime dateTemp1 = dateMinPoint; // si rien trouvé avalant, on se place à la fourchette de départ
-                            if (tpsFiabilite < interval.Days)
-                                dateTemp1 = dateMinPoint.AddDays(tpsFiabilite);
+                            if (ptpsFiabilite < interval.Days)
+                                dateTemp1 = dateMinPoint.AddDays(ptpsFiabilite);
 
-                            if ((dateTemp1 > dateMinPoint && options.isParDate()) || (options.isParTemps() && tpsFiabilite > ((DateTime)min).ToOADate()))
+                            if ((dateTemp1 > dateMinPoint && options.isParDate()) || (options.isParTemps() && ptpsFiabilite > ((DateTime)min).ToOADate()))
                             {
                                 Series series1 = chRecordon.Series.Add(resultat1);
                                 series1.Color = Color.Teal;
@@ -1004,13 +1023,13 @@ namespace CVue
                                 series1.BorderDashStyle = ChartDashStyle.DashDotDot;
                                 if (options.isParDate())
                                 {
-                                    series1.Points.AddXY(dateMinPoint.AddDays(tpsFiabilite), 0);
-                                    series1.Points.AddXY(dateMinPoint.AddDays(tpsFiabilite), chRecordon.ChartAreas[0].AxisY.Maximum);
+                                    series1.Points.AddXY(dateMinPoint.AddDays(ptpsFiabilite), 0);
+                                    series1.Points.AddXY(dateMinPoint.AddDays(ptpsFiabilite), chRecordon.ChartAreas[0].AxisY.Maximum);
                                 }
                                 else
                                 {
-                                    series1.Points.AddXY(tpsFiabilite, 0);
-                                    series1.Points.AddXY(tpsFiabilite, chRecordon.ChartAreas[0].AxisY.Maximum);
+                                    series1.Points.AddXY(ptpsFiabilite, 0);
+                                    series1.Points.AddXY(ptpsFiabilite, chRecordon.ChartAreas[0].AxisY.Maximum);
                                 }
                                 series1.IsVisibleInLegend = false;
                                 series1.Points[1].Label = resultat1;
@@ -1235,11 +1254,6 @@ namespace CVue
                 }
                 majGraphiquesEnCours = false;
                 this.Cursor = Cursors.Default;
-            }
-            else
-            {
-                MessageBox.Show(sMaessage, "Geodepl", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                Visible = false;
             }
         }
     }

@@ -755,7 +755,14 @@ namespace CVue
                 this.Visible = false;
                 return;
             }
+            majResumeRecordonApresVerification();
+        }
 
+        /// <summary>
+        /// Suite de majResumeRecordon, la licence vérifiée
+        /// </summary>
+        private void majResumeRecordonApresVerification()
+        {
             this.Cursor = Cursors.WaitCursor;
 
             if (cmbChoixPointDepl.SelectedValue != null)
@@ -797,7 +804,7 @@ namespace CVue
 
                     lblDeplEstime.Location = new Point(lblTitreDeplEstime.Location.X + lblTitreDeplEstime.Width + 20,
                         lblDeplEstime.Location.Y);
-                    lblDeplEstime.Text = depl.ToString("G" + options.getNbDecimales().ToString()) + " "
+                    lblDeplEstime.Text = TraitementOptions.ConversionDeplacementInUnit(depl).ToString("G" + options.getNbDecimales().ToString()) + " "
                         + options.getUniteDepl();
 
                     double taux = 0.99;

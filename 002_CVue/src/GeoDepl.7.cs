@@ -19,6 +19,16 @@ namespace CVue
             string error = "";
             if (CGlobalVar.GeodeplHl.Verify(out error))
             {
+                majResumeGlobalApresVerification();
+            }
+        }
+
+        /// <summary>
+        /// Suite de majResumeGlobal, la licence vérifiée
+        /// </summary>
+        private void majResumeGlobalApresVerification()
+        {
+            {
                 this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
                 traitement.actualisePointsActifs(pointsSelectionnes);

@@ -9,12 +9,26 @@ namespace CMetier
 {
     /// <summary>
     /// Réglages d'analyse par point, calculs (Asaoka, Recordon, ValleLix, alpha) et résumés.
-    /// Les temps passés aux calculs sont en jours, les déplacements en mètres.
+    /// Les temps passés aux calculs sont en jours, les déplacements en mètres. Les temps rendus en double
+    /// pour les graphiques sont des abscisses : en jours depuis la première date en mode date (les fenêtres
+    /// les ajoutent à cette date), dans l'unité de temps choisie en mode temps.
     /// </summary>
     public partial class TraitementDonnees
     {
         /// <summary>Point dont les résultats sont dans CalculRecordon (null : à recalculer)</summary>
         private string pointRecordon;
+
+        /// <summary>Abscisse d'un temps en jours : jours en mode date, unité de temps choisie en mode temps</summary>
+        private static double abscisse(double jours)
+        {
+            return parDate() ? jours : jours / coeffTemps();
+        }
+
+        /// <summary>Les clés (temps en jours) d'un dictionnaire rendues en abscisses</summary>
+        private static Dictionary<double, double> abscisses(Dictionary<double, double> parJours)
+        {
+            return parJours.ToDictionary(kv => abscisse(kv.Key), kv => kv.Value);
+        }
 
         #region Réglages par point
 
@@ -59,13 +73,13 @@ namespace CMetier
             }
         }
 
-        /// <summary>Borne de la sélection ValleLix, lue sur l'axe du graphique (date OLE en mode date, jours sinon), gardée en jours</summary>
+        /// <summary>Borne de la sélection ValleLix, lue sur l'axe du graphique (date OLE en mode date, unité choisie sinon), gardée en jours</summary>
         public void setTMinValleLix(string nomPoint, double x) { pt(nomPoint).TMinValleLix = joursAxeValleLix(nomPoint, x); }
         public void setTMaxValleLix(string nomPoint, double x) { pt(nomPoint).TMaxValleLix = joursAxeValleLix(nomPoint, x); }
 
         private double joursAxeValleLix(string nomPoint, double x)
         {
-            return parDate() ? x - getDateMin(nomPoint).ToOADate() : x;
+            return parDate() ? x - getDateMin(nomPoint).ToOADate() : x * coeffTemps();
         }
 
         public bool getImposeAbscissesRecordon(string nomPoint) { return pt(nomPoint).ImposerValXGrapheRecordon; }
@@ -108,16 +122,18 @@ namespace CMetier
             return CalculAsaoka.Asaoka(pt(nomPoint), out dXYAsaoka, out dXYDroiteAsaoka, out dXYBissectrice, out maxNbValsAsaoka, out pasTemps, out valCalculeeAsaoka, out valInterAsaoka);
         }
 
-        /// <summary>ValleLix du point avec le t0 saisi (unité de temps choisie) et sa sélection de points</summary>
+        /// <summary>ValleLix du point avec le t0 saisi (unité de temps choisie) et sa sélection de points ; points et droite par abscisse</summary>
         public void ValleLix(string nomPoint, double t0, double propTassPrim, out Dictionary<double, double> dXYPoints, out Dictionary<double, double> dXYDroite,
             out Dictionary<double, double> dXYEcartNbPts, out double a, out double b, out double r2, out double f, out double p, out double s)
         {
             Point point = pt(nomPoint);
             CalculValleLix.ValleLix(point, t0 * coeffTemps(), propTassPrim, point.isTousPtsValleLix, point.TMinValleLix, point.TMaxValleLix,
                 out dXYPoints, out dXYDroite, out a, out b, out r2, out f, out p, out s, out dXYEcartNbPts);
+            dXYPoints = abscisses(dXYPoints);
+            dXYDroite = abscisses(dXYDroite);
         }
 
-        /// <summary>Alpha du point ; faux si l'épaisseur de sa couche compressible n'est pas renseignée</summary>
+        /// <summary>Alpha du point par abscisse ; faux si l'épaisseur de sa couche compressible n'est pas renseignée</summary>
         public bool Alpha(string nomPoint, out Dictionary<double, double> dXYAlpha)
         {
             dXYAlpha = new Dictionary<double, double>();
@@ -126,13 +142,15 @@ namespace CMetier
                 return false;
             }
             CalculAlpha.Alpha(pt(nomPoint), out dXYAlpha);
+            dXYAlpha = abscisses(dXYAlpha);
             return dXYAlpha.Count > 0;
         }
 
-        /// <summary>Alpha de tous les points actifs dont la couche compressible est renseignée</summary>
+        /// <summary>Alpha (par abscisse) de tous les points actifs dont la couche compressible est renseignée</summary>
         public void Alpha(out Dictionary<string, Dictionary<double, double>> dXYAlphaTous)
         {
             CalculAlpha.Alpha(new Ensemble(donnees.Ensemble.Points.Where(p => p.Value.EpCoucheCompressible != 0).ToDictionary(p => p.Key, p => p.Value)), out dXYAlphaTous);
+            dXYAlphaTous = dXYAlphaTous.ToDictionary(p => p.Key, p => abscisses(p.Value));
         }
 
         /// <summary>Alpha à U = 99 % selon Recordon (C constant)</summary>
@@ -168,7 +186,8 @@ namespace CMetier
             }
         }
 
-        public double Recordont0finalPrimSecondMC(string nomPoint) { calculeRecordon(nomPoint); return CalculRecordon.t0FinalPrimSecMC; }
+        /// <summary>Début du tassement secondaire (abscisse)</summary>
+        public double Recordont0finalPrimSecondMC(string nomPoint) { calculeRecordon(nomPoint); return abscisse(CalculRecordon.t0FinalPrimSecMC); }
         public double RecordonDfinalPrimSecondMC(string nomPoint) { calculeRecordon(nomPoint); return CalculRecordon.DFinalPrimSecMC; }
         public double CaRecordonPrimSecondMC(string nomPoint) { calculeRecordon(nomPoint); return CalculRecordon.CaPrimSecMC; }
         public double RecordonR2finalCOZ(string nomPoint) { calculeRecordon(nomPoint); return CalculRecordon.R2COZ; }
@@ -203,15 +222,18 @@ namespace CMetier
             return Math.Log(CalculRecordon.BFinalCOZ / (1 - u)) / CalculRecordon.CFinalCOZ;
         }
 
-        public double getDeplSelonTemps(string nomPoint, double jours)
+        /// <summary>Déplacement estimé (m) à un temps donné en abscisse (jours en mode date, unité choisie en mode temps)</summary>
+        public double getDeplSelonTemps(string nomPoint, double temps)
         {
             calculeRecordon(nomPoint);
-            return deplRecordon(jours);
+            return deplRecordon(parDate() ? temps : temps * coeffTemps());
         }
 
+        /// <summary>Déplacement estimé (m) à une date</summary>
         public double getDeplSelonDate(string nomPoint, DateTime date)
         {
-            return getDeplSelonTemps(nomPoint, (date - getDateMin(nomPoint)).TotalDays);
+            calculeRecordon(nomPoint);
+            return deplRecordon((date - getDateMin(nomPoint)).TotalDays);
         }
 
         /// <summary>
@@ -249,7 +271,7 @@ namespace CMetier
                 dPrimaireSecondaire[cleT] = dPrimaire[cleT] + secondaire(CalculRecordon.DFinalPrimSecMC, CalculRecordon.t0FinalPrimSecMC, t);
                 dSecondaire[cleT] = secondaire(CalculRecordon.DFinalSecMC, CalculRecordon.t0FinalSecMC, t);
                 double tau = pointsValleLix.Count > 0 ? t - pointsValleLix.Keys.First() + p.T0ValleLix * coeffTemps() : 0;
-                double deplValleLix = tau / (aVL * tau + bVL);
+                double deplValleLix = tau / (aVL * t + bVL);
                 if (tau > 0 && !double.IsNaN(deplValleLix) && !double.IsInfinity(deplValleLix))
                 {
                     dValleLix[cleT] = deplValleLix;
@@ -257,14 +279,14 @@ namespace CMetier
             }
         }
 
-        /// <summary>Tassement primaire final (paramètre A, C constant) estimé à chaque temps mesuré (jours)</summary>
+        /// <summary>Tassement primaire final (paramètre A, C constant) estimé à chaque temps mesuré (abscisse)</summary>
         public Dictionary<double, double> XYPointsTassFinal(string nomPoint)
         {
             calculeRecordon(nomPoint);
-            return CalculRecordon.dXYPointsACOZCloned;
+            return abscisses(CalculRecordon.dXYPointsACOZCloned);
         }
 
-        /// <summary>Temps (jours) et déplacement de 50 à 90 % de consolidation ; un temps introuvable est remplacé par une clé négative</summary>
+        /// <summary>Temps (abscisse) et déplacement de 50 à 90 % de consolidation ; un temps introuvable est remplacé par une clé négative</summary>
         public void getDegreConsolidationRecordon(string nomPoint, out Dictionary<double, double> dXYDegres)
         {
             calculeRecordon(nomPoint);
@@ -272,11 +294,11 @@ namespace CMetier
             for (int i = 5; i <= 9; i++)
             {
                 double t = tempsConsolidation(i / 10.0);
-                dXYDegres.Add(t > 0 && !double.IsInfinity(t) ? t : -i, i / 10.0 * CalculRecordon.AFinalCOZ);
+                dXYDegres.Add(t > 0 && !double.IsInfinity(t) ? abscisse(t) : -i, i / 10.0 * CalculRecordon.AFinalCOZ);
             }
         }
 
-        /// <summary>Temps (jours depuis la première mesure du point) où le remblai atteint sa hauteur maximale : la charge est alors complète</summary>
+        /// <summary>Temps (abscisse) où le remblai atteint sa hauteur maximale : la charge est alors complète</summary>
         public void getLigneFiabilite(string nomPoint, out double tpsFiabilite)
         {
             tpsFiabilite = 0;
@@ -285,7 +307,7 @@ namespace CMetier
             {
                 double hauteurMax = getHauteurMaxRemblai();
                 Valeur v = r.ValeursActives.First(x => x.Value.getValeur() == hauteurMax).Value;
-                tpsFiabilite = parDate() ? (v.Date - getDateMin(nomPoint)).TotalDays : v.Temps - pt(nomPoint).getTempsMin();
+                tpsFiabilite = abscisse(parDate() ? (v.Date - getDateMin(nomPoint)).TotalDays : v.Temps);
             }
         }
 
