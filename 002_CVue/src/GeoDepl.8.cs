@@ -395,6 +395,9 @@ namespace CVue
         /// </summary>
         private void GeoDepl_Shown(object sender, EventArgs e)
         {
+            // Mono still raises Shown after GeoDepl_Load has asked the application to exit.
+            if (exit)
+                return;
 
             // Afficher la message box pour la durée de la licence ...
             FormAproposDe formApropobox = new FormAproposDe();
@@ -425,13 +428,14 @@ namespace CVue
             // Vérification de la licence
             CGlobalVar.GeodeplHl = new ProtectionHLname.ProtectionHL();
             string error;
-            // On failure the error is shown, the exit flag is set and an application exit is
-            // requested.
+            // On failure the error is shown, the exit flag is set, an application exit is
+            // requested and nothing else is loaded.
             if (CGlobalVar.GeodeplHl.Login(out error) == false)
             {
                 MessageBox.Show(error, "Geodepl", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 exit = true;
                 Application.Exit();
+                return;
             }
 
             // reinitialiser le logiciel
