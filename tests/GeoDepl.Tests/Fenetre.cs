@@ -6,12 +6,15 @@ namespace GeoDepl.Tests
 {
     // Opens the real main window behind the licence check: GeoDepl_Load's dongle login is not run
     // (there is no key here, and nothing passes it); the steps that follow it in GeoDepl_Load are.
+    // The later checks (ProtectionHL.Verify) stay in force: with no key they refuse.
     public static class Fenetre
     {
         public static CVue.GeoDepl Ouvrir()
         {
             var fenetre = new CVue.GeoDepl("");
             fenetre.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), fenetre, "GeoDepl_Load");
+            fenetre.Shown -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), fenetre, "GeoDepl_Shown");
+            CVue.CGlobalVar.GeodeplHl = new ProtectionHLname.ProtectionHL();
             fenetre.Show();
             Appeler(fenetre, "nouveau", false);
             Appeler(fenetre, "InitialiserDonneesGrid");
