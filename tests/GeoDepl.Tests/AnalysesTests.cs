@@ -50,7 +50,6 @@ namespace GeoDepl.Tests
         /// </summary>
         static Vue Ouvrir(bool parDate, Options.unite_temps unite = Options.unite_temps.jours)
         {
-            CGlobalVar.GeodeplHl = new ProtectionHLname.ProtectionHL();
             Vue f;
             using (new Dialogues())
                 f = Fenetre.Ouvrir();
@@ -89,7 +88,6 @@ namespace GeoDepl.Tests
 
         public void Dispose()
         {
-            CGlobalVar.GeodeplHl = null;
             Options.typeTemps = Options.type_temps.ParDate;
             Options.uniteTemps = Options.unite_temps.jours;
         }
