@@ -289,6 +289,21 @@ namespace CVue
             String error = "";
             if (CGlobalVar.GeodeplHl.Verify(out error))
             {
+                imprimerApresVerification();
+            }
+            else
+            {
+                MessageBox.Show(error, "Geodepl", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                this.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// Suite d'imprimer, la licence vérifiée : aperçu des pages, puis impression
+        /// </summary>
+        private void imprimerApresVerification()
+        {
+            {
                 tabEnsemble.SelectedIndex = 0;
                 numPage = 1;
                 numPoint = 1;
@@ -325,7 +340,10 @@ namespace CVue
                     preview.Document = printDoc;
                     apercu = 1;
                     gestionPrintPage = new GestionPrintPage(options.isParDate(), apercu, nbPoints, numPoint, numPage, Font, options, print, preview, chkDeplEstimeGlobal.Checked);
+                    // l'aperçu de Mono laisse son contrôleur d'aperçu sur le document : on remet le sien
+                    PrintController controleur = printDoc.PrintController;
                     preview.ShowDialog();
+                    printDoc.PrintController = controleur;
                     apercu = 0;
 
                     if (iPrint >= 2)
@@ -370,11 +388,6 @@ namespace CVue
                 }
 
                 majGraphiques();
-            }
-            else
-            {
-                MessageBox.Show(error, "Geodepl", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                this.Visible = false;
             }
         }
 

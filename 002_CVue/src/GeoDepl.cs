@@ -133,6 +133,9 @@ namespace CVue
         public GeoDepl(string filename)
         {
             InitializeComponent();
+            // Le bouton Imprimer de l'aperçu de Mono (sa barre ToolBar) n'imprime rien : il imprime ici le document, comme sous .NET
+            foreach (ToolBar barre in preview.Controls.OfType<ToolBar>())
+                barre.ButtonClick += (s, ev) => { if (ev.Button.ToolTipText == "Print") preview.Document.Print(); };
             filenameOpen = filename;
             traitement = new CMetier.TraitementDonnees();
 
