@@ -23,8 +23,9 @@ namespace GeoDepl.Tests
                 : "<c r=\"" + reference + "\" t=\"inlineStr\"><is><t>" + contenu + "</t></is></c>";
         }
 
-        // Classeur minimal : feuille "Mesures" (une date en B2, "=" marque le style date) et feuille "Notes" d'une cellule
-        private static string CreeClasseur()
+        // Classeur .xlsx fait à la main : une feuille par (nom, lignes) ; une ligne null est sautée, une cellule
+        // null ou vide est absente, "=" devant un nombre lui donne le style date
+        internal static string CreeClasseur(params (string nom, string[][] lignes)[] feuilles)
         {
             const string ns = " xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"";
             const string rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
@@ -37,18 +38,29 @@ namespace GeoDepl.Tests
                     + "<Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/></Types>");
                 Ajoute(zip, "_rels/.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">"
                     + "<Relationship Id=\"rId1\" Type=\"" + rel + "/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>");
-                Ajoute(zip, "xl/workbook.xml", "<workbook" + ns + " xmlns:r=\"" + rel + "\"><sheets>"
-                    + "<sheet name=\"Mesures\" sheetId=\"1\" r:id=\"rId1\"/><sheet name=\"Notes\" sheetId=\"2\" r:id=\"rId2\"/></sheets></workbook>");
-                Ajoute(zip, "xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">"
-                    + "<Relationship Id=\"rId1\" Type=\"" + rel + "/worksheet\" Target=\"worksheets/sheet1.xml\"/>"
-                    + "<Relationship Id=\"rId2\" Type=\"" + rel + "/worksheet\" Target=\"worksheets/sheet2.xml\"/>"
-                    + "<Relationship Id=\"rId3\" Type=\"" + rel + "/styles\" Target=\"styles.xml\"/></Relationships>");
+                string sheets = "", rels = "";
+                for (int f = 1; f <= feuilles.Length; f++)
+                {
+                    sheets += "<sheet name=\"" + feuilles[f - 1].nom + "\" sheetId=\"" + f + "\" r:id=\"rId" + f + "\"/>";
+                    rels += "<Relationship Id=\"rId" + f + "\" Type=\"" + rel + "/worksheet\" Target=\"worksheets/sheet" + f + ".xml\"/>";
+                    string lignes = "";
+                    for (int l = 0; l < feuilles[f - 1].lignes.Length; l++)
+                    {
+                        string[] cellules = feuilles[f - 1].lignes[l];
+                        if (cellules == null)
+                            continue;
+                        lignes += "<row r=\"" + (l + 1) + "\">";
+                        for (int c = 0; c < cellules.Length; c++)
+                            if (!string.IsNullOrEmpty(cellules[c]))
+                                lignes += Cellule((char)('A' + c) + (l + 1).ToString(), cellules[c]);
+                        lignes += "</row>";
+                    }
+                    Ajoute(zip, "xl/worksheets/sheet" + f + ".xml", "<worksheet" + ns + "><sheetData>" + lignes + "</sheetData></worksheet>");
+                }
+                Ajoute(zip, "xl/workbook.xml", "<workbook" + ns + " xmlns:r=\"" + rel + "\"><sheets>" + sheets + "</sheets></workbook>");
+                Ajoute(zip, "xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">" + rels
+                    + "<Relationship Id=\"rIdS\" Type=\"" + rel + "/styles\" Target=\"styles.xml\"/></Relationships>");
                 Ajoute(zip, "xl/styles.xml", "<styleSheet" + ns + "><cellXfs count=\"2\"><xf numFmtId=\"0\"/><xf numFmtId=\"14\" applyNumberFormat=\"1\"/></cellXfs></styleSheet>");
-                Ajoute(zip, "xl/worksheets/sheet1.xml", "<worksheet" + ns + "><sheetData>"
-                    + "<row r=\"1\">" + Cellule("A1", "Point") + Cellule("B1", "Date") + Cellule("C1", "Altitude") + "</row>"
-                    + "<row r=\"2\">" + Cellule("A2", "P1") + Cellule("B2", "=43831") + Cellule("C2", "12.5") + "</row>"
-                    + "<row r=\"4\">" + Cellule("A4", "P2") + Cellule("C4", "12.25") + "</row></sheetData></worksheet>");
-                Ajoute(zip, "xl/worksheets/sheet2.xml", "<worksheet" + ns + "><sheetData><row r=\"1\">" + Cellule("A1", "note") + "</row></sheetData></worksheet>");
             }
             return fichier;
         }
@@ -56,7 +68,9 @@ namespace GeoDepl.Tests
         [Fact]
         public void LitLesFeuillesEtLesCellules()
         {
-            string fichier = CreeClasseur();
+            // Feuille "Mesures" (une date en B2, une ligne 3 vide) et feuille "Notes" d'une cellule
+            string fichier = CreeClasseur(("Mesures", new[] { new[] { "Point", "Date", "Altitude" }, new[] { "P1", "=43831", "12.5" }, null, new[] { "P2", null, "12.25" } }),
+                ("Notes", new[] { new[] { "note" } }));
             try
             {
                 ExcelReader lecteur = new ExcelReader();
