@@ -250,6 +250,7 @@ namespace CVue
                 pointsDisponibles = traitement.recuperePointsExistants();
                 pointsDisponibles.Sort();
                 string[] points = pointsDisponibles.Select(x => x.ToString()).ToArray();
+                chkPointsDisponibles.Items.Clear();
                 chkPointsDisponibles.Items.AddRange(points);
             }
             catch (Exception ex)
