@@ -498,7 +498,7 @@ namespace CMetier
                                                         multiplicationDpl = 100;
                                                         break;
                                                     case Options.unite_deplacement.mm:
-                                                        multiplicationDpl = 100;
+                                                        multiplicationDpl = 1000;
                                                         break;
                                                     default:
                                                         break;
