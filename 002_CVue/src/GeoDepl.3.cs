@@ -371,8 +371,27 @@ namespace CVue
             string strError = "";
             if (CGlobalVar.GeodeplHl.Verify(out strError))
             {
+                importerExcelApresVerification(ajouter);
+            }
+            else
+            {
+                MessageBox.Show(strError, "Geodepl", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                this.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// Suite d'importerExcel, la licence vérifiée
+        /// </summary>
+        private void importerExcelApresVerification(bool ajouter)
+        {
+            {
                 FormImportExcel f = new FormImportExcel(ajouter);
-                f.ShowDialog();
+                if (f.ShowDialog() == DialogResult.OK)
+                {
+                    // La liste des points est refaite sans coche (remplirListBox) : ils sont choisis à nouveau
+                    pointsSelectionnes.Clear();
+                }
                 InitialiserDonneesGrid();
                 InitialiserLabelUnit();
                 RemplirDataGridView();
@@ -382,11 +401,6 @@ namespace CVue
                 nudPasTemps.Value = 1;
                 nudNbPtsAsaoka.Maximum = 3;
                 nudNbPtsAsaoka.Value = 3;
-            }
-            else
-            {
-                MessageBox.Show(strError, "Geodepl", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                this.Visible = false;
             }
         }
         #endregion
