@@ -253,6 +253,7 @@ namespace CVue
                 pointsDisponibles = traitement.recuperePointsExistants();
                 pointsDisponibles.Sort();
                 string[] points = pointsDisponibles.Select(x => x.ToString()).ToArray();
+                chkPointsDisponibles.Items.Clear();
                 chkPointsDisponibles.Items.AddRange(points);
             }
             catch (Exception ex)
