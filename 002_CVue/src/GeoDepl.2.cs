@@ -38,7 +38,7 @@ namespace CVue
                 // Un des temps est négatif
                 if (traitement.isTempsNegatif())
                 {
-                    System.Type typeDialogue = typeof(Form).Assembly.GetType("System.Windows.Forms.PropertyGridInternal.GridErrorDlg");
+                    System.Type typeDialogue = typeof(Form).Assembly.GetType("System.Windows.Forms.PropertyGridInternal.GridErrorDlg") ?? typeof(System.Windows.Forms.PropertyGridInternal.GridErrorDlg);
                     Form dialogue = (Form)Activator.CreateInstance(typeDialogue, new object[] { new PropertyGrid() });
                     dialogue.Text = "Temps invalide";
                     typeDialogue.GetProperty("Details").SetValue(dialogue, "Position de l'erreur :\r\n\r\n" + traitement.getPositionErreur(), null);
@@ -51,7 +51,7 @@ namespace CVue
                 // Deux temps sont identiques
                 if (traitement.isTempsDejaExistant())
                 {
-                    System.Type typeDialogue = typeof(Form).Assembly.GetType("System.Windows.Forms.PropertyGridInternal.GridErrorDlg");
+                    System.Type typeDialogue = typeof(Form).Assembly.GetType("System.Windows.Forms.PropertyGridInternal.GridErrorDlg") ?? typeof(System.Windows.Forms.PropertyGridInternal.GridErrorDlg);
                     Form dialogue = (Form)Activator.CreateInstance(typeDialogue, new object[] { new PropertyGrid() });
                     dialogue.Text = "Temps invalide";
                     typeDialogue.GetProperty("Details").SetValue(dialogue, "Position de l'erreur :\r\n\r\n" + traitement.getPositionErreur(), null);
@@ -64,7 +64,7 @@ namespace CVue
                 // Un des temps est antérieur à celui qui le précède
                 if (traitement.isTempsAnterieur())
                 {
-                    System.Type typeDialogue = typeof(Form).Assembly.GetType("System.Windows.Forms.PropertyGridInternal.GridErrorDlg");
+                    System.Type typeDialogue = typeof(Form).Assembly.GetType("System.Windows.Forms.PropertyGridInternal.GridErrorDlg") ?? typeof(System.Windows.Forms.PropertyGridInternal.GridErrorDlg);
                     Form dialogue = (Form)Activator.CreateInstance(typeDialogue, new object[] { new PropertyGrid() });
                     dialogue.Text = "Temps invalide";
                     typeDialogue.GetProperty("Details").SetValue(dialogue, "Position de l'erreur :\r\n\r\n" + traitement.getPositionErreur(), null);
@@ -227,6 +227,7 @@ namespace CVue
         {
             pointsDisponibles.Sort();
             string[] tab = pointsDisponibles.Select(x => x.ToString()).ToArray();
+            chkPointsDisponibles.Items.Clear();
             chkPointsDisponibles.Items.AddRange(tab);
             gereEvenementCheckedListBox = false;
             foreach (string nomPoint in pointsSelectionnes)

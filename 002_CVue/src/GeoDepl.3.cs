@@ -17,10 +17,10 @@ namespace CVue
         {
             try
             {
-                if (e.KeyData.Equals(Keys.Delete) && MessageBox.Show("Le point suivant va être supprimé définitivement, ainsi que toutes ses valeurs :\n\nPoint de mesure : " + chkPointsDisponibles.SelectedValue.ToString()
+                if (e.KeyData.Equals(Keys.Delete) && MessageBox.Show("Le point suivant va être supprimé définitivement, ainsi que toutes ses valeurs :\n\nPoint de mesure : " + chkPointsDisponibles.SelectedItem.ToString()
                     +  "\n\nContinuer ?", "Confirmer la suppression", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
-                    traitement.supprimePoint(chkPointsDisponibles.SelectedValue.ToString());
+                    traitement.supprimePoint(chkPointsDisponibles.SelectedItem.ToString());
                     chkPointsDisponibles.DataSource = null;
                     pointsSelectionnes = new List<string>();
                     RemplirDataGridView();
@@ -50,10 +50,10 @@ namespace CVue
         {
             try
             {
-                if (MessageBox.Show("Le point suivant va être supprimé définitivement, ainsi que toutes ses valeurs :\n\nPoint de mesure : " + chkPointsDisponibles.SelectedValue.ToString()
+                if (MessageBox.Show("Le point suivant va être supprimé définitivement, ainsi que toutes ses valeurs :\n\nPoint de mesure : " + chkPointsDisponibles.SelectedItem.ToString()
                     + "\n\nContinuer ?", "Confirmer la suppression", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
-                    traitement.supprimePoint(chkPointsDisponibles.SelectedValue.ToString());
+                    traitement.supprimePoint(chkPointsDisponibles.SelectedItem.ToString());
                     chkPointsDisponibles.DataSource = null;
                     pointsSelectionnes = new List<string>();
                     Referesh();
@@ -186,18 +186,18 @@ namespace CVue
                 try
                 {
                     traitement.SupprimeValeur(tmpPoint, this.ligneAsupprimer.Tag.ToString());
-                    if (traitement.Donnees.Ensemble.Points.ContainsKey(this.pOldNom))
+                    if (traitement.Donnees.Ensemble.Points.ContainsKey(tmpPoint))
                     {
-                        if (traitement.Donnees.Ensemble.Points[this.pOldNom].Valeurs.Count == 0)
+                        if (traitement.Donnees.Ensemble.Points[tmpPoint].Valeurs.Count == 0)
                         {
-                            pointsSelectionnes.Remove(this.pOldNom);
-                            pointsDisponibles.Remove(this.pOldNom);
+                            pointsSelectionnes.Remove(tmpPoint);
+                            pointsDisponibles.Remove(tmpPoint);
                         }
                     }
                     else
                     {
-                        pointsSelectionnes.Remove(this.pOldNom);
-                        pointsDisponibles.Remove(this.pOldNom);
+                        pointsSelectionnes.Remove(tmpPoint);
+                        pointsDisponibles.Remove(tmpPoint);
                     }
                     this.UpdateListChecked();
                     this.RemplirDataGridView();
@@ -263,6 +263,11 @@ namespace CVue
 
                         idTmp = traitement.AjouterValeur(true, pTmp, pDonnTmp, pZ, pDepl);
                         dgdvwDonnees.Rows[e.RowIndex].Tag = idTmp;
+                        // Par temps écoulé, le temps est celui de la ligne (dans l'unité choisie), gardé en jours
+                        if (Options.typeTemps == Options.type_temps.ParTemps)
+                        {
+                            traitement.Donnees.Ensemble.Points[pTmp].Valeurs[idTmp].Temps = Convert.ToDouble(dgdvwDonnees.Rows[e.RowIndex].Cells[3].Value) / TraitementOptions.ConversionTempsInUnit(1);
+                        }
 
                         if (!pointsDisponibles.Contains(pTmp))
                         {
@@ -325,6 +330,13 @@ namespace CVue
 
                                 traitement.Donnees.Ensemble.Points[tmpPoint].Valeurs[idTmp].Date = Convert.ToDateTime(value);
 
+                                break;
+                            case 3:
+                                if (!traitement.Donnees.Ensemble.Points[tmpPoint].Valeurs[idTmp].IsActive)
+                                {
+                                    break;
+                                }
+                                traitement.Donnees.Ensemble.Points[tmpPoint].Valeurs[idTmp].Temps = Convert.ToDouble(value) / TraitementOptions.ConversionTempsInUnit(1);
                                 break;
                             case 4:
                                 if (!traitement.Donnees.Ensemble.Points[tmpPoint].Valeurs[idTmp].IsActive)

@@ -352,10 +352,7 @@ namespace CVue
             dgdvwDonnees.Columns[f].Name = ColumnNameAltitude;
             dgdvwDonnees.Columns[f].HeaderText = "Altitude\n[m]";
             dgdvwDonnees.Columns[f].ValueType = typeof(double);
-            // Altitude uses "G" (significant digits) while displacement and speed use "F" (fixed
-            // decimals). With 3 from getNbDecimales, 123.456 shows as "123" here but as "123.456"
-            // with "F3".
-            dgdvwDonnees.Columns[f].DefaultCellStyle.Format = "G" + options.getNbDecimales();
+            dgdvwDonnees.Columns[f].DefaultCellStyle.Format = "F" + options.getNbDecimales();
             if (Options.typeDonnee == Options.type_donnee.altitude)
             {
                 dgdvwDonnees.Columns[f].Visible = true;

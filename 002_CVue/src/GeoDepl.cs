@@ -230,7 +230,7 @@ namespace CVue
             gereEvenementCheckedListBox = false;
 
             // Réinitialisation de la liste des points à cocher
-            foreach (int i in chkPointsDisponibles.CheckedIndices)
+            foreach (int i in chkPointsDisponibles.CheckedIndices.Cast<int>().ToList())
             {
                 chkPointsDisponibles.SetItemCheckState(i, CheckState.Unchecked);
             }
@@ -248,9 +248,7 @@ namespace CVue
             {
                 pointsDisponibles = new List<string>();
                 pointsDisponibles = traitement.recuperePointsExistants();
-                pointsDisponibles.Sort();
-                string[] points = pointsDisponibles.Select(x => x.ToString()).ToArray();
-                chkPointsDisponibles.Items.AddRange(points);
+                UpdateListChecked();
             }
             catch (Exception ex)
             {

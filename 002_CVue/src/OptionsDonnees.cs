@@ -47,6 +47,16 @@ namespace CVue
                 traitementOptions.checkDeplacementNegatif();
             }
 
+            // Type des temps
+            if ( btnDate.Checked )
+            {
+                traitementOptions.checkParDate();
+            }
+            else if ( btnTemps.Checked )
+            {
+                traitementOptions.checkParTemps();
+            }
+
             // Format du Time Span
             if ( btnJours.Checked )
             {
@@ -114,6 +124,16 @@ namespace CVue
             else if ( traitementOptions.isDeplacementNegatifChecked() )
             {
                 btnDeplacementNegatif.Checked = true;
+            }
+
+            // Type des temps
+            if ( traitementOptions.isParDate() )
+            {
+                btnDate.Checked = true;
+            }
+            else if ( traitementOptions.isParTemps() )
+            {
+                btnTemps.Checked = true;
             }
 
             // Format du Time Span

@@ -206,10 +206,12 @@ namespace CMetier
             }
         }
 
-        /// <summary>Relève les erreurs de temps de chaque point dans l'ordre de saisie, puis trie ses valeurs</summary>
+        /// <summary>Relève les erreurs de temps des données telles qu'elles sont (celles d'une saisie déjà corrigée sont oubliées), puis trie les valeurs de chaque point</summary>
         public void triChronologique()
         {
             pointRecordon = null;
+            tempsNegatif = tempsDejaExistant = tempsAnterieur = false;
+            positionErreur = "";
             foreach (Point p in donnees.Ensemble.Points.Values)
             {
                 verifieEtTrie(p);
@@ -223,7 +225,7 @@ namespace CMetier
             for (int i = 0; i < valeurs.Count; i++)
             {
                 double t = temps(valeurs[i]);
-                string position = "Point de repère " + p.NomPoint + " : " + (parDate() ? valeurs[i].Date.ToShortDateString() : valeurs[i].Temps.ToString()) + "\r\n";
+                string position = "Point de repère " + p.NomPoint + " : " + (parDate() ? valeurs[i].Date.ToShortDateString() : (valeurs[i].Temps / coeffTemps()).ToString()) + "\r\n";
                 if (t < 0)
                 {
                     tempsNegatif = true;

@@ -18,6 +18,8 @@ namespace CMetier
         public bool isDeplacementPositifChecked() { return Options.typeDonnee == Options.type_donnee.deplacement_positif; }
         public bool isDeplacementNegatifChecked() { return Options.typeDonnee == Options.type_donnee.deplacement_negatif; }
 
+        public void checkParDate() { Options.typeTemps = Options.type_temps.ParDate; }
+        public void checkParTemps() { Options.typeTemps = Options.type_temps.ParTemps; }
         public bool isParDate() { return Options.typeTemps == Options.type_temps.ParDate; }
         public bool isParTemps() { return Options.typeTemps == Options.type_temps.ParTemps; }
 

@@ -526,6 +526,11 @@ namespace CFormatDonnees
         {
             int ind = Valeurs.Keys.Count + 1;
             string sK = String.Format("PT{0}IND{1}", NomPoint.Trim(), ind);
+            // après une suppression, le nombre de valeurs peut redonner une clé déjà prise
+            while (Valeurs.ContainsKey(sK))
+            {
+                sK = String.Format("PT{0}IND{1}", NomPoint.Trim(), ++ind);
+            }
             AddValeur(sK, val);
             return sK;         
         }
