@@ -206,12 +206,10 @@ namespace CMetier
             }
         }
 
-        /// <summary>Relève les erreurs de temps des données telles qu'elles sont (celles d'une saisie déjà corrigée sont oubliées), puis trie les valeurs de chaque point</summary>
+        /// <summary>Relève les erreurs de temps de chaque point dans l'ordre de saisie, puis trie ses valeurs</summary>
         public void triChronologique()
         {
             pointRecordon = null;
-            tempsNegatif = tempsDejaExistant = tempsAnterieur = false;
-            positionErreur = "";
             foreach (Point p in donnees.Ensemble.Points.Values)
             {
                 verifieEtTrie(p);
@@ -225,7 +223,12 @@ namespace CMetier
             for (int i = 0; i < valeurs.Count; i++)
             {
                 double t = temps(valeurs[i]);
+                // une position déjà relevée (saisie en plusieurs cellules) n'est donnée qu'une fois
                 string position = "Point de repère " + p.NomPoint + " : " + (parDate() ? valeurs[i].Date.ToShortDateString() : (valeurs[i].Temps / coeffTemps()).ToString()) + "\r\n";
+                if (positionErreur.Contains(position))
+                {
+                    position = "";
+                }
                 if (t < 0)
                 {
                     tempsNegatif = true;
