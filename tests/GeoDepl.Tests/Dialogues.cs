@@ -34,13 +34,13 @@ namespace GeoDepl.Tests
             f.BeginInvoke(reponse, f);
         }
 
-        // Clicks the button that gives this result (a message box's, or the dialog's own), or
-        // closes the dialog with it.
+        // Clicks the dialog's button that gives this result, or closes the dialog with it. A message
+        // box is closed with it: Mono's buttons don't carry their results (in Yes/No/Cancel, No has Cancel).
         public static Action<Form> Bouton(DialogResult resultat)
         {
             return f =>
             {
-                Button b = Tous(f).OfType<Button>().FirstOrDefault(c => c.DialogResult == resultat);
+                Button b = f.GetType().Name == "MessageBoxForm" ? null : Tous(f).OfType<Button>().FirstOrDefault(c => c.DialogResult == resultat);
                 if (b != null)
                     b.PerformClick();
                 else

@@ -83,7 +83,8 @@ namespace GeoDepl.Tests
             {
                 action();
                 Application.DoEvents();
-                f.Visible = true;
+                if (!f.IsDisposed)
+                    f.Visible = true;
                 return d.Messages.Where(m => !m.Contains("clé de protection")).Concat(textes).ToList();
             }
         }
@@ -225,6 +226,10 @@ namespace GeoDepl.Tests
             Assert.Equal(new[] { "0,00", "10,00", "50,00", "0,00", "40,00" }, Colonne(5));
             Assert.Equal(new[] { "0,00", "1,00", "2,00", "0,00", "2,00" }, Colonne(6));
             Assert.Equal(new[] { "A", "B" }, C<CheckedListBox>("chkPointsDisponibles").CheckedItems.Cast<string>());
+            // une altitude qui n'est pas un nombre
+            Assert.Equal(new[] { "La donnée saisie ne correspond pas au format de la cellule correspondante. Veuillez recommencer votre saisie." },
+                Faire(() => { Saisir(4, 4, "dix"); g.CancelEdit(); g.EndEdit(); }));
+            Assert.Equal("19,96", Colonne(4)[4]);
 
             // la mesure du 11/01 de A rendue inactive : ses cases se vident, la suivante part de la première
             Faire(() => { g.CurrentCell = g.Rows[1].Cells[0]; g.BeginEdit(true); ((IDataGridViewEditingCell)g.CurrentCell).EditingCellFormattedValue = false; g.EndEdit(); });
@@ -350,6 +355,108 @@ namespace GeoDepl.Tests
             Faire(() => C<RadioButton>("btnToutes").PerformClick());
             Assert.Equal(new[] { "True", "True", "True", "True", "True" }, Colonne(0));
             Assert.Equal("A:3 B:2", series());
+        }
+
+        void TroisEtDeux()
+        {
+            Mesure("A", "01/01/2024", "10");
+            Mesure("A", "11/01/2024", "9,99");
+            Mesure("A", "31/01/2024", "9,95");
+            Mesure("B", "01/01/2024", "20");
+            Mesure("B", "21/01/2024", "19,96");
+        }
+
+        [Fact]
+        public void FormatDesDonneesChangeEnsuite()
+        {
+            TroisEtDeux();
+            Faire(() => C<ToolStripMenuItem>("mnuOptionsFormatDonnees").PerformClick(), Remplir("btnAnnuler", "btnMois", null));
+            Assert.Equal(Options.unite_temps.jours, Options.uniteTemps);
+            Assert.Equal(new[] { "0,00", "10,00", "50,00", "0,00", "40,00" }, Colonne(5));
+
+            Faire(() => C<ToolStripMenuItem>("mnuOptionsFormatDonnees").PerformClick(), Remplir("btnValider", "btnSemaines", null, "btnCm", null, "nudNbDecimales", 3));
+            Assert.Equal(new[] { "Temps écoulé\n[sem]", "Altitude\n[m]", "Déplacement\n[cm]", "Vitesse de déplacement\n[cm/sem]" }, g.Columns.Cast<DataGridViewColumn>().Skip(3).Select(c => c.HeaderText));
+            Assert.Equal(new[] { "0", "1,42857142857143", "4,28571428571429", "0", "2,85714285714286" }, Colonne(3));
+            Assert.Equal(new[] { "10,000", "9,990", "9,950", "20,000", "19,960" }, Colonne(4));
+            Assert.Equal(new[] { "0,000", "1,000", "5,000", "0,000", "4,000" }, Colonne(5));
+            Assert.Equal(new[] { "0,000", "0,700", "1,400", "0,000", "1,400" }, Colonne(6));
+            // les deux graphiques de l'onglet, par date, en cm et cm/semaine
+            double jour1 = new DateTime(2024, 1, 1).ToOADate();
+            Assert.Equal(new[] { jour1 + ":0", jour1 + 10 + ":1", jour1 + 30 + ":5" }, Serie(C<Chart>("graDeplTps"), "A"));
+            Assert.Equal(new[] { jour1 + ":0", jour1 + 20 + ":1,4" }, Serie(C<Chart>("graVitesseTps"), "B"));
+            Assert.Equal(new[] { "[cm]", "[sem/cm]", "semaines", "Pas de temps (en semaines) :" },
+                new[] { C<Label>("lblInterDroitesUnit").Text, C<Label>("lblBValleLixUnit").Text, C<Label>("lblUniteTempsRecordon").Text, C<Label>("lblPasTemps").Text });
+        }
+
+        [Fact]
+        public void ActualiserRecalculeEtRedessine()
+        {
+            TroisEtDeux();
+            var choix = C<ComboBox>("cmbChoixPointDepl");
+            Faire(() => choix.SelectedItem = "B");
+            // la mesure du 11/01 de A rendue inactive : la grille suit, les graphiques attendent Actualiser
+            Faire(() => { g.CurrentCell = g.Rows[1].Cells[0]; g.BeginEdit(true); ((IDataGridViewEditingCell)g.CurrentCell).EditingCellFormattedValue = false; g.EndEdit(); });
+            Assert.Equal(3, C<Chart>("graDeplTps").Series["A"].Points.Count);
+
+            Assert.Empty(Faire(() => C<ToolStripButton>("btnActualiser").PerformClick()));
+            double jour1 = new DateTime(2024, 1, 1).ToOADate();
+            Assert.Equal(new[] { jour1 + ":0", jour1 + 30 + ":50" }, Serie(C<Chart>("graDeplTps"), "A"));
+            Assert.Equal(new[] { jour1 + ":0", jour1 + 30 + ":1,666667" }, Serie(C<Chart>("graVitesseTps"), "A"));
+            Assert.Equal("B", choix.SelectedItem);
+            Assert.Equal(new[] { "A", "B" }, C<CheckedListBox>("chkPointsDisponibles").CheckedItems.Cast<string>());
+        }
+
+        [Fact]
+        public void OngletDeplacementDuPointChoisi()
+        {
+            TroisEtDeux();
+            var choix = C<ComboBox>("cmbChoixPointDepl");
+            C<TabControl>("tabEnsemble").SelectedTab = C<TabPage>("tabDeplacement");
+            var deplacement = C<Chart>("graAltfTpsEtDeplfTps");
+            var vitesse = C<Chart>("graVitessefTps");
+            double jour1 = new DateTime(2024, 1, 1).ToOADate();
+            foreach (string point in new[] { "B", "A" })
+            {
+                // sans clé, le tracé s'arrête à la vérification de la licence (message) : ce qui la suit est lancé pour le point
+                Assert.Empty(Faire(() => choix.SelectedItem = point));
+                Fenetre.Appeler(f, "dessineGraphiquesApresVerification", new object[] { point }.Concat(new[] { "graVitessefTps", "graAltfTpsEtDeplfTps", "graAsaoka",
+                    "graZoomAsaoka", "graRecordon", "graValleLix", "gra2ValleLix", "graAlpha", "graAlphaTous" }.Select(n => (object)C<Chart>(n))).Concat(new object[] { 0.0, 0.0, 0.0, 0.0 }).ToArray());
+            }
+            Assert.Equal(new[] { jour1 + ":0", jour1 + 10 + ":10", jour1 + 30 + ":50" }, Serie(deplacement, "Déplacement"));
+            Assert.Equal(new[] { jour1 + ":10", jour1 + 10 + ":9,99", jour1 + 30 + ":9,95" }, Serie(deplacement, "Altitude"));
+            Assert.Equal(new[] { jour1 + 10 + ":1", jour1 + 30 + ":2", jour1 + 30 + ":2" }, Serie(vitesse, "Vitesse"));
+            Assert.Equal(new[] { "Déplacement [mm]", "Vitesse [mm/j]", "Temps" },
+                new[] { deplacement.ChartAreas[0].AxisY.Title, vitesse.ChartAreas[0].AxisY.Title, vitesse.ChartAreas[0].AxisX.Title });
+            Assert.Equal(new[] { jour1, jour1 + 30 }, new[] { deplacement.ChartAreas[0].AxisX.Minimum, deplacement.ChartAreas[0].AxisX.Maximum });
+        }
+
+        [Fact]
+        public void QuitterProposeDEnregistrer()
+        {
+            Mesure("A", "01/01/2024", "10");
+            Mesure("A", "11/01/2024", "9,99");
+            Assert.Equal(new[] { "Souhaitez-vous enregistrer les modifications apportées à Sans titre ?" },
+                Faire(() => C<ToolStripMenuItem>("mnuFichierQuitter").PerformClick(), Dialogues.Bouton(DialogResult.Cancel)));
+            Assert.True(f.Visible);
+
+            // Oui : enregistré sous le nom choisi, puis le programme se termine
+            string fichier = Path.Combine(Path.GetTempPath(), "quitter-" + Guid.NewGuid().ToString("N") + ".gts");
+            try
+            {
+                Faire(() => C<ToolStripMenuItem>("mnuFichierQuitter").PerformClick(), Dialogues.Bouton(DialogResult.Yes), fenetre =>
+                {
+                    Dialogues.Tous(fenetre).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fichier;
+                    ((Button)fenetre.AcceptButton).PerformClick();
+                });
+                Assert.True(f.IsDisposed);
+                var relu = new CMetier.TraitementDonnees();
+                relu.ouvrirProjet(fichier, Fenetre.Version);
+                Assert.Equal(new[] { 10, 9.99 }, relu.Donnees.Ensemble.Points["A"].Valeurs.Values.Select(v => v.Altitude));
+            }
+            finally
+            {
+                File.Delete(fichier);
+            }
         }
 
         [Fact]
