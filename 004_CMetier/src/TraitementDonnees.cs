@@ -223,7 +223,12 @@ namespace CMetier
             for (int i = 0; i < valeurs.Count; i++)
             {
                 double t = temps(valeurs[i]);
-                string position = "Point de repère " + p.NomPoint + " : " + (parDate() ? valeurs[i].Date.ToShortDateString() : valeurs[i].Temps.ToString()) + "\r\n";
+                // une position déjà relevée (saisie en plusieurs cellules) n'est donnée qu'une fois
+                string position = "Point de repère " + p.NomPoint + " : " + (parDate() ? valeurs[i].Date.ToShortDateString() : (valeurs[i].Temps / coeffTemps()).ToString()) + "\r\n";
+                if (positionErreur.Contains(position))
+                {
+                    position = "";
+                }
                 if (t < 0)
                 {
                     tempsNegatif = true;
