@@ -93,9 +93,9 @@ namespace CVue
             try {
                 // The path is plain concatenation of the two shared values with no separator
                 // added, so cheminEnregistrement must already end with one.
-                String texte=File.ReadAllText(cheminEnregistrement+nomFichier);
-                // Setting the text raises TextChanged, which loads the preview from the whole file
-                // content used as a path.
+                String texte=File.ReadAllText(cheminEnregistrement+nomFichier).TrimEnd('\r', '\n');
+                // Setting the text raises TextChanged, which loads the preview from the file's line
+                // (without its line break) used as a path.
                 this.txtLogo.Text=texte;
             }
             catch(DirectoryNotFoundException e) {

@@ -148,11 +148,12 @@ namespace CVue
                 if (GeoDepl.traitement.isTempsNegatif())
                 {
                     // The dialog is the framework's own grid error dialog, looked up by name in
-                    // the Windows Forms assembly and built around a new PropertyGrid; its Details
+                    // the Windows Forms assembly (or its stand-in in Stubs where that assembly has
+                    // none, as under Mono) and built around a new PropertyGrid; its Details
                     // and Message properties are set through reflection because the type is not
                     // public.
                     string className = "System.Windows.Forms.PropertyGridInternal.GridErrorDlg";
-                    Type type = typeof(Form).Assembly.GetType(className);
+                    Type type = typeof(Form).Assembly.GetType(className) ?? Type.GetType(className + ", Stubs");
                     Form gridErrorDlg = (Form)Activator.CreateInstance(type, new PropertyGrid());
 
                     gridErrorDlg.Text = "Temps invalide";
@@ -171,7 +172,7 @@ namespace CVue
                 if (GeoDepl.traitement.isTempsDejaExistant())
                 {
                     string className = "System.Windows.Forms.PropertyGridInternal.GridErrorDlg";
-                    Type type = typeof(Form).Assembly.GetType(className);
+                    Type type = typeof(Form).Assembly.GetType(className) ?? Type.GetType(className + ", Stubs");
                     Form gridErrorDlg = (Form)Activator.CreateInstance(type, new PropertyGrid());
 
                     gridErrorDlg.Text = "Temps invalide";
@@ -189,7 +190,7 @@ namespace CVue
                 if (GeoDepl.traitement.isTempsAnterieur())
                 {
                     string className = "System.Windows.Forms.PropertyGridInternal.GridErrorDlg";
-                    Type type = typeof(Form).Assembly.GetType(className);
+                    Type type = typeof(Form).Assembly.GetType(className) ?? Type.GetType(className + ", Stubs");
                     Form gridErrorDlg = (Form)Activator.CreateInstance(type, new PropertyGrid());
 
                     gridErrorDlg.Text = "Temps invalide";

@@ -139,7 +139,7 @@ namespace CVue
             // Charge le logo cartouche par défaut s'il existe
             try
             {
-                string cheminLogoFichier = System.IO.File.ReadAllText(cheminEnregistrement + nomFichier);
+                string cheminLogoFichier = System.IO.File.ReadAllText(cheminEnregistrement + nomFichier).TrimEnd('\r', '\n');
                 traitement.setCheminLogoCartouche(cheminLogoFichier);
             }
             catch (System.IO.DirectoryNotFoundException ex)
