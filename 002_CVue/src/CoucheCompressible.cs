@@ -24,6 +24,12 @@ namespace CVue
         public CoucheCompressible()
         {
             InitializeComponent();
+            // Mono's grid never raises RowValidated; there a row's edit is committed before the row
+            // is left, so the rows are reshaded then.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                dgdvwCouche.RowLeave += new DataGridViewCellEventHandler(dgdvwCouche_RowValidated);
+            }
 
             // The stored state sets the option controls first, but gereActivationLignes below can
             // override it from the grid contents.
@@ -73,6 +79,9 @@ namespace CVue
 
         private void btnAnnuler_Click(object sender, EventArgs e)
         {
+            // Closed before being disposed: under Mono, a dialog disposed while shown leaves the
+            // window that opened it disabled.
+            Close();
             Dispose();
         }
 
@@ -105,6 +114,7 @@ namespace CVue
 
             // Dispose closes the form right after the data is handed back, with no further check
             // of the values.
+            Close();
             Dispose();
         }
 

@@ -148,6 +148,9 @@ namespace CVue
             string commentaires=this.txtCommentaires1.Text+"\r\n"+this.txtCommentaires2.Text+"\r\n"+this.txtCommentaires3.Text;
             traitement.remplirCartouche(this.txtTitre.Text, this.txtReference.Text, this.txtSignature.Text, this.txtTypeFigure.Text, this.txtNumFigure.Text, commentaires, this.txtLogo.Text);
             // Disposing closes the form, so nothing on it may be used after this call.
+            // Closed before being disposed: under Mono, a dialog disposed while shown leaves the
+            // window that opened it disabled.
+            this.Close();
             this.Dispose();
         }
 
@@ -158,6 +161,7 @@ namespace CVue
         /// <param name="e"></param>
         private void btnAnnuler_Click(object sender, EventArgs e)
         {
+            this.Close();
             this.Dispose();
         }
 

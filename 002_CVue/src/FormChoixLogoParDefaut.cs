@@ -92,6 +92,9 @@ namespace CVue
         private void btnAnnuler_Click(object sender, EventArgs e)
         {
             // Dispose closes the form without calling enregistreCheminLogo, so nothing is stored.
+            // Closed before being disposed: under Mono, a dialog disposed while shown leaves the
+            // window that opened it disabled.
+            Close();
             Dispose();
         }
 
@@ -99,6 +102,7 @@ namespace CVue
         {
             enregistreCheminLogo();
 
+            Close();
             Dispose();
         }
 

@@ -25,6 +25,9 @@ namespace CVue
         {
             // Disposing here skips majDonneesApresModifOptionsImpression, so the choices are not
             // sent back.
+            // Closed before being disposed: under Mono, a dialog disposed while shown leaves the
+            // window that opened it disabled.
+            Close();
             Dispose();
         }
 
@@ -64,6 +67,7 @@ namespace CVue
             // the bound source itself.
             GeoDepl.traitement.majDonneesApresModifOptionsImpression(monTableAMajPourDgdvw);
 
+            Close();
             Dispose();
         }
 

@@ -94,6 +94,12 @@ namespace CVue
         {
             // Controls must exist before the model is prepared and the grid filled.
             InitializeComponent();
+            // Mono's grid never raises RowValidated; there a row's edit is committed before the row
+            // is left, so it is saved then.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                dgdvwDonnees.RowLeave += new DataGridViewCellEventHandler(dgdvwDonnees_RowValidated);
+            }
             // Either branch prepares the model before the first fill, so the grid and chart show
             // its result.
             if (creer)
@@ -310,6 +316,9 @@ namespace CVue
         private void btnValider_Click(object sender, EventArgs e)
         {
             // Disposing the form closes its window; the model keeps whatever was already saved.
+            // Closed before being disposed: under Mono, a dialog disposed while shown leaves the
+            // window that opened it disabled.
+            this.Close();
             this.Dispose();
         }
 
@@ -983,7 +992,9 @@ namespace CVue
             // 
             // dgdvwDonnees
             // 
-            this.dgdvwDonnees.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+            // Columns are sized by remplirDataGridView after each binding, not by the grid: Mono's
+            // grid fails to bind while sizing columns to their cells with the new-row line shown.
+            this.dgdvwDonnees.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.None;
             this.dgdvwDonnees.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgdvwDonnees.Location = new System.Drawing.Point(15, 79);
             this.dgdvwDonnees.Name = "dgdvwDonnees";

@@ -77,6 +77,7 @@ namespace CVue
             Couche.ShowDialog();
 
             majGraphiques();
+            majVisibiliteGraphiques();
             majResumeGlobal();
         }
 
@@ -86,6 +87,7 @@ namespace CVue
             Couche.ShowDialog();
 
             majGraphiques();
+            majVisibiliteGraphiques();
             majResumeGlobal();
         }
 
