@@ -159,7 +159,7 @@ namespace CVue
                     // and Message properties are set through reflection because the type is not
                     // public.
                     string className = "System.Windows.Forms.PropertyGridInternal.GridErrorDlg";
-                    Type type = typeof(Form).Assembly.GetType(className) ?? Type.GetType(className + ", Stubs");
+                    Type type = typeof(Form).Assembly.GetType(className) ?? typeof(System.Windows.Forms.PropertyGridInternal.GridErrorDlg);
                     Form gridErrorDlg = (Form)Activator.CreateInstance(type, new PropertyGrid());
 
                     gridErrorDlg.Text = "Temps invalide";
@@ -178,7 +178,7 @@ namespace CVue
                 if (GeoDepl.traitement.isTempsDejaExistant())
                 {
                     string className = "System.Windows.Forms.PropertyGridInternal.GridErrorDlg";
-                    Type type = typeof(Form).Assembly.GetType(className) ?? Type.GetType(className + ", Stubs");
+                    Type type = typeof(Form).Assembly.GetType(className) ?? typeof(System.Windows.Forms.PropertyGridInternal.GridErrorDlg);
                     Form gridErrorDlg = (Form)Activator.CreateInstance(type, new PropertyGrid());
 
                     gridErrorDlg.Text = "Temps invalide";
@@ -196,7 +196,7 @@ namespace CVue
                 if (GeoDepl.traitement.isTempsAnterieur())
                 {
                     string className = "System.Windows.Forms.PropertyGridInternal.GridErrorDlg";
-                    Type type = typeof(Form).Assembly.GetType(className) ?? Type.GetType(className + ", Stubs");
+                    Type type = typeof(Form).Assembly.GetType(className) ?? typeof(System.Windows.Forms.PropertyGridInternal.GridErrorDlg);
                     Form gridErrorDlg = (Form)Activator.CreateInstance(type, new PropertyGrid());
 
                     gridErrorDlg.Text = "Temps invalide";
