@@ -93,9 +93,9 @@ namespace CVue
             try {
                 // The path is plain concatenation of the two shared values with no separator
                 // added, so cheminEnregistrement must already end with one.
-                String texte=File.ReadAllText(cheminEnregistrement+nomFichier);
-                // Setting the text raises TextChanged, which loads the preview from the whole file
-                // content used as a path.
+                String texte=File.ReadAllText(cheminEnregistrement+nomFichier).TrimEnd('\r', '\n');
+                // Setting the text raises TextChanged, which loads the preview from the file's line
+                // (without its line break) used as a path.
                 this.txtLogo.Text=texte;
             }
             catch(DirectoryNotFoundException e) {
@@ -148,6 +148,9 @@ namespace CVue
             string commentaires=this.txtCommentaires1.Text+"\r\n"+this.txtCommentaires2.Text+"\r\n"+this.txtCommentaires3.Text;
             traitement.remplirCartouche(this.txtTitre.Text, this.txtReference.Text, this.txtSignature.Text, this.txtTypeFigure.Text, this.txtNumFigure.Text, commentaires, this.txtLogo.Text);
             // Disposing closes the form, so nothing on it may be used after this call.
+            // Closed before being disposed: under Mono, a dialog disposed while shown leaves the
+            // window that opened it disabled.
+            this.Close();
             this.Dispose();
         }
 
@@ -158,6 +161,7 @@ namespace CVue
         /// <param name="e"></param>
         private void btnAnnuler_Click(object sender, EventArgs e)
         {
+            this.Close();
             this.Dispose();
         }
 

@@ -94,6 +94,12 @@ namespace CVue
         {
             // Controls must exist before the model is prepared and the grid filled.
             InitializeComponent();
+            // Mono's grid never raises RowValidated; there a row's edit is committed before the row
+            // is left, so it is saved then.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                dgdvwDonnees.RowLeave += new DataGridViewCellEventHandler(dgdvwDonnees_RowValidated);
+            }
             // Either branch prepares the model before the first fill, so the grid and chart show
             // its result.
             if (creer)
@@ -148,11 +154,12 @@ namespace CVue
                 if (GeoDepl.traitement.isTempsNegatif())
                 {
                     // The dialog is the framework's own grid error dialog, looked up by name in
-                    // the Windows Forms assembly and built around a new PropertyGrid; its Details
+                    // the Windows Forms assembly (or its stand-in in Stubs where that assembly has
+                    // none, as under Mono) and built around a new PropertyGrid; its Details
                     // and Message properties are set through reflection because the type is not
                     // public.
                     string className = "System.Windows.Forms.PropertyGridInternal.GridErrorDlg";
-                    Type type = typeof(Form).Assembly.GetType(className);
+                    Type type = typeof(Form).Assembly.GetType(className) ?? typeof(System.Windows.Forms.PropertyGridInternal.GridErrorDlg);
                     Form gridErrorDlg = (Form)Activator.CreateInstance(type, new PropertyGrid());
 
                     gridErrorDlg.Text = "Temps invalide";
@@ -171,7 +178,7 @@ namespace CVue
                 if (GeoDepl.traitement.isTempsDejaExistant())
                 {
                     string className = "System.Windows.Forms.PropertyGridInternal.GridErrorDlg";
-                    Type type = typeof(Form).Assembly.GetType(className);
+                    Type type = typeof(Form).Assembly.GetType(className) ?? typeof(System.Windows.Forms.PropertyGridInternal.GridErrorDlg);
                     Form gridErrorDlg = (Form)Activator.CreateInstance(type, new PropertyGrid());
 
                     gridErrorDlg.Text = "Temps invalide";
@@ -189,7 +196,7 @@ namespace CVue
                 if (GeoDepl.traitement.isTempsAnterieur())
                 {
                     string className = "System.Windows.Forms.PropertyGridInternal.GridErrorDlg";
-                    Type type = typeof(Form).Assembly.GetType(className);
+                    Type type = typeof(Form).Assembly.GetType(className) ?? typeof(System.Windows.Forms.PropertyGridInternal.GridErrorDlg);
                     Form gridErrorDlg = (Form)Activator.CreateInstance(type, new PropertyGrid());
 
                     gridErrorDlg.Text = "Temps invalide";
@@ -309,6 +316,9 @@ namespace CVue
         private void btnValider_Click(object sender, EventArgs e)
         {
             // Disposing the form closes its window; the model keeps whatever was already saved.
+            // Closed before being disposed: under Mono, a dialog disposed while shown leaves the
+            // window that opened it disabled.
+            this.Close();
             this.Dispose();
         }
 
@@ -982,7 +992,9 @@ namespace CVue
             // 
             // dgdvwDonnees
             // 
-            this.dgdvwDonnees.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+            // Columns are sized by remplirDataGridView after each binding, not by the grid: Mono's
+            // grid fails to bind while sizing columns to their cells with the new-row line shown.
+            this.dgdvwDonnees.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.None;
             this.dgdvwDonnees.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgdvwDonnees.Location = new System.Drawing.Point(15, 79);
             this.dgdvwDonnees.Name = "dgdvwDonnees";
