@@ -90,6 +90,9 @@ namespace CVue
             }
             // The spinner's designer range of 0 to 12 bounds the stored count.
             traitementOptions.setNbDecimales( (int) nudNbDecimales.Value );
+            // Closed before being disposed: under Mono, a dialog disposed while shown leaves the
+            // window that opened it disabled.
+            Close();
             Dispose();
         }
 
@@ -185,6 +188,7 @@ namespace CVue
         private void btnAnnuler_Click(object sender, EventArgs e)
         {
             // Nothing is written to the options object.
+            Close();
             Dispose();
         }
     }
