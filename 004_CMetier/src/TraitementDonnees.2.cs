@@ -21,7 +21,7 @@ namespace CMetier
         /// <summary>Abscisse d'un temps en jours : jours en mode date, unité de temps choisie en mode temps</summary>
         private static double abscisse(double jours)
         {
-            return parDate() ? jours : jours / coeffTemps();
+            return parDate() ? jours : jours / TraitementOptions.coeffTemps();
         }
 
         /// <summary>Les clés (temps en jours) d'un dictionnaire rendues en abscisses</summary>
@@ -55,9 +55,9 @@ namespace CMetier
         public int getNbValsAsaoka(string nomPoint) { return pt(nomPoint).NbValsAsaoka; }
         public void setNbValsAsaoka(string nomPoint, int nbVals) { pt(nomPoint).NbValsAsaoka = nbVals; }
         /// <summary>Pas de temps d'Asaoka dans l'unité de temps choisie (il est gardé en jours)</summary>
-        public double getPasTpsAsaoka(string nomPoint) { return pt(nomPoint).PasTpsAsaoka / coeffTemps(); }
+        public double getPasTpsAsaoka(string nomPoint) { return pt(nomPoint).PasTpsAsaoka / TraitementOptions.coeffTemps(); }
         public void setPasTpsAsaoka(string nomPoint, double pasJours) { pt(nomPoint).PasTpsAsaoka = pasJours; }
-        public void setPasTpsAsaokaAjusteAUniteTemps(string nomPoint, double pas) { pt(nomPoint).PasTpsAsaoka = pas * coeffTemps(); }
+        public void setPasTpsAsaokaAjusteAUniteTemps(string nomPoint, double pas) { pt(nomPoint).PasTpsAsaoka = pas * TraitementOptions.coeffTemps(); }
 
         public int getT0ValleLix(string nomPoint) { return pt(nomPoint).T0ValleLix; }
         public void setT0ValleLix(string nomPoint, int t0) { pt(nomPoint).T0ValleLix = t0; }
@@ -79,7 +79,7 @@ namespace CMetier
 
         private double joursAxeValleLix(string nomPoint, double x)
         {
-            return parDate() ? x - getDateMin(nomPoint).ToOADate() : x * coeffTemps();
+            return parDate() ? x - getDateMin(nomPoint).ToOADate() : x * TraitementOptions.coeffTemps();
         }
 
         public bool getImposeAbscissesRecordon(string nomPoint) { return pt(nomPoint).ImposerValXGrapheRecordon; }
@@ -127,7 +127,7 @@ namespace CMetier
             out Dictionary<double, double> dXYEcartNbPts, out double a, out double b, out double r2, out double f, out double p, out double s)
         {
             Point point = pt(nomPoint);
-            CalculValleLix.ValleLix(point, t0 * coeffTemps(), propTassPrim, point.isTousPtsValleLix, point.TMinValleLix, point.TMaxValleLix,
+            CalculValleLix.ValleLix(point, t0 * TraitementOptions.coeffTemps(), propTassPrim, point.isTousPtsValleLix, point.TMinValleLix, point.TMaxValleLix,
                 out dXYPoints, out dXYDroite, out a, out b, out r2, out f, out p, out s, out dXYEcartNbPts);
             dXYPoints = abscisses(dXYPoints);
             dXYDroite = abscisses(dXYDroite);
@@ -226,7 +226,7 @@ namespace CMetier
         public double getDeplSelonTemps(string nomPoint, double temps)
         {
             calculeRecordon(nomPoint);
-            return deplRecordon(parDate() ? temps : temps * coeffTemps());
+            return deplRecordon(parDate() ? temps : temps * TraitementOptions.coeffTemps());
         }
 
         /// <summary>Déplacement estimé (m) à une date</summary>
@@ -257,7 +257,7 @@ namespace CMetier
             {
                 Dictionary<double, double> droite;
                 double r2, f, tp, ts;
-                CalculValleLix.ValleLix(p, p.T0ValleLix * coeffTemps(), p.PropTassPrimValleLix, p.isTousPtsValleLix, p.TMinValleLix, p.TMaxValleLix,
+                CalculValleLix.ValleLix(p, p.T0ValleLix * TraitementOptions.coeffTemps(), p.PropTassPrimValleLix, p.isTousPtsValleLix, p.TMinValleLix, p.TMaxValleLix,
                     out pointsValleLix, out droite, out aVL, out bVL, out r2, out f, out tp, out ts);
             }
             double tFin = 2 * p.ValeursActives.Select(v => p.getTempsDays(v.Key)).DefaultIfEmpty(0).Max();
@@ -270,7 +270,7 @@ namespace CMetier
                 dPrimaire[cleT] = primaire(CalculRecordon.AFinalPrimSecMC, CalculRecordon.BFinalPrimSecMC, CalculRecordon.CFinalPrimSecMC, t);
                 dPrimaireSecondaire[cleT] = dPrimaire[cleT] + secondaire(CalculRecordon.DFinalPrimSecMC, CalculRecordon.t0FinalPrimSecMC, t);
                 dSecondaire[cleT] = secondaire(CalculRecordon.DFinalSecMC, CalculRecordon.t0FinalSecMC, t);
-                double tau = pointsValleLix.Count > 0 ? t - pointsValleLix.Keys.First() + p.T0ValleLix * coeffTemps() : 0;
+                double tau = pointsValleLix.Count > 0 ? t - pointsValleLix.Keys.First() + p.T0ValleLix * TraitementOptions.coeffTemps() : 0;
                 double deplValleLix = tau / (aVL * t + bVL);
                 if (tau > 0 && !double.IsNaN(deplValleLix) && !double.IsInfinity(deplValleLix))
                 {
@@ -322,7 +322,7 @@ namespace CMetier
             {
                 return DBNull.Value;
             }
-            return enDate ? (object)p.getDateMin().AddDays(jours) : arrondi(jours / coeffTemps());
+            return enDate ? (object)p.getDateMin().AddDays(jours) : arrondi(jours / TraitementOptions.coeffTemps());
         }
 
         /// <summary>Une ligne par mesure active : mesures, puis Recordon (C constant) ajusté jusqu'à cette mesure</summary>
@@ -348,8 +348,8 @@ namespace CMetier
                 a = dA.TryGetValue(t, out a) ? a : double.NaN;
                 b = dB.TryGetValue(t, out b) ? b : double.NaN;
                 c = dC.TryGetValue(t, out c) ? c : double.NaN;
-                table.Rows.Add(v.Value.Date, arrondi(t / coeffTemps()), v.Value.Altitude, arrondi(depl * coeffDepl()),
-                    arrondi(p.getVitesseDeplacementDays(v.Key) * coeffDepl() * coeffTemps()), arrondi(a * coeffDepl()), arrondi(c * coeffTemps()),
+                table.Rows.Add(v.Value.Date, arrondi(t / TraitementOptions.coeffTemps()), v.Value.Altitude, arrondi(depl * TraitementOptions.coeffDeplacement()),
+                    arrondi(p.getVitesseDeplacementDays(v.Key) * TraitementOptions.coeffDeplacement() * TraitementOptions.coeffTemps()), arrondi(a * TraitementOptions.coeffDeplacement()), arrondi(c * TraitementOptions.coeffTemps()),
                     arrondi(depl / a * 100), tempsOuDate(p, Math.Log(b / (1 - taux)) / c, parDate));
             }
             return table;
@@ -383,16 +383,16 @@ namespace CMetier
                 calculeRecordon(p.NomPoint);
                 double asaoka, f;
                 CalculAsaoka.Asaoka(p, out _, out _, out _, out _, out _, out _, out asaoka);
-                CalculValleLix.ValleLix(p, p.T0ValleLix * coeffTemps(), p.PropTassPrimValleLix, p.isTousPtsValleLix, p.TMinValleLix, p.TMaxValleLix,
+                CalculValleLix.ValleLix(p, p.T0ValleLix * TraitementOptions.coeffTemps(), p.PropTassPrimValleLix, p.isTousPtsValleLix, p.TMinValleLix, p.TMaxValleLix,
                     out _, out _, out _, out _, out _, out f, out _, out _);
                 string derniere = p.ValeursActives.Last().Key;
                 double depl = p.getDeplacement(derniere), a = CalculRecordon.AFinalCOZ;
-                DataRow ligne = table.Rows.Add(p.NomPoint, tempsOuDate(p, p.getTempsDays(derniere), parDate), arrondi(depl * coeffDepl()), arrondi(asaoka * coeffDepl()),
-                    arrondi(f * coeffDepl()), arrondi(a * coeffDepl()), arrondi(depl / a * 100), tempsOuDate(p, tempsConsolidation(degre), parDate), CalculRecordon.CVCOZ);
+                DataRow ligne = table.Rows.Add(p.NomPoint, tempsOuDate(p, p.getTempsDays(derniere), parDate), arrondi(depl * TraitementOptions.coeffDeplacement()), arrondi(asaoka * TraitementOptions.coeffDeplacement()),
+                    arrondi(f * TraitementOptions.coeffDeplacement()), arrondi(a * TraitementOptions.coeffDeplacement()), arrondi(depl / a * 100), tempsOuDate(p, tempsConsolidation(degre), parDate), CalculRecordon.CVCOZ);
                 if (estime)
                 {
-                    double jours = parDate ? (DateTime.Parse(dateOuTemps) - p.getDateMin()).TotalDays : double.Parse(dateOuTemps) * coeffTemps();
-                    ligne[9] = arrondi(deplRecordon(jours) * coeffDepl());
+                    double jours = parDate ? (DateTime.Parse(dateOuTemps) - p.getDateMin()).TotalDays : double.Parse(dateOuTemps) * TraitementOptions.coeffTemps();
+                    ligne[9] = arrondi(deplRecordon(jours) * TraitementOptions.coeffDeplacement());
                     ligne[10] = arrondi(deplRecordon(jours) / a * 100);
                 }
             }

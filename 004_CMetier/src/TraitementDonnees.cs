@@ -48,24 +48,6 @@ namespace CMetier
 
         #region Unités et arrondis
 
-        /// <summary>Nombre de jours dans l'unité de temps choisie</summary>
-        private static double coeffTemps()
-        {
-            switch (Options.uniteTemps)
-            {
-                case Options.unite_temps.semaines: return Options.coeff_unite_temps.semaines;
-                case Options.unite_temps.mois: return Options.coeff_unite_temps.mois;
-                case Options.unite_temps.annees: return Options.coeff_unite_temps.annees;
-                default: return Options.coeff_unite_temps.jours;
-            }
-        }
-
-        /// <summary>Nombre d'unités de déplacement dans un mètre</summary>
-        private static double coeffDepl()
-        {
-            return Options.uniteDeplacement == Options.unite_deplacement.mm ? 1000 : Options.uniteDeplacement == Options.unite_deplacement.cm ? 100 : 1;
-        }
-
         private static bool parDate()
         {
             return Options.typeTemps == Options.type_temps.ParDate;
@@ -144,7 +126,7 @@ namespace CMetier
         /// <summary>Clé d'abscisse d'un temps en jours : la date en mode date, le temps dans l'unité choisie sinon</summary>
         private static object cle(Point p, double jours)
         {
-            return parDate() ? (object)p.getDateMin().AddDays(jours) : jours / coeffTemps();
+            return parDate() ? (object)p.getDateMin().AddDays(jours) : jours / TraitementOptions.coeffTemps();
         }
 
         private static List<KeyValuePair<object, double>> serie(Point p, Func<string, double> valeur)
@@ -166,7 +148,7 @@ namespace CMetier
             }
             Point p = pt(nomPoint);
             double temps = p.nbValeurs > 0 ? (date - p.Valeurs.Values.First().Date).TotalDays : 0;
-            return p.AddValeur(active, date, temps, deplacement / coeffDepl(), altitude);
+            return p.AddValeur(active, date, temps, deplacement / TraitementOptions.coeffDeplacement(), altitude);
         }
 
         /// <summary>Déplace la valeur de clé cle du point ancienNom vers le point nouveauNom</summary>
@@ -224,7 +206,7 @@ namespace CMetier
             {
                 double t = temps(valeurs[i]);
                 // une position déjà relevée (saisie en plusieurs cellules) n'est donnée qu'une fois
-                string position = "Point de repère " + p.NomPoint + " : " + (parDate() ? valeurs[i].Date.ToShortDateString() : (valeurs[i].Temps / coeffTemps()).ToString()) + "\r\n";
+                string position = "Point de repère " + p.NomPoint + " : " + (parDate() ? valeurs[i].Date.ToShortDateString() : (valeurs[i].Temps / TraitementOptions.coeffTemps()).ToString()) + "\r\n";
                 if (positionErreur.Contains(position))
                 {
                     position = "";
@@ -320,13 +302,13 @@ namespace CMetier
         public double getTempsMin(string nomPoint)
         {
             Point p = pt(nomPoint);
-            return p.ValeursActives.Min(v => p.getTempsDays(v.Key)) / coeffTemps();
+            return p.ValeursActives.Min(v => p.getTempsDays(v.Key)) / TraitementOptions.coeffTemps();
         }
 
         private double getTempsMax(string nomPoint)
         {
             Point p = pt(nomPoint);
-            return p.ValeursActives.Max(v => p.getTempsDays(v.Key)) / coeffTemps();
+            return p.ValeursActives.Max(v => p.getTempsDays(v.Key)) / TraitementOptions.coeffTemps();
         }
 
         public double getEchelleAdapteeTps(string nomPoint)
@@ -379,7 +361,7 @@ namespace CMetier
 
         private Valeur trouveValeur(Point p, double temps, DateTime date)
         {
-            return p.Valeurs.Values.FirstOrDefault(v => parDate() ? v.Date == date : Math.Abs(v.Temps - temps * coeffTemps()) < 1e-6 * (1 + Math.Abs(v.Temps)));
+            return p.Valeurs.Values.FirstOrDefault(v => parDate() ? v.Date == date : Math.Abs(v.Temps - temps * TraitementOptions.coeffTemps()) < 1e-6 * (1 + Math.Abs(v.Temps)));
         }
 
         public void changeEtatValeur(string nomPoint, DateTime date, double temps, bool active)
@@ -417,7 +399,7 @@ namespace CMetier
                 foreach (KeyValuePair<string, Valeur> v in r.Valeurs)
                 {
                     double temps = parDate() ? r.getTempsDays(v.Key) : v.Value.Temps;
-                    table.Rows.Add(v.Value.IsActive, v.Value.Date, (temps / coeffTemps()).ToString(), v.Value.getValeur().ToString());
+                    table.Rows.Add(v.Value.IsActive, v.Value.Date, (temps / TraitementOptions.coeffTemps()).ToString(), v.Value.getValeur().ToString());
                 }
             }
             return table;
@@ -432,7 +414,7 @@ namespace CMetier
         {
             Point r = remblai();
             Valeur premiere = r.Valeurs.Values.FirstOrDefault();
-            double jours = temps * coeffTemps();
+            double jours = temps * TraitementOptions.coeffTemps();
             if (parDate() && premiere != null)
             {
                 if (colonne == 2)
@@ -467,7 +449,7 @@ namespace CMetier
         public List<KeyValuePair<double, double>> getHauteurRemblaiTps()
         {
             Point r = remblai();
-            return r.ValeursActives.Select(v => new KeyValuePair<double, double>((parDate() ? r.getTempsDays(v.Key) : v.Value.Temps) / coeffTemps(), v.Value.getValeur())).ToList();
+            return r.ValeursActives.Select(v => new KeyValuePair<double, double>((parDate() ? r.getTempsDays(v.Key) : v.Value.Temps) / TraitementOptions.coeffTemps(), v.Value.getValeur())).ToList();
         }
 
         public double getHauteurMaxRemblai()

@@ -88,7 +88,7 @@ namespace CMetier
 
         #region Conversions d'unités
         /// <summary>Nombre de jours dans une unité de temps choisie.</summary>
-        private static double coeffTemps()
+        internal static double coeffTemps()
         {
             switch (Options.uniteTemps)
             {
@@ -100,7 +100,7 @@ namespace CMetier
         }
 
         /// <summary>Nombre d'unités de déplacement choisies dans un mètre.</summary>
-        private static double coeffDeplacement()
+        internal static double coeffDeplacement()
         {
             switch (Options.uniteDeplacement)
             {
