@@ -51,10 +51,11 @@ namespace CVue
                     changementChoixPointEnCours = true;
 
                     string point = cmbChoixPointDepl.SelectedValue.ToString();
-                    traitement.getNbValsAsaoka(point);
+                    int nbValsAsaoka = traitement.getNbValsAsaoka(point);
                     int nbmesures = traitement.getNbValsActives(point);
                     nudNbPtsAsaoka.Maximum = nbmesures - 1;
-                    traitement.setNbValsAsaoka(point, (int)nudNbPtsAsaoka.Value);
+                    nudNbPtsAsaoka.Value = Math.Min(nbValsAsaoka, nudNbPtsAsaoka.Maximum);
+                    traitement.setNbValsAsaoka(point, nbValsAsaoka);
 
                     if (nudNbPtsAsaoka.Value > nudNbPtsAsaoka.Maximum)
                     {

@@ -187,6 +187,11 @@ namespace GeoDepl.Tests
                 Faire(f, () => Choisir(f, "tabAsaoka", "cmbChoixPointAsaoka", "X"));
                 Assert.Empty(g.Series["Mesures"].Points);
                 Assert.Equal(1, C<NumericUpDown>(f, "nudNbPtsAsaoka").Maximum);
+                // chaque point garde son nombre de points : X le sien, A ses 20 quand on y revient
+                Assert.Equal(3, Vue.traitement.getNbValsAsaoka("X"));
+                Faire(f, () => Choisir(f, "tabAsaoka", "cmbChoixPointAsaoka", "A"));
+                Assert.Equal(20, C<NumericUpDown>(f, "nudNbPtsAsaoka").Value);
+                Assert.Equal(20, Vue.traitement.getNbValsAsaoka("A"));
             }
         }
 
