@@ -281,7 +281,7 @@ namespace CVue
 
                                 area.AxisY2.Minimum = -area.AxisY2.Maximum;
 
-                                double dDeplAbsMaxtemp = traitement.getDeplAbsMax(nomPoint);
+                                double dDeplAbsMaxtemp = TraitementOptions.ConversionDeplacementInUnit(traitement.getDeplAbsMax(nomPoint));
                                 double dhauteurMaxRemblai = traitement.getHauteurMaxRemblai();
 
                                 area.AxisY.Interval = traitement.ArrondirPourGraph(dDeplAbsMaxtemp / 5);

@@ -227,6 +227,11 @@ namespace CMetier
                     positionErreur += position;
                 }
             }
+            trie(p);
+        }
+
+        private void trie(Point p)
+        {
             if (parDate())
             {
                 p.triChronologiqueValeursDate();
@@ -346,7 +351,10 @@ namespace CMetier
             completeRemblai();
         }
 
-        /// <summary>Ajoute au remblai une mesure de hauteur nulle pour chaque temps des points qu'il n'a pas encore</summary>
+        /// <summary>
+        /// Ajoute au remblai une mesure de hauteur nulle pour chaque temps des points qu'il n'a pas encore, à sa place
+        /// dans l'ordre chronologique (ce n'est pas une saisie : elle n'est pas une erreur de temps)
+        /// </summary>
         public void completeRemblai()
         {
             Point r = remblai();
@@ -357,6 +365,7 @@ namespace CMetier
                     r.AddValeur(true, v.Date, v.Temps, 0, 0);
                 }
             }
+            trie(r);
         }
 
         private Valeur trouveValeur(Point p, double temps, DateTime date)

@@ -127,6 +127,7 @@ namespace GeoDepl.Tests
         [Fact]
         public void RemblaiCreeSaisiPuisSupprime()
         {
+            Options.uniteDeplacement = Options.unite_deplacement.cm;
             using (CVue.GeoDepl f = Projet())
             {
                 string[] hauteurs = null, temps = null;
@@ -159,6 +160,18 @@ namespace GeoDepl.Tests
                 Assert.Equal(jours.Take(5).Select(j => d0.AddDays(j).ToOADate()), remblai.Points.Select(p => p.XValue));
                 Assert.Equal(new[] { 0, 1.5, 0, 3, 0 }, remblai.Points.Select(p => p.YValues[0]));
                 Assert.Equal(AxisType.Secondary, remblai.YAxisType);
+                // l'axe des déplacements est gradué dans l'unité choisie (cm), comme la courbe
+                Chart depl = Fenetre.Controle<Chart>(f, "graAltfTpsEtDeplfTps");
+                Assert.InRange(depl.Series["Déplacement"].Points.Max(p => p.YValues[0]), 19, depl.ChartAreas[0].AxisY.Maximum);
+
+                // une mesure de B au 30e jour : le remblai rouvert la reçoit à sa place, sans erreur de temps
+                CVue.GeoDepl.traitement.AjouterValeur(true, "B", d0.AddDays(30), 9.9, 0);
+                Faire(f, () => Item(f, "btnRemblai").PerformClick(), r =>
+                {
+                    temps = Colonne(Fenetre.Controle<DataGridView>(r, "dgdvwDonnees"), TraitementDonnees.nomColonneTempsRemblai);
+                    Cliquer(r, "btnValider");
+                });
+                Assert.Equal(new[] { "0", "10", "20", "30", "40", "80", "160" }, temps);
 
                 List<string> messages = Faire(f, () => Item(f, "mnuOptionsRemblaiSupprimer").PerformClick(), Dialogues.Bouton(DialogResult.OK));
                 Assert.StartsWith("Le remblai et toutes les mesures", messages[0]);
