@@ -5,7 +5,8 @@
  * displacement, as the data-format options ask. Importer empties the project first for a new import
  * (not when adding), then hands each row to GeoDepl.traitement.AjouterValeur as a row typed into the
  * grid is. Empty rows are passed over; rows with a value that cannot be read are skipped and their
- * numbers shown in a message. The main window refreshes its grid, lists and charts once the form closes.
+ * numbers shown in a message. A file that cannot be read as a workbook is reported, and another can
+ * be chosen. The main window refreshes its grid, lists and charts once the form closes.
  */
 using System;
 using System.Collections.Generic;
@@ -142,10 +143,23 @@ namespace CVue
             {
                 txtFichier.Text = fseDialog.FileName;
                 cmbFeuille.Items.Clear();
-                List<string> feuilles = new ExcelReader().getNomsFeuilles(txtFichier.Text);
+                List<string> feuilles = null;
+                try
+                {
+                    feuilles = new ExcelReader().getNomsFeuilles(txtFichier.Text);
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine(ex);
+                }
                 if (feuilles != null)
                 {
                     cmbFeuille.Items.AddRange(feuilles.ToArray());
+                }
+                else
+                {
+                    btnImporter.Enabled = false;
+                    signaleClasseurIllisible();
                 }
                 if (cmbFeuille.Items.Count > 0)
                 {
@@ -160,6 +174,10 @@ namespace CVue
         private void cmbFeuille_SelectedIndexChanged(object sender, EventArgs e)
         {
             table = new ExcelReader().getDataTableExcel(txtFichier.Text, cmbFeuille.SelectedItem.ToString());
+            if (table == null)
+            {
+                signaleClasseurIllisible();
+            }
             ComboBox[] listes = { cmbColonnePoint, cmbColonneTemps, cmbColonneValeur };
             for (int i = 0; i < listes.Length; i++)
             {
@@ -175,6 +193,14 @@ namespace CVue
                 listes[i].SelectedIndex = Math.Min(i, listes[i].Items.Count - 1);
             }
             btnImporter.Enabled = table != null && table.Rows.Count > 0;
+        }
+
+        /// <summary>
+        /// Signale un fichier qui ne peut pas être lu comme un classeur : un autre peut être choisi
+        /// </summary>
+        private void signaleClasseurIllisible()
+        {
+            MessageBox.Show("Le fichier " + txtFichier.Text + " ne peut pas être lu comme un classeur Excel.", "Importation depuis Excel", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         /// <summary>

@@ -109,6 +109,52 @@ namespace GeoDepl.Tests
             }
         }
 
+        // Un fichier qui n'est pas un classeur est signalé ; la fenêtre d'import reste ouverte, sans feuille, et le projet est inchangé
+        [Fact]
+        public void FichierQuiNEstPasUnClasseurSignale()
+        {
+            Options(CDonnees.Options.type_temps.ParDate, CDonnees.Options.unite_temps.jours, CDonnees.Options.type_donnee.altitude, CDonnees.Options.unite_deplacement.mm);
+            string fichier = Path.Combine(Path.GetTempPath(), "releves.xlsx");
+            File.WriteAllText(fichier, "P1;01/01/2020;10,5");
+            try
+            {
+                using (var fenetre = Fenetre.Ouvrir())
+                {
+                    CVue.GeoDepl.traitement.AjouterValeur(true, "P1", new DateTime(2020, 1, 1), 10, 0);
+                    string[] messages = null;
+                    bool ouverte = false;
+                    int feuilles = -1;
+                    Dialogues dialogues = null;
+                    Action<Form> import = f =>
+                    {
+                        try
+                        {
+                            Fenetre.Controle<Button>(f, "btnParcourir").PerformClick();
+                            messages = dialogues.Messages.ToArray();
+                            ouverte = f.Visible;
+                            feuilles = Fenetre.Controle<ComboBox>(f, "cmbFeuille").Items.Count;
+                        }
+                        finally
+                        {
+                            Fenetre.Controle<Button>(f, "btnAnnuler").PerformClick();
+                        }
+                    };
+                    using (dialogues = new Dialogues(import, Fichier(fichier), Dialogues.Bouton(DialogResult.OK)))
+                        Fenetre.Appeler(fenetre, "importerExcelApresVerification", false);
+                    Assert.Equal("Le fichier " + fichier + " ne peut pas être lu comme un classeur Excel.", Assert.Single(messages));
+                    Assert.True(ouverte);
+                    Assert.Equal(0, feuilles);
+                    Assert.False(fenetre.IsDisposed);
+                    Assert.Equal(new[] { "P1" }, CVue.GeoDepl.traitement.recuperePointsExistants());
+                    Assert.Equal(1, CVue.GeoDepl.traitement.Donnees.Ensemble.Points["P1"].nbValeurs);
+                }
+            }
+            finally
+            {
+                File.Delete(fichier);
+            }
+        }
+
         // Par temps (semaines) et déplacements (cm) : une ligne vide est passée, celles qu'on ne peut lire sont signalées
         [Fact]
         public void ParTempsEtDeplacementsLignesIllisiblesSignalees()
