@@ -314,10 +314,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
             return false;
         }
 
+        // As the chart control: the X axis takes its value type from the first series drawn on it.
         internal bool EnDates()
         {
             foreach (Series serie in Series())
-                if (serie.XValueType == ChartValueType.Date || serie.XValueType == ChartValueType.DateTime) return true;
+                if (serie.Points.Count > 0) return serie.XValueType == ChartValueType.Date || serie.XValueType == ChartValueType.DateTime;
             return false;
         }
 
