@@ -217,7 +217,7 @@ namespace CVue
                         majZoom();
                     }
                 }
-                else
+                else if (!zoom)
                 {
                     MessageBox.Show("Le cadre du zoom ne doit pas sortir de la zone graphique !", "Sélection invalide",
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -574,7 +574,8 @@ namespace CVue
 
                 pClickAsaoka.X = -1;
                 pClickAsaoka.Y = -1;
-                traceZoom(point1, point2, true);
+                // cadre déplacé retenu (comme un nouveau cadre) : le déplacement suivant part de lui
+                traceZoom(point1, point2, false);
             }
             asaokaZoomClick = false;
             graZoomAsaoka.Cursor = Cursors.Hand;
@@ -608,7 +609,7 @@ namespace CVue
 
             nudNbPtsAsaoka.Maximum = nbPoints - 1;
             nudNbPtsAsaoka.Minimum = 0;
-            nudNbPtsAsaoka.Value = nbPoints - 1;
+            nudNbPtsAsaoka.Value = Math.Max(nbPoints - 1, 0);
         }
 
         private void graValleLix_MouseDown(object sender, MouseEventArgs e)

@@ -175,6 +175,13 @@ namespace GeoDepl.Tests
                 C<ToolStripButton>(f, "btnZoomIn").PerformClick();
                 C<ToolStripButton>(f, "btnStopZoom").PerformClick();
                 Proches(new[] { zx.Minimum, zx.Maximum, zy.Minimum, zy.Maximum }, vue(), 1e-9);
+                // Le zoom déplacé hors du graphique : aucun message à chaque mouvement
+                using (var d = new Dialogues())
+                {
+                    Souris(z, "MouseDown", 0.07, 0.07);
+                    Souris(z, "MouseMove", 1, 0.07);
+                    Assert.Empty(d.Messages);
+                }
                 // Un cadre qui sort du graphique est refusé
                 using (var d = new Dialogues())
                 {
