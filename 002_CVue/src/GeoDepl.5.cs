@@ -648,7 +648,8 @@ namespace CVue
                         Dictionary<object, double> dpt = traitement.GetActivePoints(nomPoint);
                         dateMinPoint = traitement.getDateMin(nomPoint);
                         DateTime dateMax = traitement.getDateMax(nomPoint);
-                        ptFinRecordon = dateMax;
+                        // fin des mesures, en date ou en temps selon le mode (l'axe des temps la lit en nombre)
+                        ptFinRecordon = options.isParDate() ? (object)dateMax : dpt.Keys.Max();
                         double max;
                         max = 0;
                         if (traitement.getAffichRecordonCOZ(nomPoint))
@@ -658,20 +659,24 @@ namespace CVue
                             series.BorderWidth = 2;
                             series.ChartType = SeriesChartType.Line;
                             series.Color = Color.DarkOrange;
+                            // indice de la dernière valeur retenue (-1 : aucune, la fin reste la dernière date)
                             int derecordoCOZCount = -1;
+                            int indiceCOZ = -1;
                             foreach (var paire in derecordonCOZ)
                             {
                                 var valDeplRecordonCOZ = TraitementOptions.ConversionDeplacementInUnit(paire.Value);
+                                indiceCOZ++;
 
                                 if (valDeplRecordonCOZ < Convert.ToDouble(long.MaxValue))
                                 {
                                     series.Points.AddXY(paire.Key, valDeplRecordonCOZ);
                                     if (valDeplRecordonCOZ > max)
                                         max = valDeplRecordonCOZ;
-                                    derecordoCOZCount++;
+                                    derecordoCOZCount = indiceCOZ;
                                 }
                             }
-                            ptFinRecordon = derecordonCOZ.Keys.ElementAt(derecordoCOZCount);
+                            if (derecordoCOZCount >= 0)
+                                ptFinRecordon = derecordonCOZ.Keys.ElementAt(derecordoCOZCount);
                         }
 
                         if (traitement.getAffichRecordonPrimaireMC(nomPoint))
@@ -1236,12 +1241,16 @@ namespace CVue
                     catch (NullReferenceException e)
                     {
                         Console.WriteLine(e);
+                        MessageBox.Show("Les graphiques du point " + nomPoint + " n'ont pas pu être tracés entièrement :\n" + e.Message,
+                            "Geodepl", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         this.Cursor = Cursors.Default;
                         majGraphiquesEnCours = false;
                     }
                     catch (ArgumentException e)
                     {
                         Console.WriteLine(e);
+                        MessageBox.Show("Les graphiques du point " + nomPoint + " n'ont pas pu être tracés entièrement :\n" + e.Message,
+                            "Geodepl", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         this.Cursor = Cursors.Default;
                         majGraphiquesEnCours = false;
                     }

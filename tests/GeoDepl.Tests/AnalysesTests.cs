@@ -310,6 +310,10 @@ namespace GeoDepl.Tests
                 Faire(f, () => C<NumericUpDown>(f, "nudTpsDeplRecordon").Value = 30);
                 Assert.Equal((1000 * Secondaire(210)).ToString("G4") + " mm", C<Label>(f, "lblDeplEstime").Text);
 
+                // Sans courbe de Recordon ni de ValleLix, l'asymptote d'Asaoka va jusqu'à la dernière mesure
+                Faire(f, () => { foreach (string c in new[] { "chkAffichRecordonCOZ", "chkAffichRecordonMC", "chkAffichRecordonPrimSeconMC", "chkAffichRecordonSecondaireMC", "chkAffichValleLix" }) C<CheckBox>(f, c).Checked = false; });
+                Assert.Equal(200 / 7.0, X(g, "Asaoka")[1], 9);
+
                 // Abscisses imposées en semaines
                 Faire(f, () => C<CheckBox>(f, "chkImposerAbscisses").Checked = true);
                 Assert.Equal(TraitementDonnees.getStringValeurAxe(200 / 7.0), C<TextBox>(f, "txtMaxVal").Text);
