@@ -88,7 +88,7 @@ namespace CVue
 
         private void chkAffichAsaoka_CheckedChanged(object sender, EventArgs e)
         {
-            if (cmbChoixPointAsaoka.SelectedValue != null)
+            if (cmbChoixPointRecordon.SelectedValue != null)
             {
                 traitement.setAffichAsaoka(cmbChoixPointRecordon.SelectedValue.ToString(), chkAffichAsaoka.Checked);
             }
@@ -576,7 +576,8 @@ namespace CVue
                 double ConvDeplacementA = TraitementOptions.ConversionDeplacementInUnit(debutPenteRectNorm);
                 double ConvDroitesTemp = TraitementOptions.ConversionDeplacementInUnit(valInterAsaoka);
                 txtValCalculeeAsaoka.Text = ConvDeplacementA.ToString("F" + options.getNbDecimales());
-                txtInterDroites.Text = ConvDroitesTemp.ToString("F" + options.getNbDecimales());
+                if (b)
+                    txtInterDroites.Text = ConvDroitesTemp.ToString("F" + options.getNbDecimales());
             }
         }
 
