@@ -143,6 +143,7 @@ namespace CVue
         {
             FormRemblai form = new FormRemblai(true);
             form.ShowDialog();
+            form.Dispose();
             majRemblai();
         }
 
@@ -150,6 +151,7 @@ namespace CVue
         {
             FormRemblai form = new FormRemblai(false);
             form.ShowDialog();
+            form.Dispose();
         }
 
         private void mnuOptionsRemblaiSupprimer_Click(object sender, EventArgs e)
@@ -166,6 +168,7 @@ namespace CVue
         {
             FormRemblai form = new FormRemblai(!traitement.isRemblai());
             form.ShowDialog();
+            form.Dispose();
             majRemblai();
         }
 
