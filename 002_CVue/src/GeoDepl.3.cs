@@ -859,6 +859,11 @@ namespace CVue
                     Console.WriteLine("Cette exception est normale si le fichier est déjà ouvert dans une autre application :\n" + exc + "\nCette exception est normale si le fichier est déjà ouvert dans une autre application !");
                     MessageBox.Show(this, "Impossible de lire le fichier : il est déjà ouvert dans une autre application", "Lecture impossible");
                 }
+                catch (FormatException exc)
+                {
+                    Console.WriteLine(exc);
+                    MessageBox.Show(this, "Impossible de lire le fichier : il contient un nombre ou une date illisible", "Lecture impossible");
+                }
 
                 this.finOuverture();
             }

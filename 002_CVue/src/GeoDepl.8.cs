@@ -454,11 +454,20 @@ namespace CVue
                 this.Visible = true;
 
                 // Pour l'ouverture du fichier lors du démarage car double clic sur le ficher
-                traitement.ouvrirProjet(this.filenameOpen, Application.ProductVersion);
-                finOuverture();
-                // Cleared because the project already came from a file on disk.
-                premierEnregistrement = false;
-                lblUniteTempsRecordon.Text = options.getUniteTemps();
+                try
+                {
+                    traitement.ouvrirProjet(this.filenameOpen, Application.ProductVersion);
+                    finOuverture();
+                    // Cleared because the project already came from a file on disk.
+                    premierEnregistrement = false;
+                    lblUniteTempsRecordon.Text = options.getUniteTemps();
+                }
+                catch (FormatException exc)
+                {
+                    // Fichier illisible : le logiciel démarre sans projet
+                    Console.WriteLine(exc);
+                    MessageBox.Show(this, "Impossible de lire le fichier : il contient un nombre ou une date illisible", "Lecture impossible");
+                }
             }
 
             if (Type == TYPE_LICENCE.TRIAL_EVAL)

@@ -792,6 +792,8 @@ namespace CMetier
             }
             catch (System.FormatException e){
                 Console.WriteLine(e);
+                // Un nombre ou une date illisible : le projet n'est pas lu en entier, l'appelant le signale
+                throw;
             }
         }
     }

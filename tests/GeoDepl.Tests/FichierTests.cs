@@ -67,6 +67,10 @@ namespace GeoDepl.Tests
                 Assert.Equal("mm", options["UniteDeplacement"]);
                 Assert.Equal("True", options["CheckDegreResumeGlobal"]);
                 Assert.Equal("90", options["DegreResumeGlobal"]);
+
+                // Un nombre illisible dans le fichier : la lecture échoue, le projet n'est pas donné pour lu
+                File.WriteAllText(fichier, File.ReadAllText(fichier).Replace("NbValsAsaoka=\"5\"", "NbValsAsaoka=\"5x\""));
+                Assert.Throws<FormatException>(() => OuvrirSauvegarderFichier.ouvrirProjet(fichier, "2.5.0", out ens, out cartouche, out options));
             }
             finally
             {
