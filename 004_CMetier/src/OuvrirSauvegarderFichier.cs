@@ -492,27 +492,28 @@ namespace CMetier
                                                 double multiplicationDpl = 1;
                                                 double multiplicationTps = 1;
 
-                                                switch (Options.uniteDeplacement)
+                                                // Unités et type de donnée du fichier (lus avant l'ensemble), sinon ceux en cours
+                                                switch (options.ContainsKey("UniteDeplacement") ? options["UniteDeplacement"] : Options.uniteDeplacement.ToString())
                                                 {
-                                                    case Options.unite_deplacement.cm:
+                                                    case "cm":
                                                         multiplicationDpl = 100;
                                                         break;
-                                                    case Options.unite_deplacement.mm:
+                                                    case "mm":
                                                         multiplicationDpl = 1000;
                                                         break;
                                                     default:
                                                         break;
                                                 }
 
-                                                switch (Options.uniteTemps)
+                                                switch (options.ContainsKey("UniteTemps") ? options["UniteTemps"] : Options.uniteTemps.ToString())
                                                 {
-                                                    case Options.unite_temps.annees:
+                                                    case "annees":
                                                         multiplicationTps = 365.25;
                                                         break;
-                                                    case Options.unite_temps.mois:
+                                                    case "mois":
                                                         multiplicationTps = 30.5;
                                                         break;
-                                                    case Options.unite_temps.semaines:
+                                                    case "semaines":
                                                         multiplicationTps = 7;
                                                         break;
                                                     default:
@@ -521,7 +522,7 @@ namespace CMetier
 
 
 
-                                                if (Options.typeDonnee == Options.type_donnee.altitude) { valAlt = valTass; }
+                                                if ((options.ContainsKey("TypeDonnee") ? options["TypeDonnee"] : Options.typeDonnee.ToString()) == "altitude") { valAlt = valTass; }
                                                 else
                                                 { valDpl = valTass / multiplicationDpl; }
                                                 valueTime = valueTime * multiplicationTps;
@@ -584,9 +585,9 @@ namespace CMetier
                                                 else if (com.Length <= 75)
                                                     com += "\r\n\r\n";
                                                 else if (com.Length <= 150)
-                                                    com = com.Substring(0, 75) + "\r\n" + com.Substring(76) + "\r\n";
+                                                    com = com.Substring(0, 75) + "\r\n" + com.Substring(75) + "\r\n";
                                                 else
-                                                    com = com.Substring(0, 75) + "\r\n" + com.Substring(76, 75) + "\r\n" + com.Substring(151);
+                                                    com = com.Substring(0, 75) + "\r\n" + com.Substring(75, 75) + "\r\n" + com.Substring(150);
                                             }
                                         }
                                         else
@@ -774,8 +775,10 @@ namespace CMetier
                     if (!options.ContainsKey("TypeTemps"))
                     {
                     
-                        TimeSpan ts = newEnsemble.Points[date].LastActiveValue().Date - newEnsemble.Points[date].FirstActiveValue().Date;
-                        double dts = newEnsemble.Points[date].LastActiveValue().Temps - newEnsemble.Points[date].FirstActiveValue().Temps;
+                        // L'ancien format n'ajoute son repère à l'ensemble qu'ensuite
+                        Point pointLu = isProjet ? newEnsemble.Points[date] : newPoint;
+                        TimeSpan ts = pointLu.LastActiveValue().Date - pointLu.FirstActiveValue().Date;
+                        double dts = pointLu.LastActiveValue().Temps - pointLu.FirstActiveValue().Temps;
                         if (ts.Days <= 0 && dts > 0)
                         {
                             options.Add("TypeTemps", "ParTemps");

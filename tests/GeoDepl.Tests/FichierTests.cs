@@ -102,6 +102,23 @@ namespace GeoDepl.Tests
                 Assert.Equal(new[] { date, date.AddDays(20) }, valeurs.ConvertAll(v => v.Date));
                 Assert.Equal(new[] { 1.0, 3.5 }, valeurs.ConvertAll(v => v.Deplacement));
                 Assert.False(valeurs[1].IsActive);
+
+                // Sans l'option de date, le type de temps vient des mesures
+                File.WriteAllText(fichier, "<Root><Version>1.4</Version><Repere>R3</Repere><Donnee Temps=\"0\" Tassement=\"1\"/><Donnee Temps=\"20\" Tassement=\"2\"/></Root>");
+                OuvrirSauvegarderFichier.ouvrirProjet(fichier, "2.5.0", out ens, out cartouche, out options);
+                Assert.Equal("ParTemps", options["TypeTemps"]);
+
+                // Versions 2.0 à 2.3 : mesures dans les unités et le type de donnée du fichier, non dans ceux en cours
+                Options.typeDonnee = Options.type_donnee.altitude;
+                Options.uniteTemps = Options.unite_temps.jours;
+                Options.uniteDeplacement = Options.unite_deplacement.m;
+                File.WriteAllText(fichier, "<Root><Version>2.3.1</Version><Options><TypeDonnee>deplacement_positif</TypeDonnee><UniteTemps>semaines</UniteTemps>"
+                    + "<UniteDeplacement>mm</UniteDeplacement></Options><Ensemble><Point Nom=\"A\"><Valeur Key=\"a1\" Tassement=\"0\" Temps=\"0\" Active=\"True\"/>"
+                    + "<Valeur Key=\"a2\" Tassement=\"25\" Temps=\"2\" Active=\"True\"/></Point></Ensemble></Root>");
+                OuvrirSauvegarderFichier.ouvrirProjet(fichier, "2.5.0", out ens, out cartouche, out options);
+                valeurs = new List<Valeur>(ens.Points["A"].Valeurs.Values);
+                Assert.Equal(new[] { 0, 0.025 }, valeurs.ConvertAll(v => v.Deplacement));
+                Assert.Equal(new double[] { 0, 14 }, valeurs.ConvertAll(v => v.Temps));
             }
             finally
             {
