@@ -53,11 +53,19 @@ namespace CMetier
         public void Close()
         {
             m_Worksheet = null;
-            m_Workbook.Close(false, Type.Missing, Type.Missing);
+            // Aussi après un échec de l'ouverture : le classeur ou l'application peuvent manquer
+            if (m_Workbook != null)
+                m_Workbook.Close(false, Type.Missing, Type.Missing);
             m_Workbook = null;
-            m_Application.DisplayAlerts = true;
-            m_Application.Quit();
+            if (m_Application != null)
+            {
+                m_Application.DisplayAlerts = true;
+                m_Application.Quit();
+            }
             m_Application = null;
+            // Libère les objets du tableur qui ne sont plus référencés, pour que son processus se termine
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             initialisation();
         }
 
@@ -115,9 +123,10 @@ namespace CMetier
                 return nomsFeuilles;
             }
 
-            catch (NullReferenceException e)
+            catch (Exception e)
             {
                 Console.WriteLine(e);
+                Close();
                 return null;
             }
         }
@@ -136,7 +145,8 @@ namespace CMetier
                     dt.Columns.Add(column);
                 }
 
-                if (m_RowCount != 1 && m_ColumnCount != 1)
+                // Une seule cellule : la feuille est vide pour le tableur
+                if (m_RowCount != 1 || m_ColumnCount != 1)
                 {
                     for (int i = 1; i <= m_RowCount; i++)
                     {
@@ -159,6 +169,7 @@ namespace CMetier
             catch (Exception e)
             {
                 Console.WriteLine(e);
+                Close();
                 return null;
             }
         }
@@ -231,7 +242,9 @@ namespace CMetier
                     return worksheet;
                 }
             }
-            return (Worksheet)m_Workbook.ActiveSheet;
+            m_Worksheet = (Worksheet)m_Workbook.ActiveSheet;
+            SetWorksheetAttributes();
+            return m_Worksheet;
         }
 
         private void SetWorksheetAttributes()

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.IO.Compression;
+using System.Reflection;
 using CMetier;
 using Xunit;
 
@@ -68,13 +69,13 @@ namespace GeoDepl.Tests
         [Fact]
         public void LitLesFeuillesEtLesCellules()
         {
-            // Feuille "Mesures" (une date en B2, une ligne 3 vide) et feuille "Notes" d'une cellule
+            // Feuille "Mesures" (une date en B2, une ligne 3 vide), feuille "Notes" d'une cellule, feuille "Colonne" d'une colonne
             string fichier = CreeClasseur(("Mesures", new[] { new[] { "Point", "Date", "Altitude" }, new[] { "P1", "=43831", "12.5" }, null, new[] { "P2", null, "12.25" } }),
-                ("Notes", new[] { new[] { "note" } }));
+                ("Notes", new[] { new[] { "note" } }), ("Colonne", new[] { new[] { "a" }, new[] { "b" } }));
             try
             {
                 ExcelReader lecteur = new ExcelReader();
-                Assert.Equal(new[] { "Mesures", "Notes" }, lecteur.getNomsFeuilles(fichier));
+                Assert.Equal(new[] { "Mesures", "Notes", "Colonne" }, lecteur.getNomsFeuilles(fichier));
 
                 DataTable dt = lecteur.getDataTableExcel(fichier, "Mesures");
                 Assert.Equal(3, dt.Columns.Count);
@@ -84,8 +85,13 @@ namespace GeoDepl.Tests
                 Assert.Equal(new object[] { "", "", "" }, dt.Rows[2].ItemArray);
                 Assert.Equal(new object[] { "P2", "", 12.25.ToString() }, dt.Rows[3].ItemArray);
 
-                // Une feuille d'une seule ligne ne donne aucune ligne
+                // Une feuille d'une seule cellule ne donne aucune ligne, une seule colonne donne les siennes
                 Assert.Empty(lecteur.getDataTableExcel(fichier, "Notes").Rows);
+                Assert.Equal(2, lecteur.getDataTableExcel(fichier, "Colonne").Rows.Count);
+
+                // Un fichier absent : rien n'est lu, et le tableur est refermé
+                Assert.Null(lecteur.getDataTableExcel(fichier + ".absent", "Mesures"));
+                Assert.Null(typeof(ExcelReader).GetField("m_Application", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lecteur));
             }
             finally
             {
