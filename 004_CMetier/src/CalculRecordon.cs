@@ -482,9 +482,9 @@ namespace CMetier
                         if (retcode == 1 || retcode == 2 || retcode == 3)
                         {
                             t = t + data.Y[i];
-                            r = t / (i);
+                            r = t / (i + 1);
                             s = 0;
-                            for (int j = 0; j < i; j++)
+                            for (int j = 0; j < i + 1; j++)
                             {
                                 s = s + (tab_v[j] - r) * (tab_v[j] - r);
                             }

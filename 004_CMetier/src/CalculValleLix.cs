@@ -105,7 +105,7 @@ namespace CMetier
                     //compute at each iteration
                     calculeEquationValleLix(dXYPointsValleLix, out a1, out b1);
                     
-                    if (index > 0)
+                    if (index > 0 && !double.IsNaN(a1))
                     {   
                         double expressionFlua;
                         expressionFlua = 1 / a1;
@@ -176,7 +176,12 @@ namespace CMetier
 
             //nb paramètres = 2 (a et b)
             double[] param = new double[2] { .1d, .01d };
-            MPFit.Solve(ForwardModels.LinFunc, dXYValleLix.Count, 2, param, null, null, userVariable, ref results);
+            // Ajustement impossible (moins de deux points...) : pas de droite, plutôt que les valeurs de départ
+            if (MPFit.Solve(ForwardModels.LinFunc, dXYValleLix.Count, 2, param, null, null, userVariable, ref results) <= 0)
+            {
+                param[0] = double.NaN;
+                param[1] = double.NaN;
+            }
             a = param[0];
             b = param[1];
         }
