@@ -75,6 +75,11 @@ namespace CVue
                 if (res.Equals(DialogResult.Yes))
                 {
                     this.enregistrer();
+                    // Enregistrement annulé : on ne quitte pas
+                    if (this.premierEnregistrement)
+                    {
+                        return;
+                    }
                     this.exit = true;
                     Application.Exit();
                 }
@@ -102,6 +107,11 @@ namespace CVue
                     if (res.Equals(DialogResult.Yes))
                     {
                         this.enregistrer();
+                        // Enregistrement annulé : on ne quitte pas
+                        if (this.premierEnregistrement)
+                        {
+                            return;
+                        }
                         this.exit = true;
                         NativeMethods.win_sparkle_cleanup();
                         Application.Exit();
@@ -133,9 +143,14 @@ namespace CVue
                 DialogResult res = MessageBox.Show("Souhaitez-vous enregistrer les modifications apportées à " + traitement.getTitreCartouche() + " ?", "Nouveau", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (res == DialogResult.Yes)
                 {
+                    this.enregistrer();
+                    // Enregistrement annulé : le projet reste
+                    if (this.premierEnregistrement)
+                    {
+                        return;
+                    }
                     pointsDisponibles.Clear();
                     chkPointsDisponibles.Items.Clear();
-                    this.enregistrer();
                     traitement.nouveauProjet();
                     this.premierEnregistrement = true;
                     this.nouveau(true);
@@ -177,8 +192,9 @@ namespace CVue
         }
         private void supprimerLigne_Click(object sender, EventArgs e)
         {
-            string tmpPoint = this.ligneAsupprimer.Cells[1].Value.ToString();
-            string pDonneesTmp = ligneAsupprimer.Cells[3].Value.ToString();
+            // Vides pour la dernière ligne (ajout de données), signalée plus bas
+            string tmpPoint = Convert.ToString(this.ligneAsupprimer.Cells[1].Value);
+            string pDonneesTmp = Convert.ToString(ligneAsupprimer.Cells[3].Value);
 
             if (MessageBox.Show("La ligne suivante va être supprimée définitivement :\n\nPoint de mesure : " + tmpPoint + "   /   Temps : " + pDonneesTmp +
                 "\n\nContinuer ?", "Confirmer la suppression", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
@@ -452,6 +468,11 @@ namespace CVue
                     // vérifier la couleur des séries
                     foreach (Series serie in graVitesseTps.Series)
                     {
+                        // si serie ne contient pas de données
+                        if (serie.Points.Count == 0)
+                        {
+                            continue;
+                        }
                         // Si ce n'est pas le point en surbrillance, stocker la couleur
                         if (!serie.Points[0].Color.Equals(colorSelecPoints))
                         {
@@ -505,6 +526,11 @@ namespace CVue
                     // vérifier la couleur des séries
                     foreach (Series serie in graDeplTps.Series)
                     {
+                        // si serie ne contient pas de données
+                        if (serie.Points.Count == 0)
+                        {
+                            continue;
+                        }
                         // Si ce n'est pas le point en surbrillance, stocker la couleur
                         if (!serie.Points[0].Color.Equals(colorSelecPoints))
                         {
@@ -814,6 +840,11 @@ namespace CVue
                 if (res == DialogResult.Yes)
                 {
                     this.enregistrer();
+                    // Enregistrement annulé : le projet reste
+                    if (this.premierEnregistrement)
+                    {
+                        return;
+                    }
                     this.ouvrir();
                 }
                 else if (res == DialogResult.No)

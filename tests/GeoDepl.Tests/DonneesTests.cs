@@ -200,6 +200,13 @@ namespace GeoDepl.Tests
             }
         }
 
+        /// <summary>Survol d'un point du graphique, à sa position en pixels (l'inverse, linéaire, de PixelPositionToValue)</summary>
+        static void Survoler(Chart c, DataPoint p)
+        {
+            Func<Axis, double, int> pixel = (a, v) => (int)Math.Round(1000 * (v - a.PixelPositionToValue(0)) / (a.PixelPositionToValue(1000) - a.PixelPositionToValue(0)));
+            Proteger(c, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, pixel(c.ChartAreas[0].AxisX, p.XValue), pixel(c.ChartAreas[0].AxisY, p.YValues[0]), 0));
+        }
+
         /// <summary>Cases de la liste des points, cliquées une à une</summary>
         void Cocher(params string[] points)
         {
@@ -287,6 +294,12 @@ namespace GeoDepl.Tests
             Assert.Equal(new[] { "01/01/2024", "21/01/2024", "01/01/2024", "11/01/2024", "01/01/2024" }, Colonne(2));
             Assert.Equal(new[] { "0,00", "30,00", "0,00", "20,00", "0,00" }, Colonne(5));
             Assert.Equal(new[] { "0,00", "1,50", "0,00", "2,00", "0,00" }, Colonne(6));
+            // la dernière ligne, vide, sert à l'ajout : elle n'est pas supprimée. Le SelectedRows de Mono omet cette ligne même
+            // choisie : elle est gardée comme le fait le clic droit, puis l'élément du menu est choisi
+            Fenetre.Champ(f, "ligneAsupprimer", g.Rows[5]);
+            Assert.Equal("La dernière ligne sert à ajouter des données, elle ne peut pas être supprimée.",
+                Faire(() => Fenetre.Appeler(f, "supprimerLigne_Click", null, EventArgs.Empty)).Last());
+            Assert.Equal(5, Colonne(1).Length);
 
             // une mesure de plus pour A après la suppression
             Mesure("A", "31/01/2024", "9,96");
@@ -347,6 +360,14 @@ namespace GeoDepl.Tests
             Assert.Equal(new[] { "False", "True", "True", "False", "True" }, Colonne(0));
             Assert.Equal(new[] { "", "0", "20", "", "0" }, Colonne(3));
             Assert.Equal(new[] { "", "0,00", "40,00", "", "0,00" }, Colonne(5));
+            // après le 25/01, B n'a plus de mesure : le survol du point de A l'affiche tout de même
+            Faire(() => C<DateTimePicker>("dtpApres").Value = new DateTime(2024, 1, 25));
+            Assert.Equal("A:1 B:0", series());
+            foreach (Chart c in new[] { graphique, C<Chart>("graVitesseTps") })
+            {
+                Survoler(c, c.Series["A"].Points[0]);
+                Assert.StartsWith("Repère : A\nTemps : ", ((RectangleAnnotation)c.Annotations.Single()).Text);
+            }
             // entre le 05/01 et le 25/01, bornes changées ensuite
             Faire(() => { C<DateTimePicker>("dtpEntreDebut").Value = new DateTime(2024, 1, 5); C<DateTimePicker>("dtpEntreFin").Value = new DateTime(2024, 1, 25); C<RadioButton>("btnEntre").PerformClick(); });
             Assert.Equal(new[] { "False", "True", "False", "False", "True" }, Colonne(0));
@@ -438,6 +459,10 @@ namespace GeoDepl.Tests
             Assert.Equal(new[] { "Souhaitez-vous enregistrer les modifications apportées à Sans titre ?" },
                 Faire(() => C<ToolStripMenuItem>("mnuFichierQuitter").PerformClick(), Dialogues.Bouton(DialogResult.Cancel)));
             Assert.True(f.Visible);
+            // Oui puis Annuler dans la boîte d'enregistrement : rien n'est perdu, ni par le menu ni en fermant la fenêtre
+            Faire(() => C<ToolStripMenuItem>("mnuFichierQuitter").PerformClick(), Dialogues.Bouton(DialogResult.Yes), Dialogues.Bouton(DialogResult.Cancel));
+            Faire(() => f.Close(), Dialogues.Bouton(DialogResult.Yes), Dialogues.Bouton(DialogResult.Cancel));
+            Assert.False(f.IsDisposed);
 
             // Oui : enregistré sous le nom choisi, puis le programme se termine
             string fichier = Path.Combine(Path.GetTempPath(), "quitter-" + Guid.NewGuid().ToString("N") + ".gts");
@@ -481,6 +506,14 @@ namespace GeoDepl.Tests
 
             Mesure("P1", "0", "0");
             Mesure("P1", "2", "1,5");
+            Assert.Equal(new[] { "P1" }, C<CheckedListBox>("chkPointsDisponibles").Items.Cast<string>());
+            // Oui puis Annuler dans la boîte d'enregistrement : ni nouveau projet ni ouverture
+            Faire(() => C<ToolStripButton>("btnNouveau").PerformClick(), Dialogues.Bouton(DialogResult.Yes), Dialogues.Bouton(DialogResult.Cancel));
+            using (var d = new Dialogues(Dialogues.Bouton(DialogResult.Yes), Dialogues.Bouton(DialogResult.Cancel)))
+            {
+                C<ToolStripButton>("btnOuvrir").PerformClick();
+                Assert.Single(d.Messages);
+            }
             Assert.Equal(new[] { "P1" }, C<CheckedListBox>("chkPointsDisponibles").Items.Cast<string>());
 
             // la barre d'outils : le projet en cours n'est pas enregistré (Non), cartouche laissé (Annuler), format par date
