@@ -428,7 +428,7 @@ namespace CVue
         {
             foreach (DataGridViewRow rwo in dgdvwDonnees.Rows)
             {
-                string nomPoint = rwo.Cells[1].Value.ToString();
+                string nomPoint = Convert.ToString(rwo.Cells[1].Value); // vide pour la ligne d'ajout
                 string valDate = (string)rwo.Tag;
 
                 if (traitement.Donnees.Ensemble.Points.ContainsKey(nomPoint) && traitement.Donnees.Ensemble.Points[nomPoint].Valeurs.ContainsKey(valDate))
@@ -465,12 +465,17 @@ namespace CVue
                     }
                 }
 
-                object[] colonne = new object[dgdvwDonnees.Columns.Count];
+                // Une valeur par colonne visible, dans l'ordre des colonnes de la table
+                object[] colonne = new object[sauvegardeTable.Columns.Count];
                 foreach (DataGridViewRow rowDataGridView in dgdvwDonnees.Rows)
                 {
+                    int j = 0;
                     for (int i = 0; i < rowDataGridView.Cells.Count; i++)
                     {
-                        colonne[i] = rowDataGridView.Cells[i].Value;
+                        if (dgdvwDonnees.Columns[i].Visible)
+                        {
+                            colonne[j++] = rowDataGridView.Cells[i].Value;
+                        }
                     }
                     sauvegardeTable.Rows.Add(colonne);
                 }
