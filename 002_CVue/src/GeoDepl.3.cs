@@ -24,6 +24,8 @@ namespace CVue
                     chkPointsDisponibles.DataSource = null;
                     pointsSelectionnes = new List<string>();
                     RemplirDataGridView();
+                    // La liste des points est refaite, sans le point supprimé
+                    remplirListBox();
                 }
             }
             catch (ArgumentException exc)

@@ -323,6 +323,11 @@ namespace GeoDepl.Tests
             Assert.Equal(new[] { "A" }, Vue.traitement.Donnees.Ensemble.Points.Keys);
             Assert.Equal(new[] { "A" }, liste.Items.Cast<string>());
             Assert.Empty(Colonne(1));
+            // le point A, par la touche Suppr : il quitte aussi la liste
+            liste.SelectedItem = "A";
+            Faire(() => Proteger(liste, "OnKeyDown", new KeyEventArgs(Keys.Delete)));
+            Assert.Empty(Vue.traitement.Donnees.Ensemble.Points);
+            Assert.Empty(liste.Items);
         }
 
         [Fact]
