@@ -311,7 +311,7 @@ namespace CVue
 
             try
             {
-                if (dgdvwDonnees.CurrentCell.IsInEditMode) // Si on a encore une ligne ouverte en édition
+                if (dgdvwDonnees.CurrentCell != null && dgdvwDonnees.CurrentCell.IsInEditMode) // Si on a encore une ligne ouverte en édition
                 {
                     remplissageDgv = false;
                     dgdvwDonnees.EndEdit();       // On ferme cette ligne
@@ -369,17 +369,15 @@ namespace CVue
                 {
                     dgdvwDonnees.Rows[Rowindex].Cells[6].Style.Format = "E" + options.getNbDecimales();
                 }
-                Font fontItalique = new Font(dgdvwDonnees.Font, FontStyle.Italic);
-                Font fontNormale = new Font(dgdvwDonnees.Font, FontStyle.Regular);
                 if (vitesse < 0)
                 {
                     dgdvwDonnees.Rows[Rowindex].Cells[6].Style.ForeColor = Color.DarkRed;
-                    dgdvwDonnees.Rows[Rowindex].Cells[6].Style.Font = fontItalique;
+                    dgdvwDonnees.Rows[Rowindex].Cells[6].Style.Font = new Font(dgdvwDonnees.Font, FontStyle.Italic);
                 }
                 else
                 {
                     dgdvwDonnees.Rows[Rowindex].Cells[6].Style.ForeColor = Color.Black;
-                    dgdvwDonnees.Rows[Rowindex].Cells[6].Style.Font = fontNormale;
+                    dgdvwDonnees.Rows[Rowindex].Cells[6].Style.Font = dgdvwDonnees.Font;
                 }
                 dgdvwDonnees.Rows[Rowindex].Cells[6].Value = vitesse;
                 // On retire le ReadOnly de certaines cellules
@@ -560,6 +558,7 @@ namespace CVue
         {
             OptionsDonnees formatDonnees = new OptionsDonnees();
             formatDonnees.ShowDialog();
+            formatDonnees.Dispose();
             lblUniteTempsRecordon.Text = options.getUniteTemps();
             InitialiserDonneesGrid();
             InitialiserLabelUnit();
@@ -831,19 +830,19 @@ namespace CVue
                 majResumeRecordon();
                 majResumeGlobal();
             }
-            else if (e.KeyData == Keys.ControlKey)
+            else if (e.KeyCode == Keys.ControlKey)
             {
                 keyCtrlActive = true;
             }
-            else if (e.KeyData == Keys.ShiftKey)
+            else if (e.KeyCode == Keys.ShiftKey)
             {
                 keyMajActive = true;
             }
-            else if (e.KeyData == Keys.Tab && keyCtrlActive == true && keyMajActive == true)
+            else if (e.KeyCode == Keys.Tab && keyCtrlActive == true && keyMajActive == true)
             {
                 tabEnsemble.SelectedIndex--;
             }
-            else if (e.KeyData == Keys.Tab && keyCtrlActive == true)
+            else if (e.KeyCode == Keys.Tab && keyCtrlActive == true)
             {
                 tabEnsemble.SelectedIndex++;
             }
@@ -854,11 +853,11 @@ namespace CVue
         /// </summary>
         private void GeoDepl_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyData == Keys.ControlKey)
+            if (e.KeyCode == Keys.ControlKey)
             {
                 keyCtrlActive = false;
             }
-            else if (e.KeyData == Keys.ShiftKey)
+            else if (e.KeyCode == Keys.ShiftKey)
             {
                 keyMajActive = false;
             }

@@ -83,17 +83,20 @@ namespace CVue
                         return;
                     }
                     this.exit = true;
+                    NativeMethods.win_sparkle_cleanup();
                     Application.Exit();
                 }
                 else if (res == DialogResult.No)
                 {
                     this.exit = true;
+                    NativeMethods.win_sparkle_cleanup();
                     Application.Exit();
                 }
             }
             else
             {
                 this.exit = true;
+                NativeMethods.win_sparkle_cleanup();
                 Application.Exit();
             }
         }
@@ -422,6 +425,7 @@ namespace CVue
                     // La liste des points est refaite sans coche (remplirListBox) : ils sont choisis à nouveau
                     pointsSelectionnes.Clear();
                 }
+                f.Dispose();
                 InitialiserDonneesGrid();
                 InitialiserLabelUnit();
                 RemplirDataGridView();

@@ -198,6 +198,7 @@ namespace CVue
             this.Text = "GeoDepl - " + s[0] + " - " + traitement.getTitreCartouche();
             OptionsDonnees optionsDonnees = new OptionsDonnees();
             optionsDonnees.ShowDialog();
+            optionsDonnees.Dispose();
             InitialiserDonneesGrid();
             InitialiserLabelUnit();
             lblUniteTempsRecordon.Text = options.getUniteTemps();
@@ -256,6 +257,7 @@ namespace CVue
             catch (Exception ex)
             {
                 Console.WriteLine("What : " + ex);
+                MessageBox.Show("Les points existants n'ont pas pu être lus :\n" + ex.Message, "Erreur de lecture", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
