@@ -613,7 +613,7 @@ namespace CFormatDonnees
             double r = 0.0;
             if (this._valeurs.Count > 0)
             {
-                r = _valeurs.First().Value.Altitude;
+                r = (FirstActiveValue() ?? _valeurs.First().Value).Altitude;
 
 
                 foreach (Valeur v in this._valeurs.Values)

@@ -55,6 +55,11 @@ namespace CFormatDonnees
         public void SetValue(double tps, double val)
         {
             _temps = tps;
+
+            if (Options.typeDonnee == Options.type_donnee.altitude)
+                _altitude = val;
+            else
+                _deplacement = val;
         }
         
         public void SetValue(DateTime date, double val)
@@ -142,26 +147,30 @@ namespace CFormatDonnees
 
         public Valeur(bool active, DateTime date, double valeur)
         {
+            this._AffichValleLix = true;
             this._active = active;
-            this._date = date;
+            SetValue(date, valeur);
         }
 
         public Valeur(bool active, double tps, double valeur)
         {
+            this._AffichValleLix = true;
             this._active = active;
-            this._temps = tps;
+            SetValue(tps, valeur);
         }
 
         public Valeur(DateTime date, double temps, double valeur)
         {
-            this._date = date;
+            this._AffichValleLix = true;
+            SetValue(date, valeur);
             this._temps = temps;
         }
 
         public Valeur(bool active, DateTime date, double temps, double valeur)
         {
+            this._AffichValleLix = true;
             this._active = active;
-            this._date = date;
+            SetValue(date, valeur);
             this._temps = temps;
         }
         public DateTime getDate() { return _date; }
