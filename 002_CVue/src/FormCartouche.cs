@@ -98,8 +98,8 @@ namespace CVue
                 // (without its line break) used as a path.
                 this.txtLogo.Text=texte;
             }
-            catch(DirectoryNotFoundException e) {
-                //Le DirectoryNotFoundException est normal mais il faut informer défaut image par défaut.
+            catch(IOException e) {
+                //Le DirectoryNotFoundException ou FileNotFoundException est normal mais il faut informer défaut image par défaut.
                 Console.WriteLine("Exception normale si première sauvegarde du logo par défaut, déjà signalée à l'utilisateur :\n"+e);
             }
         }

@@ -307,6 +307,12 @@ namespace GeoDepl.Tests
                     image.Save(logo, System.Drawing.Imaging.ImageFormat.Png);
                 using (CVue.GeoDepl f = Projet())
                 {
+                    // dossier d'enregistrement présent, fichier du logo pas encore écrit : le cartouche s'ouvre
+                    Directory.CreateDirectory(CVue.GeoDepl.cheminEnregistrement);
+                    File.Delete(fichier);
+                    string titre = null;
+                    Faire(f, () => Item(f, "mnuCartoucheModifer").PerformClick(), c => { titre = Fenetre.Controle<TextBox>(c, "txtTitre").Text; Cliquer(c, "btnAnnuler"); });
+                    Assert.Equal(CVue.GeoDepl.traitement.getTitreCartouche(), titre);
                     Faire(f, () => Item(f, "mnuCartoucheChoixLogo").PerformClick(), c =>
                     {
                         Cliquer(c, "btnParcourir");
