@@ -81,6 +81,8 @@ namespace CVue
                 }
             }
             e.Graphics.DrawString(this.Text, this.Font, fg, rect, format);
+            fg.Dispose();
+            format.Dispose();
         }
     }
 }

@@ -70,6 +70,10 @@ namespace CVue
         /// item is chosen.
         /// </summary>
         private DataGridViewRow ligneAsupprimer;
+        /// <summary>
+        /// Right-click menu last shown, disposed when the next one is built or with the form.
+        /// </summary>
+        private ContextMenu menuContextuel;
         private Panel panChoixPourTous;
         private Button btnToutDecocher;
         private Button btnToutCocher;
@@ -160,13 +164,16 @@ namespace CVue
                     // public.
                     string className = "System.Windows.Forms.PropertyGridInternal.GridErrorDlg";
                     Type type = typeof(Form).Assembly.GetType(className) ?? typeof(System.Windows.Forms.PropertyGridInternal.GridErrorDlg);
-                    Form gridErrorDlg = (Form)Activator.CreateInstance(type, new PropertyGrid());
+                    PropertyGrid grille = new PropertyGrid();
+                    Form gridErrorDlg = (Form)Activator.CreateInstance(type, grille);
 
                     gridErrorDlg.Text = "Temps invalide";
                     type.GetProperty("Details").SetValue(gridErrorDlg, "Position de l'erreur :\r\n\r\n" + GeoDepl.traitement.getPositionErreur(), null);
                     type.GetProperty("Message").SetValue(gridErrorDlg, "L'un des temps est négatif.\r\nCeci signifie que l'une des dates entrées est antérieure à la première.", null);
 
                     gridErrorDlg.ShowDialog();
+                    gridErrorDlg.Dispose();
+                    grille.Dispose();
 
                     // Remise à zéro du booléen si il n'y à pas d'erreur
                     GeoDepl.traitement.setTempsNegatif(false);
@@ -179,13 +186,16 @@ namespace CVue
                 {
                     string className = "System.Windows.Forms.PropertyGridInternal.GridErrorDlg";
                     Type type = typeof(Form).Assembly.GetType(className) ?? typeof(System.Windows.Forms.PropertyGridInternal.GridErrorDlg);
-                    Form gridErrorDlg = (Form)Activator.CreateInstance(type, new PropertyGrid());
+                    PropertyGrid grille = new PropertyGrid();
+                    Form gridErrorDlg = (Form)Activator.CreateInstance(type, grille);
 
                     gridErrorDlg.Text = "Temps invalide";
                     type.GetProperty("Details").SetValue(gridErrorDlg, "Position de l'erreur :\r\n\r\n" + GeoDepl.traitement.getPositionErreur(), null);
                     type.GetProperty("Message").SetValue(gridErrorDlg, "Deux temps au moins sont identiques.\r\nCeci signifie que l'une des dates entrées correspond au même temps qu'un des temps saisis (ne disposant pas de date).", null);
 
                     gridErrorDlg.ShowDialog();
+                    gridErrorDlg.Dispose();
+                    grille.Dispose();
 
                     // Remise à zéro du booléen si il n'y à pas d'erreur
                     GeoDepl.traitement.setTempsDejaExistant(false);
@@ -197,13 +207,16 @@ namespace CVue
                 {
                     string className = "System.Windows.Forms.PropertyGridInternal.GridErrorDlg";
                     Type type = typeof(Form).Assembly.GetType(className) ?? typeof(System.Windows.Forms.PropertyGridInternal.GridErrorDlg);
-                    Form gridErrorDlg = (Form)Activator.CreateInstance(type, new PropertyGrid());
+                    PropertyGrid grille = new PropertyGrid();
+                    Form gridErrorDlg = (Form)Activator.CreateInstance(type, grille);
 
                     gridErrorDlg.Text = "Temps invalide";
                     type.GetProperty("Details").SetValue(gridErrorDlg, "Position de l'erreur :\r\n\r\n" + GeoDepl.traitement.getPositionErreur(), null);
                     type.GetProperty("Message").SetValue(gridErrorDlg, "L'un des temps est antérieur à un autre qui le précède dans la liste.\r\nCeci peut être dû à un changement de temps ou de date.", null);
 
                     gridErrorDlg.ShowDialog();
+                    gridErrorDlg.Dispose();
+                    grille.Dispose();
 
                     // Remise à zéro du booléen si il n'y à pas d'erreur
                     GeoDepl.traitement.setTempsAnterieur(false);
@@ -546,10 +559,12 @@ namespace CVue
                 catch (InvalidCastException except)
                 {
                     Console.WriteLine("La méthode dgdvwDonnees_UserDeletingRow a généré : " + except);
+                    e.Cancel = true;
                 }
                 catch (FormatException except)
                 {
                     Console.WriteLine("La méthode dgdvwDonnees_UserDeletingRow a généré : " + except);
+                    e.Cancel = true;
                 }
             }
             else
@@ -646,7 +661,11 @@ namespace CVue
 
                     // A new menu is built for each selected row, with one item wired to
                     // supprimerLigne_Click, and shown at the mouse position in grid coordinates.
-                    ContextMenu menuContextuel = new ContextMenu()
+                    if (menuContextuel != null)
+                    {
+                        menuContextuel.Dispose();
+                    }
+                    menuContextuel = new ContextMenu()
                     {
                         MenuItems =
                         {
@@ -919,6 +938,10 @@ namespace CVue
         {
             // components holds the designer-created components; the child controls are disposed by
             // the base Form.
+            if (disposing && (menuContextuel != null))
+            {
+                menuContextuel.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
@@ -1064,6 +1087,7 @@ namespace CVue
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "FormRemblai";
             this.Text = "Remblai";
+            this.KeyPreview = true;
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Remblai_KeyDown);
             ((System.ComponentModel.ISupportInitialize)(this.graHauteurTps)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgdvwDonnees)).EndInit();
