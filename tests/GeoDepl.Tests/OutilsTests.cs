@@ -280,6 +280,17 @@ namespace GeoDepl.Tests
                 Assert.Equal(new[] { "False", "False" }, apres);
                 Assert.False(t.isCoucheRenseignee());
                 Assert.True(Fenetre.Controle<Panel>(f, "panEpaisseurInconnue").Visible);
+
+                // Système au point décimal : 1.5 saisi reste 1,5 m
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                Faire(f, () => Cliquer(f, "btnRenseignerEpCouche"), c =>
+                {
+                    DataGridView g = Fenetre.Controle<DataGridView>(c, "dgdvwCouche");
+                    Saisir(g, 0, TraitementDonnees.nomColonneValeurActiveCouche, true);
+                    Saisir(g, 0, TraitementDonnees.nomColonneEpaisseurCouche, "1.5");
+                    Cliquer(c, "btnValider");
+                });
+                Assert.Equal(1.5, t.Donnees.Ensemble.Points["A"].EpCoucheCompressible);
             }
         }
 
@@ -296,6 +307,12 @@ namespace GeoDepl.Tests
                     image.Save(logo, System.Drawing.Imaging.ImageFormat.Png);
                 using (CVue.GeoDepl f = Projet())
                 {
+                    // dossier d'enregistrement présent, fichier du logo pas encore écrit : le cartouche s'ouvre
+                    Directory.CreateDirectory(CVue.GeoDepl.cheminEnregistrement);
+                    File.Delete(fichier);
+                    string titre = null;
+                    Faire(f, () => Item(f, "mnuCartoucheModifer").PerformClick(), c => { titre = Fenetre.Controle<TextBox>(c, "txtTitre").Text; Cliquer(c, "btnAnnuler"); });
+                    Assert.Equal(CVue.GeoDepl.traitement.getTitreCartouche(), titre);
                     Faire(f, () => Item(f, "mnuCartoucheChoixLogo").PerformClick(), c =>
                     {
                         Cliquer(c, "btnParcourir");
