@@ -130,7 +130,7 @@ namespace CVue
                         string valeurBrute = dgdvwCouche.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                         if (valeurBrute.Contains("."))
                         {
-                            valeurBrute = valeurBrute.Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+                            valeurBrute = valeurBrute.Replace(".", ",");
                         }
                         try
                         {

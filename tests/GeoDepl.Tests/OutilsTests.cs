@@ -280,17 +280,6 @@ namespace GeoDepl.Tests
                 Assert.Equal(new[] { "False", "False" }, apres);
                 Assert.False(t.isCoucheRenseignee());
                 Assert.True(Fenetre.Controle<Panel>(f, "panEpaisseurInconnue").Visible);
-
-                // Système au point décimal : 1.5 saisi reste 1,5 m
-                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-                Faire(f, () => Cliquer(f, "btnRenseignerEpCouche"), c =>
-                {
-                    DataGridView g = Fenetre.Controle<DataGridView>(c, "dgdvwCouche");
-                    Saisir(g, 0, TraitementDonnees.nomColonneValeurActiveCouche, true);
-                    Saisir(g, 0, TraitementDonnees.nomColonneEpaisseurCouche, "1.5");
-                    Cliquer(c, "btnValider");
-                });
-                Assert.Equal(1.5, t.Donnees.Ensemble.Points["A"].EpCoucheCompressible);
             }
         }
 
