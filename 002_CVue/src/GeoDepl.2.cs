@@ -44,6 +44,7 @@ namespace CVue
                     typeDialogue.GetProperty("Details").SetValue(dialogue, "Position de l'erreur :\r\n\r\n" + traitement.getPositionErreur(), null);
                     typeDialogue.GetProperty("Message").SetValue(dialogue, "L'un des temps est négatif.\r\nCeci signifie que l'une des dates entrées est antérieure à la première.", null);
                     dialogue.ShowDialog();
+                    dialogue.Dispose();
                     traitement.setTempsNegatif(false);
                     traitement.setPositionErreur("");
                 }
@@ -57,6 +58,7 @@ namespace CVue
                     typeDialogue.GetProperty("Details").SetValue(dialogue, "Position de l'erreur :\r\n\r\n" + traitement.getPositionErreur(), null);
                     typeDialogue.GetProperty("Message").SetValue(dialogue, "Deux temps au moins sont identiques.\r\nCeci signifie que l'une des dates entrées correspond au même temps qu'un des temps saisis (ne disposant pas de date).", null);
                     dialogue.ShowDialog();
+                    dialogue.Dispose();
                     traitement.setTempsDejaExistant(false);
                     traitement.setPositionErreur("");
                 }
@@ -70,6 +72,7 @@ namespace CVue
                     typeDialogue.GetProperty("Details").SetValue(dialogue, "Position de l'erreur :\r\n\r\n" + traitement.getPositionErreur(), null);
                     typeDialogue.GetProperty("Message").SetValue(dialogue, "L'un des temps est antérieur à un autre qui le précède dans la liste.\r\nCeci peut être dû à un changement de temps ou de date.", null);
                     dialogue.ShowDialog();
+                    dialogue.Dispose();
                     traitement.setTempsAnterieur(false);
                     traitement.setPositionErreur("");
                 }

@@ -145,7 +145,7 @@ namespace CVue
                 string cheminLogoFichier = System.IO.File.ReadAllText(cheminEnregistrement + nomFichier).TrimEnd('\r', '\n');
                 traitement.setCheminLogoCartouche(cheminLogoFichier);
             }
-            catch (System.IO.DirectoryNotFoundException ex)
+            catch (System.IO.IOException ex)
             {
                 Console.WriteLine("Exception normale si première sauvegarde du logo par défaut, déjà signalée à l'utilisateur :\n" + ex);
             }

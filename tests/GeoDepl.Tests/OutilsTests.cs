@@ -296,9 +296,10 @@ namespace GeoDepl.Tests
                     image.Save(logo, System.Drawing.Imaging.ImageFormat.Png);
                 using (CVue.GeoDepl f = Projet())
                 {
-                    // dossier d'enregistrement présent, fichier du logo pas encore écrit : le cartouche s'ouvre
+                    // dossier d'enregistrement présent, fichier du logo pas encore écrit : la fenêtre et le cartouche s'ouvrent
                     Directory.CreateDirectory(CVue.GeoDepl.cheminEnregistrement);
                     File.Delete(fichier);
+                    new CVue.GeoDepl("").Dispose();
                     string titre = null;
                     Faire(f, () => Item(f, "mnuCartoucheModifer").PerformClick(), c => { titre = Fenetre.Controle<TextBox>(c, "txtTitre").Text; Cliquer(c, "btnAnnuler"); });
                     Assert.Equal(CVue.GeoDepl.traitement.getTitreCartouche(), titre);
