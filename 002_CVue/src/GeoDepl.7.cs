@@ -366,7 +366,7 @@ namespace CVue
                         }
                         else
                         {
-                            numPoint = (int)numPageDep / (GestionPrintPage.nPageResumeGlobal - 1) + 1;
+                            numPoint = ((int)numPageDep - 1) / (GestionPrintPage.nPageResumeGlobal - 1) + 1;
                             numPage = (int)numPageDep % (GestionPrintPage.nPageResumeGlobal - 1);
                             if (numPage == 0)
                             {

@@ -498,12 +498,12 @@ namespace CVue
                                 {
                                     iPrint = 1;
                                 }
-                                if (apercu == 1)
+                                if (apercu == 1 && !e.HasMorePages)
                                 {
                                     e.Cancel = true;
                                     apercu++;
                                 }
-                                else if (apercu > 1)
+                                else if (apercu > 1 && !e.HasMorePages)
                                 {
                                     e.Cancel = true;
                                     preview.Close();
