@@ -540,7 +540,7 @@ namespace CVue
             tabPointGraph[1].Y = tabPointGraph[0].Y + 0.5f * Size * unite;
 
             tabPointGraph[2].X = tabPointGraph[0].X;
-            tabPointGraph[2].Y = tabPointGraph[0].Y + positionHautGauchePoint.X + Size * unite;
+            tabPointGraph[2].Y = tabPointGraph[0].Y + Size * unite;
 
             tabPointGraph[3].X = positionHautGauchePoint.X;
             tabPointGraph[3].Y = tabPointGraph[1].Y;
@@ -1876,7 +1876,7 @@ namespace CVue
             {
                 xFin -= (float)(largColRecorodn[0] * unite);
             }
-            if (options.isDeplacementPositifChecked())
+            if (!options.isAltitudeChecked())
             {
                 xFin -= (float)(largColRecorodn[2] * unite);
             }
@@ -1898,7 +1898,7 @@ namespace CVue
             for (int i = 1; i <= nbCols; i++)
             {
                 // valeur à ajouter pour arriver au prochain trait
-                if (i != 2 || !options.isDeplacementPositifChecked())
+                if (i != 2 || options.isAltitudeChecked())
                 {
                     decalX += (float)(largColRecorodn[i] * unite);
                     graphics.DrawLine(p2, decalX, ptHautGauche.Y, decalX, ptHautGauche.Y + hauteur);
@@ -2020,9 +2020,9 @@ namespace CVue
             int premierVal = (numPageGlobal - 1) * nbValsParPage + 1;
             int derniereVal = table.Rows.Count - premierVal + 1;
 
-            if (derniereVal > 34)
+            if (derniereVal > nbValsParPage)
             {
-                derniereVal = 34;
+                derniereVal = nbValsParPage;
             }
 
             // dessiner le quadrillage du tableau

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -11,6 +12,7 @@ using CDonnees;
 using CFormatDonnees;
 using CMetier;
 using Vue = CVue.GeoDepl;
+using Gdi = System.Drawing;
 using Xunit;
 
 namespace GeoDepl.Tests
@@ -212,6 +214,101 @@ namespace GeoDepl.Tests
             // déplacement et vitesse, Asaoka, ValleLix, Recordon et alpha, résumé de Recordon, deux pages de résumé global
             Assert.Equal(7, pagesApercu);
             Assert.Equal(pagesApercu, pagesPdf);
+        }
+
+        /// <summary>Valeur d'une cellule, qui note sa ligne quand le tableau l'écrit</summary>
+        private class Cellule
+        {
+            public int ligne;
+            public HashSet<int> ecrites;
+            public override string ToString() { ecrites.Add(ligne); return ""; }
+        }
+
+        [Fact]
+        public void ResumeGlobalSurPlusieursPages()
+        {
+            var ecrites = new HashSet<int>();
+            var table = new DataTable();
+            for (int c = 0; c < 10; c++)
+                table.Columns.Add(new string(' ', c + 1), typeof(object));
+            for (int i = 0; i < 80; i++)
+                table.Rows.Add(new Cellule { ligne = i, ecrites = ecrites });
+            var dessin = new CVue.DessinImpression(new Gdi.Font(Gdi.FontFamily.GenericSansSerif, 8), true, new TraitementOptions(), false);
+            using (var image = new Gdi.Bitmap(210, 297))
+            using (var g = Gdi.Graphics.FromImage(image))
+            {
+                g.PageUnit = Gdi.GraphicsUnit.Millimeter;
+                int pages = 1;
+                while (!dessin.dessineResumeGlobal(g, new CVue.DecimalPoint(5, 16), table))
+                    pages++;
+                Assert.Equal(3, pages);
+            }
+            Assert.Equal(80, ecrites.Count);
+        }
+
+        /// <summary>Pixels (x, y) de l'image, en mm, où la couleur voulue est dessinée</summary>
+        private static List<Gdi.PointF> Pixels(Gdi.Bitmap image, Func<Gdi.Color, bool> voulue)
+        {
+            var liste = new List<Gdi.PointF>();
+            for (int x = 0; x < image.Width; x++)
+                for (int y = 0; y < image.Height; y++)
+                    if (voulue(image.GetPixel(x, y)))
+                        liste.Add(new Gdi.PointF(x * 25.4f / image.HorizontalResolution, y * 25.4f / image.VerticalResolution));
+            return liste;
+        }
+
+        /// <summary>Image blanche de w sur h mm, à 4 pixels par mm, où dessiner en mm</summary>
+        private static Gdi.Bitmap Page(int w, int h, Action<Gdi.Graphics> dessiner)
+        {
+            var image = new Gdi.Bitmap(w * 4, h * 4);
+            image.SetResolution(101.6f, 101.6f);
+            using (var g = Gdi.Graphics.FromImage(image))
+            {
+                g.Clear(Gdi.Color.White);
+                g.PageUnit = Gdi.GraphicsUnit.Millimeter;
+                dessiner(g);
+            }
+            return image;
+        }
+
+        [Fact]
+        public void GraphiqueAPointsEnLosange()
+        {
+            var graphique = new Chart();
+            var zone = new ChartArea();
+            zone.AxisX.Minimum = zone.AxisY.Minimum = 0;
+            zone.AxisX.Maximum = zone.AxisY.Maximum = 10;
+            zone.AxisX.Interval = zone.AxisY.Interval = 5;
+            graphique.ChartAreas.Add(zone);
+            var serie = new Series { ChartType = SeriesChartType.Point, MarkerStyle = MarkerStyle.Diamond, MarkerSize = 40, Color = Gdi.Color.Red, IsVisibleInLegend = false };
+            serie.Points.AddXY(5.0, 5.0);
+            graphique.Series.Add(serie);
+            var dessin = new CVue.DessinImpression(new Gdi.Font(Gdi.FontFamily.GenericSansSerif, 8), true, new TraitementOptions(), false);
+            // losange de 1 cm au milieu des axes
+            using (var image = Page(200, 160, g => dessin.dessineGraphique(g, graphique, new CVue.DecimalPoint(0, 0), CVue.DessinImpression.Palette.BrightPastel, true)))
+            {
+                var rouges = Pixels(image, c => c.R > 200 && c.G < 40 && c.B < 40);
+                Assert.NotEmpty(rouges);
+                Assert.InRange(rouges.Max(p => p.Y) - rouges.Min(p => p.Y), 8, 11);
+            }
+        }
+
+        [Fact]
+        public void ResumeRecordonEnDeplacementNegatif()
+        {
+            Options.type_donnee avant = Options.typeDonnee;
+            Options.typeDonnee = Options.type_donnee.deplacement_negatif;
+            var table = new DataTable();
+            for (int c = 0; c < 9; c++)
+                table.Columns.Add(new string(' ', c + 1));
+            var dessin = new CVue.DessinImpression(new Gdi.Font(Gdi.FontFamily.GenericSansSerif, 8), true, new TraitementOptions(), false);
+            // sans altitude, le cadre s'arrête avec la ligne des titres, une colonne avant la fin de la largeur de 19 cm
+            using (var image = Page(200, 60, g => dessin.dessineResumeRecordon(g, new CVue.DecimalPoint(5, 16), table, false, DateTime.Today, 0, 0, double.NaN)))
+            {
+                var traits = Pixels(image, c => c.R < 200);
+                Options.typeDonnee = avant;
+                Assert.InRange(traits.Max(p => p.X), 172, 176);
+            }
         }
     }
 }
