@@ -526,7 +526,8 @@ namespace CVue
         private void dessinePointCircle(Graphics graphics, DecimalPoint positionHautGauchePoint, Color c, float Size)
         {
             // dessiner le point
-            graphics.FillEllipse(new SolidBrush(c), positionHautGauchePoint.X, positionHautGauchePoint.Y, Size * (float)unite, Size * (float)unite);
+            using (SolidBrush b = new SolidBrush(c))
+                graphics.FillEllipse(b, positionHautGauchePoint.X, positionHautGauchePoint.Y, Size * (float)unite, Size * (float)unite);
         }
 
         // dessiner un point en forme de losange plein
@@ -546,7 +547,8 @@ namespace CVue
             tabPointGraph[3].Y = tabPointGraph[1].Y;
 
             // dessiner le point
-            graphics.FillPolygon(new SolidBrush(c), tabPointGraph);
+            using (SolidBrush b = new SolidBrush(c))
+                graphics.FillPolygon(b, tabPointGraph);
         }
 
         // dessiner un point en forme de rectangle plein
@@ -566,7 +568,8 @@ namespace CVue
             tabPointGraph[3].Y = tabPointGraph[2].Y;
 
             // dessiner le point
-            graphics.FillPolygon(new SolidBrush(c), tabPointGraph);
+            using (SolidBrush b = new SolidBrush(c))
+                graphics.FillPolygon(b, tabPointGraph);
         }
 
         // dessiner un point en forme de croix
@@ -580,6 +583,7 @@ namespace CVue
             // lignes
             graphics.DrawLine(p, pt1, pt2);
             graphics.DrawLine(p, pt3, pt4);
+            p.Dispose();
         }
 
 
@@ -806,7 +810,7 @@ namespace CVue
                                 else
                                 {
                                     yBonusPoint = yOrigineAxeGraph;
-                                    xBonusPoint = (yBonusPoint - distOrigine) / pente;
+                                    xBonusPoint = x1 + (yBonusPoint - y1) * (x2 - x1) / (y2 - y1);
                                 }
                             }
                             else
@@ -834,7 +838,7 @@ namespace CVue
                                 else
                                 {
                                     yBonusPoint = yFinAxeGraph;
-                                    xBonusPoint = (yBonusPoint - distOrigine) / pente;
+                                    xBonusPoint = x1 + (yBonusPoint - y1) * (x2 - x1) / (y2 - y1);
                                 }
                             }
 
@@ -926,7 +930,7 @@ namespace CVue
                                 else
                                 {
                                     yBonusPoint = yOrigineAxeGraph;
-                                    xBonusPoint = (yBonusPoint - distOrigine) / pente;
+                                    xBonusPoint = x1 + (yBonusPoint - y1) * (x2 - x1) / (y2 - y1);
                                 }
                             }
                             else
@@ -954,7 +958,7 @@ namespace CVue
                                 else
                                 {
                                     yBonusPoint = yFinAxeGraph;
-                                    xBonusPoint = (yBonusPoint - distOrigine) / pente;
+                                    xBonusPoint = x1 + (yBonusPoint - y1) * (x2 - x1) / (y2 - y1);
                                 }
                             }
 
@@ -1467,6 +1471,7 @@ namespace CVue
                 graphics.DrawString(textX, fonteFoo, brush, posX2, posY);
             }
 
+            fonteFoo.Dispose();
             return hautEcritures;
         }
 
@@ -2321,7 +2326,7 @@ namespace CVue
                 float decalPourImage = (float)(0.05 * unite);
 
                 // ouvrir l'image qu'il utilise
-                Bitmap img = new Bitmap(GeoDepl.traitement.getCheminLogoCartouche());
+                using (Bitmap img = new Bitmap(GeoDepl.traitement.getCheminLogoCartouche()))
 
                 // dessiner le logo
                 graphics.DrawImage(img, new RectangleF(ptHautGauche.X + decalPourImage, ptHautGauche.Y + hLigne1C + decalPourImage, (wColonne1C - 2 * decalPourImage), (hLigne2C - 2 * decalPourImage)));
