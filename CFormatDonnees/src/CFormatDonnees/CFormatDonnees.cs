@@ -143,7 +143,7 @@ namespace CFormatDonnees
         private bool _imprimeAlpha;
 
         private int _nbValsAsaoka;
-        private double _pasTpsAsoaka;
+        private double _pasTpsAsaoka;
 
         private int _t0ValleLix;
         private double _propTassPrimValleLix;
@@ -335,8 +335,8 @@ namespace CFormatDonnees
 
         public double PasTpsAsaoka
         {
-            get { return _pasTpsAsoaka; }
-            set { _pasTpsAsoaka = value; }
+            get { return _pasTpsAsaoka; }
+            set { _pasTpsAsaoka = value; }
         }
 
         public void addValeur(KeyValuePair<string,Valeur> v)
@@ -565,7 +565,7 @@ namespace CFormatDonnees
             _imprimeAlpha = true;
 
             _nbValsAsaoka = 3;
-            _pasTpsAsoaka = 1;
+            _pasTpsAsaoka = 1;
 
             _t0ValleLix = 0;
             _propTassPrimValleLix = 0.824;
@@ -603,9 +603,9 @@ namespace CFormatDonnees
         public void triChronologiqueValeursTemps()
         {
 
-            List<KeyValuePair<string, Valeur>> Tmprt = _valeurs.OrderBy(kv => kv.Value.Temps).ToList();
+            List<KeyValuePair<string, Valeur>> valeursTriees = _valeurs.OrderBy(kv => kv.Value.Temps).ToList();
             _valeurs.Clear();
-            _valeurs = Tmprt.ToDictionary(o => o.Key, o => o.Value);
+            _valeurs = valeursTriees.ToDictionary(o => o.Key, o => o.Value);
         }
 
         public double getAltidudeMin()
@@ -871,7 +871,7 @@ namespace CFormatDonnees
             this._remblai = isRemblai;
         }
 
-        public Point(string nomPoint, bool isRemblai, double epaisseurCoucheCompressible, bool imprimeAsaoka, bool imprimeRecordon, bool imprimeValleLix, bool imprimeAlpha, int nbValsAsaoka, double pasTpsAsaoka, int t0ValleLix, double propTassPrimValleLix, double tMinValleLix, double tMaxValleLix, bool tousPtsValleLix, bool AffRecordonCOZ, bool AffRecordonPrimaireMC, bool AffRecordonPrimaireSecondaireMC, bool AffRecordonSecondaireMC, bool AffValleLix, bool AffAsaoka, bool AffFinReco, bool ImposeValXRecodon, DateTime DateMinX, DateTime DateMaxX, double ValMinX, double ValMaxX, bool GrpInitOne)
+        public Point(string nomPoint, bool isRemblai, double epaisseurCoucheCompressible, bool imprimeAsaoka, bool imprimeRecordon, bool imprimeValleLix, bool imprimeAlpha, int nbValsAsaoka, double pasTpsAsaoka, int t0ValleLix, double propTassPrimValleLix, double tMinValleLix, double tMaxValleLix, bool tousPtsValleLix, bool AffRecordonCOZ, bool AffRecordonPrimaireMC, bool AffRecordonPrimaireSecondaireMC, bool AffRecordonSecondaireMC, bool AffValleLix, bool AffAsaoka, bool AffFinReco, bool ImposeValXRecordon, DateTime DateMinX, DateTime DateMaxX, double ValMinX, double ValMaxX, bool GrpInitOne)
         {
             _valeurs = new Dictionary<string, Valeur>();
             _valeursActives = new Dictionary<string, Valeur>();
@@ -886,7 +886,7 @@ namespace CFormatDonnees
             this._imprimeAlpha = imprimeAlpha;
 
             this._nbValsAsaoka = nbValsAsaoka;
-            this._pasTpsAsoaka = pasTpsAsaoka;
+            this._pasTpsAsaoka = pasTpsAsaoka;
 
             this._t0ValleLix = t0ValleLix;
             this._propTassPrimValleLix = propTassPrimValleLix;
@@ -901,7 +901,7 @@ namespace CFormatDonnees
             this.pAffichValleLix = AffValleLix;
             this.pAffichAsaoka = AffAsaoka;
             this.AffichFinRecordon = AffFinReco;
-            this.pImposerValXGrapheRecordon = ImposeValXRecodon;
+            this.pImposerValXGrapheRecordon = ImposeValXRecordon;
             this.pGraphXInitialiserUneFois = GrpInitOne;
             this.pDateMinXimpos = DateMinX;
             this.pDateMaxXimpos = DateMaxX;
