@@ -299,8 +299,8 @@ namespace CMetier
 
         public void getAltMinMax(string nomPoint, out double min, out double max)
         {
-            min = pt(nomPoint).getAltidudeMin();
-            max = pt(nomPoint).getAltidudeMax();
+            min = pt(nomPoint).getAltitudeMin();
+            max = pt(nomPoint).getAltitudeMax();
         }
 
         /// <summary>Temps (dans l'unité choisie) de la première valeur active</summary>

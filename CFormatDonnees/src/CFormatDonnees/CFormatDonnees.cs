@@ -608,7 +608,7 @@ namespace CFormatDonnees
             _valeurs = valeursTriees.ToDictionary(o => o.Key, o => o.Value);
         }
 
-        public double getAltidudeMin()
+        public double getAltitudeMin()
         {
             double r = 0.0;
             if (this._valeurs.Count > 0)
@@ -625,7 +625,7 @@ namespace CFormatDonnees
             return r;
         }
 
-        public double getAltidudeMax()
+        public double getAltitudeMax()
         {
             double r = 0.0;
             foreach (Valeur v in this._valeurs.Values)
