@@ -48,7 +48,7 @@ namespace CVue
         private readonly float hLignesVals = 0.6f;
         private readonly int nbValsParPage = 37;
         private double[] largColGlobal = { 1.1, 1.79, 1.79, 1.79, 1.79, 1.79, 1.79, 1.79, 1.79, 1.79, 1.79 };
-        private double[] largColRecorodn = { 2.1, 2.1, 2.1, 2.1, 2.1, 2.1, 2.1, 2.1, 2.2 };
+        private double[] largColRecordon = { 2.1, 2.1, 2.1, 2.1, 2.1, 2.1, 2.1, 2.1, 2.2 };
 
 
         // cartouche
@@ -1826,12 +1826,12 @@ namespace CVue
 
                 if (!onlyDates)
                 {
-                    largeur -= (float)(largColRecorodn[0] * unite);
+                    largeur -= (float)(largColRecordon[0] * unite);
                 }
                 // prendre en compte si pas altitude
                 if (!options.isAltitudeChecked())
                 {
-                    largeur -= (float)(largColRecorodn[2] * unite);
+                    largeur -= (float)(largColRecordon[2] * unite);
                 }
 
                 // dessiner les valeurs de la ligne i colonne par colonne
@@ -1849,7 +1849,7 @@ namespace CVue
                         }
 
                         // largeur de la ligne
-                        float widthLigne = (float)(largColRecorodn[j] * unite) - (2 * decalage);
+                        float widthLigne = (float)(largColRecordon[j] * unite) - (2 * decalage);
 
                         // dessiner la valeur
                         graphics.DrawString(txt, font, b, new RectangleF(xDebECri, yDebECri, widthLigne, hLigneTitre * unite - 2 * decalage), format);
@@ -1879,11 +1879,11 @@ namespace CVue
 
             if (!onlyDates)
             {
-                xFin -= (float)(largColRecorodn[0] * unite);
+                xFin -= (float)(largColRecordon[0] * unite);
             }
             if (!options.isAltitudeChecked())
             {
-                xFin -= (float)(largColRecorodn[2] * unite);
+                xFin -= (float)(largColRecordon[2] * unite);
             }
 
             graphics.DrawRectangle(p, ptHautGauche.X, ptHautGauche.Y, xFin, hauteur);
@@ -1894,7 +1894,7 @@ namespace CVue
             // ligne de la première colonne
             if (onlyDates)
             {
-                decalX += (float)(largColRecorodn[0] * unite);
+                decalX += (float)(largColRecordon[0] * unite);
                 graphics.DrawLine(p2, decalX, ptHautGauche.Y, decalX, ptHautGauche.Y + hauteur);
             }
 
@@ -1905,7 +1905,7 @@ namespace CVue
                 // valeur à ajouter pour arriver au prochain trait
                 if (i != 2 || options.isAltitudeChecked())
                 {
-                    decalX += (float)(largColRecorodn[i] * unite);
+                    decalX += (float)(largColRecordon[i] * unite);
                     graphics.DrawLine(p2, decalX, ptHautGauche.Y, decalX, ptHautGauche.Y + hauteur);
                 }
             }
@@ -1945,11 +1945,11 @@ namespace CVue
             float xFin = (float)(wGraph * unite);
             if (!onlyDates)
             {
-                xFin -= (float)(largColRecorodn[0] * unite);
+                xFin -= (float)(largColRecordon[0] * unite);
             }
             if (!options.isAltitudeChecked())
             {
-                xFin -= (float)(largColRecorodn[2] * unite);
+                xFin -= (float)(largColRecordon[2] * unite);
             }
 
             // nombre de colonnes
@@ -1968,7 +1968,7 @@ namespace CVue
                 if ((nbCols == 0 && onlyDates) || nbCols == 1 || (nbCols == 2 && options.isAltitudeChecked()) || nbCols >= 3)
                 {
                     // afficher le nom de la colonne
-                    widthLigne = (float)(largColRecorodn[nbCols] * unite) - (2 * decalage);
+                    widthLigne = (float)(largColRecordon[nbCols] * unite) - (2 * decalage);
 
                     graphics.DrawString(dc.ColumnName, font, b, new RectangleF(posXCol, posYCol, widthLigne, hLigneTitre * unite - 2 * decalage), format);
                     posXCol += widthLigne + 2 * decalage;
