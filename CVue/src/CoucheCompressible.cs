@@ -218,7 +218,7 @@ namespace CVue
             try
             {
                 //On indique à l'utilisateurla valeur actuelle de la datagridview, i.e si il a ou non entrée une valeurs acceptable pour chaque ligne
-                bool coucheRensignee = false;
+                bool coucheRenseignee = false;
 
                 foreach (DataGridViewRow ligne in dgdvwCouche.Rows)
                 {
@@ -235,12 +235,12 @@ namespace CVue
                     else
                     {
                         ligne.DefaultCellStyle.BackColor = Color.White;
-                        coucheRensignee = true;
+                        coucheRenseignee = true;
                     }
                 }
 
                 //l'option est active des qu'au moins une ligne a une epaisseur de couche superieure a 0
-                if (coucheRensignee)
+                if (coucheRenseignee)
                 {
                     activerOption();
                 }

@@ -500,7 +500,7 @@ namespace CVue
         }
 
         // dessin les points de la légende en fonction de leur style
-        private void dessinePoint(Graphics graphics, DecimalPoint positionHautGauchePoint, Color c, DataVisualization::Charting.MarkerStyle PointStyle, float PointSize, float PointBroderSize)
+        private void dessinePoint(Graphics graphics, DecimalPoint positionHautGauchePoint, Color c, DataVisualization::Charting.MarkerStyle PointStyle, float PointSize, float PointBorderSize)
         {
             switch (PointStyle)
             {
@@ -508,7 +508,7 @@ namespace CVue
                     dessinePointCircle(graphics, positionHautGauchePoint, c, PointSize);
                     break;
                 case DataVisualization::Charting.MarkerStyle.Cross:
-                    dessinePointCross(graphics, positionHautGauchePoint, c, PointSize, PointBroderSize);
+                    dessinePointCross(graphics, positionHautGauchePoint, c, PointSize, PointBorderSize);
                     break;
                 case DataVisualization::Charting.MarkerStyle.Diamond:
                     dessinePointDiamond(graphics, positionHautGauchePoint, c, PointSize);
@@ -573,9 +573,9 @@ namespace CVue
         }
 
         // dessiner un point en forme de croix
-        private void dessinePointCross(Graphics graphics, DecimalPoint positionHautGauchePoint, Color c, float Size, float BrodeSize)
+        private void dessinePointCross(Graphics graphics, DecimalPoint positionHautGauchePoint, Color c, float Size, float BorderSize)
         {
-            Pen p = new Pen(c, BrodeSize);
+            Pen p = new Pen(c, BorderSize);
             PointF pt1 = new PointF(positionHautGauchePoint.X, positionHautGauchePoint.Y);
             PointF pt2 = new PointF(pt1.X + Size * unite, pt1.Y + Size * unite);
             PointF pt3 = new PointF(pt1.X + Size * unite, pt1.Y);
@@ -597,7 +597,7 @@ namespace CVue
         }
 
         // dessiner une série de points
-        private void dessineSeriePoint(Graphics graphics, DecimalPoint ptHautGauche, double minX, double minY, double maxX, double maxY, DataVisualization::Charting.DataPointCollection points, Color c, bool renverse, DataVisualization::Charting.MarkerStyle Marker, int MarkerSize, int MarkerBroderSize)
+        private void dessineSeriePoint(Graphics graphics, DecimalPoint ptHautGauche, double minX, double minY, double maxX, double maxY, DataVisualization::Charting.DataPointCollection points, Color c, bool renverse, DataVisualization::Charting.MarkerStyle Marker, int MarkerSize, int MarkerBorderSize)
         {
             // récupérer les coordonnées des axes
             float xOrigineAxeGraph = ptHautGauche.X + ptDebutZoneGraphique.X * unite;
@@ -606,23 +606,23 @@ namespace CVue
             float yFinAxeGraph = yOrigineAxeGraph + longueurAxeY * unite;
 
             // grosseurs de la marge et des points proportionnelles à celles de la véritable courbe
-            float widthMarge = (float)(0.6 * MarkerBroderSize);
-            float marKerSize = (float)(0.025 * MarkerSize);
+            float widthMarge = (float)(0.6 * MarkerBorderSize);
+            float taillePoint = (float)(0.025 * MarkerSize);
 
             // dessiner les points
             foreach (DataVisualization::Charting.DataPoint d in points)
             {
                 // calcul avec les maximums et minimums + longueurs des axes pour mettre à la bonne longueurs sur l'axe X et le bon "degré" sur les autres
                 // enlever la moitié de la longueur de markerSize pour obtenir le bon centre du point puisque le point se dessine à partir du coin en haut à gauche
-                float x = xOrigineAxeGraph + (float)((longueurAxeX - (maxX - d.XValue) * longueurAxeX / (maxX - minX)) * unite) - (marKerSize / 2) * (float)unite;
+                float x = xOrigineAxeGraph + (float)((longueurAxeX - (maxX - d.XValue) * longueurAxeX / (maxX - minX)) * unite) - (taillePoint / 2) * (float)unite;
                 float y;
                 if (renverse)
                 {
-                    y = yOrigineAxeGraph + (float)((d.YValues[0] - minY) * longueurAxeY / (maxY - minY) * unite) - (marKerSize / 2) * (float)unite;
+                    y = yOrigineAxeGraph + (float)((d.YValues[0] - minY) * longueurAxeY / (maxY - minY) * unite) - (taillePoint / 2) * (float)unite;
                 }
                 else
                 {
-                    y = yOrigineAxeGraph + (float)((maxY - d.YValues[0]) * longueurAxeY / (maxY - minY) * unite) - (marKerSize / 2) * (float)unite;
+                    y = yOrigineAxeGraph + (float)((maxY - d.YValues[0]) * longueurAxeY / (maxY - minY) * unite) - (taillePoint / 2) * (float)unite;
                 }
 
 
@@ -630,21 +630,21 @@ namespace CVue
                 if (x >= xOrigineAxeGraph && x <= xFinAxeGraph && y >= yOrigineAxeGraph && y <= yFinAxeGraph)
                 {
                     // dessiner le point
-                    dessinePoint(graphics, new DecimalPoint(x, y), c, Marker, marKerSize, widthMarge);
+                    dessinePoint(graphics, new DecimalPoint(x, y), c, Marker, taillePoint, widthMarge);
                 }
 
             }
         }
 
         // dessiner une série de courbe
-        private void dessineSerieLine(Graphics graphics, DecimalPoint ptHautGauche, double minX, double minY, double maxX, double maxY, DataVisualization::Charting.DataPointCollection points, Color c, ChartDashStyle dashStyle, int widht)
+        private void dessineSerieLine(Graphics graphics, DecimalPoint ptHautGauche, double minX, double minY, double maxX, double maxY, DataVisualization::Charting.DataPointCollection points, Color c, ChartDashStyle dashStyle, int width)
         {
             // rappel des dimensions pour appeler la bonne méthode pour les graphiques à un seul axe Y
-            dessineSerieLine(graphics, ptHautGauche, minX, minY, maxX, maxY, points, c, dashStyle, widht, false);
+            dessineSerieLine(graphics, ptHautGauche, minX, minY, maxX, maxY, points, c, dashStyle, width, false);
         }
 
         // dessiner une série de courbe
-        private void dessineSerieLine(Graphics graphics, DecimalPoint ptHautGauche, double minX, double minY, double maxX, double maxY, DataVisualization::Charting.DataPointCollection points, Color c, ChartDashStyle dashStyle, int widht, bool renverse)
+        private void dessineSerieLine(Graphics graphics, DecimalPoint ptHautGauche, double minX, double minY, double maxX, double maxY, DataVisualization::Charting.DataPointCollection points, Color c, ChartDashStyle dashStyle, int width, bool renverse)
         {
             // créer le "pen" pour dessiner les courbes
             Pen pen = new Pen(c, epaisseurCourbes);
@@ -1193,7 +1193,7 @@ namespace CVue
             }
 
             // calculer en fonction de la longueur max et le nombre de lignes la longueur de chaque sous-parties (lignes)
-            float longeurSousY = (yFin - yDep) / nbLigneY;
+            float longueurSousY = (yFin - yDep) / nbLigneY;
 
             // placement du nom
             float decalY = (float)(0.2 * unite);
@@ -1220,7 +1220,7 @@ namespace CVue
 
             // créer les lignes et les noms des graduations
             // sens : de bas en haut
-            for (float i = yFin; i >= yDep; i -= longeurSousY)
+            for (float i = yFin; i >= yDep; i -= longueurSousY)
             {
                 textY = TmpY.ToString();
                 textY2 = TmpY2.ToString();
@@ -1304,7 +1304,7 @@ namespace CVue
                 }
 
                 // longueur entre chaque ligne
-                float longeurSousX = (xFin - xDep) / (float)(maxX - minX);
+                float longueurSousX = (xFin - xDep) / (float)(maxX - minX);
 
                 // placement du nom
                 float decalY2 = (float)(0.3 * unite);
@@ -1317,7 +1317,7 @@ namespace CVue
 
                 // pour le décompte de la position
                 float ecart = (date_dep - date_tmp_initiale).Days;
-                float decompte = xDep + longeurSousX * ecart;
+                float decompte = xDep + longueurSousX * ecart;
 
 
                 int i = 0;
@@ -1368,7 +1368,7 @@ namespace CVue
                     ecart = (date_dep - date_tmp_initiale).Days;
 
                     // avancement du trait
-                    decompte = xDep + longeurSousX * ecart;
+                    decompte = xDep + longueurSousX * ecart;
 
                     // incrémentation
                     i++;
@@ -1387,7 +1387,7 @@ namespace CVue
                 int nbColonneX = (int)((maxX - minX) / intervalX);
 
                 // longueur entre chaque ligne
-                float longeurSousX = (float)(xFin - xDep) / nbColonneX;
+                float longueurSousX = (float)(xFin - xDep) / nbColonneX;
 
                 // valeur du premier degré
                 double TmpX = minX;
@@ -1424,7 +1424,7 @@ namespace CVue
                 #endregion
 
                 // dessiner les traits et les abscisses les un après les autres
-                for (float i = xDep + longeurSousX; i <= xFin - longeurSousX * 0.09; i += longeurSousX)
+                for (float i = xDep + longueurSousX; i <= xFin - longueurSousX * 0.09; i += longueurSousX)
                 {
                     textX = TmpX.ToString();
                     // dessiner le trait

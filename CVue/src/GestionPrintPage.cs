@@ -37,7 +37,7 @@ namespace CVue
         private bool exep;
         int iPrint;
 
-        public GestionPrintPage(bool onlyDates, int apercu, int nbPoints, int numPoint, int numPage, Font font, TraitementOptions options, PrintDialog print, PrintPreviewDialog prvi, bool isDeplEstime)
+        public GestionPrintPage(bool onlyDates, int apercu, int nbPoints, int numPoint, int numPage, Font font, TraitementOptions options, PrintDialog print, PrintPreviewDialog preview, bool isDeplEstime)
         {
             this.onlyDates = onlyDates;
             this.apercu = apercu;
@@ -47,7 +47,7 @@ namespace CVue
             this.font = font;
             this.options = options;
             this.print = print;
-            preview = prvi;
+            this.preview = preview;
             preview.Document.DefaultPageSettings.PrinterResolution.X = 600;
             preview.Document.DefaultPageSettings.PrinterResolution.Y = 600;
             float printMarginX = preview.Document.DefaultPageSettings.HardMarginX;
