@@ -1251,7 +1251,7 @@ namespace CVue
                 // calcul du deuxième degré
                 TmpY2 = Math.Round((TmpY2 + intervalY2) / intervalY2) * intervalY2;
             }
-            Font fonteFoo = new Font(font.FontFamily, 8);
+            Font fonteAbscisses = new Font(font.FontFamily, 8);
 
             if (onlyDates && !xNumerique)
             {
@@ -1344,7 +1344,7 @@ namespace CVue
                         posY = yFin + decalY3;
                     }
 
-                    graphics.DrawString(textX, fonteFoo, brush, posX2, posY);
+                    graphics.DrawString(textX, fonteAbscisses, brush, posX2, posY);
 
 
                     // calcul du premier degré
@@ -1417,7 +1417,7 @@ namespace CVue
                 posX2 = xDep - decalX3;
                 posY = yFin + decalY2;
 
-                graphics.DrawString(textX, fonteFoo, brush, posX2, posY);
+                graphics.DrawString(textX, fonteAbscisses, brush, posX2, posY);
 
                 TmpX += intervalX;
 
@@ -1443,7 +1443,7 @@ namespace CVue
                         posY = yFin + decalY3;
                     }
 
-                    graphics.DrawString(textX, fonteFoo, brush, posX2, posY);
+                    graphics.DrawString(textX, fonteAbscisses, brush, posX2, posY);
 
                     // calcul du première degré
                     TmpX += intervalX;
@@ -1468,10 +1468,10 @@ namespace CVue
                     posY = yFin + decalY3;
                 }
 
-                graphics.DrawString(textX, fonteFoo, brush, posX2, posY);
+                graphics.DrawString(textX, fonteAbscisses, brush, posX2, posY);
             }
 
-            fonteFoo.Dispose();
+            fonteAbscisses.Dispose();
             return hautEcritures;
         }
 
@@ -1510,7 +1510,7 @@ namespace CVue
                 p.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 
                 // pinceau
-                SolidBrush black = new SolidBrush(Color.Purple);
+                SolidBrush bViolet = new SolidBrush(Color.Purple);
 
                 // fonts
                 Font smallFont = new Font(font.FontFamily, 7);
@@ -1562,7 +1562,7 @@ namespace CVue
                         graphics.DrawLine(p, arr.X, ptOrigineImage.Y, arr.X, arr.Y);
 
                         // dessiner le texte la fiabilité
-                        graphics.DrawString(degre + "%", smallFont, black, ptOrigineImage.X + decalX, arr.Y - decalY);
+                        graphics.DrawString(degre + "%", smallFont, bViolet, ptOrigineImage.X + decalX, arr.Y - decalY);
                         degre += 10;
                     }
                 }
@@ -1590,7 +1590,7 @@ namespace CVue
                         graphics.DrawLine(p, arr.X, ptOrigineImage.Y, arr.X, arr.Y);
 
                         // dessiner le texte la fiabilité
-                        graphics.DrawString(degre + "%", smallFont, black, ptOrigineImage.X + decalX, arr.Y - decalY);
+                        graphics.DrawString(degre + "%", smallFont, bViolet, ptOrigineImage.X + decalX, arr.Y - decalY);
                         degre += 10;
                     }
                 }
@@ -1599,7 +1599,7 @@ namespace CVue
                 Pen p2 = new Pen(Color.Teal, epaisseurTraits * 5);
                 p2.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDotDot;
 
-                SolidBrush black2 = new SolidBrush(Color.Teal);
+                SolidBrush bTeal = new SolidBrush(Color.Teal);
 
                 Font smallFont2 = new Font(font.FontFamily, 8);
 
@@ -1639,7 +1639,7 @@ namespace CVue
                     graphics.DrawLine(p2, arrivee.X, arrivee.Y, depart.X, depart.Y);
 
                     // dessiner le texte la fiabilité
-                    graphics.DrawString("Fiable --->", smallFont2, black2, depart.X + decalX2, decalY2);
+                    graphics.DrawString("Fiable --->", smallFont2, bTeal, depart.X + decalX2, decalY2);
                 }
                 else
                 {
@@ -1653,7 +1653,7 @@ namespace CVue
                     graphics.DrawLine(p2, arrivee.X, arrivee.Y, depart.X, depart.Y);
 
                     // dessiner le texte la fiabilité
-                    graphics.DrawString("Fiable --->", smallFont2, black2, depart.X + decalX2, decalY2);
+                    graphics.DrawString("Fiable --->", smallFont2, bTeal, depart.X + decalX2, decalY2);
                 }
 
 
@@ -1661,10 +1661,10 @@ namespace CVue
                 // dispose des trucs plus utiles
                 smallFont.Dispose();
                 p.Dispose();
-                black.Dispose();
+                bViolet.Dispose();
                 smallFont2.Dispose();
                 p2.Dispose();
-                black2.Dispose();
+                bTeal.Dispose();
 
 
             }

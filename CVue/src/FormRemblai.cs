@@ -231,15 +231,15 @@ namespace CVue
             // The series is recreated on every refresh, which also removes the designer's Series1;
             // the single series is kept out of the legend.
             graHauteurTps.Series.Clear();
-            Series seriesDebit = graHauteurTps.Series.Add("Remblai");
-            seriesDebit.IsVisibleInLegend = false;
+            Series seriesRemblai = graHauteurTps.Series.Add("Remblai");
+            seriesRemblai.IsVisibleInLegend = false;
 
-            seriesDebit.ChartType = SeriesChartType.Point;
+            seriesRemblai.ChartType = SeriesChartType.Point;
             // Each pair gives a time as X and a height as Y, the same reading the hover annotation
             // uses.
             foreach (KeyValuePair<double, double> pair in GeoDepl.traitement.getHauteurRemblaiTps())
             {
-                seriesDebit.Points.AddXY(pair.Key, pair.Value);
+                seriesRemblai.Points.AddXY(pair.Key, pair.Value);
             }
 
             foreach (ChartArea chartArea in graHauteurTps.ChartAreas)
