@@ -178,8 +178,8 @@ namespace CVue
             SizeF sizeS = graphics.MeasureString(texte, fonte);
 
             // gérer sa position pour être à peu près au milieu
-            float x = ptHautGauche.X + (float)((wGraph * unite) / 2 - sizeS.Width / 2);
-            float y = ptHautGauche.Y + (float)((hGraph * unite) / 2 - sizeS.Height / 2);
+            float x = ptHautGauche.X + ((wGraph * unite) / 2 - sizeS.Width / 2);
+            float y = ptHautGauche.Y + ((hGraph * unite) / 2 - sizeS.Height / 2);
 
             // afficher
             graphics.DrawString(texte, fonte, b, x, y);
@@ -527,7 +527,7 @@ namespace CVue
         {
             // dessiner le point
             using (SolidBrush b = new SolidBrush(c))
-                graphics.FillEllipse(b, positionHautGauchePoint.X, positionHautGauchePoint.Y, Size * (float)unite, Size * (float)unite);
+                graphics.FillEllipse(b, positionHautGauchePoint.X, positionHautGauchePoint.Y, Size * unite, Size * unite);
         }
 
         // dessiner un point en forme de losange plein
@@ -614,15 +614,15 @@ namespace CVue
             {
                 // calcul avec les maximums et minimums + longueurs des axes pour mettre à la bonne longueurs sur l'axe X et le bon "degré" sur les autres
                 // enlever la moitié de la longueur de markerSize pour obtenir le bon centre du point puisque le point se dessine à partir du coin en haut à gauche
-                float x = xOrigineAxeGraph + (float)((longueurAxeX - (maxX - d.XValue) * longueurAxeX / (maxX - minX)) * unite) - (taillePoint / 2) * (float)unite;
+                float x = xOrigineAxeGraph + (float)((longueurAxeX - (maxX - d.XValue) * longueurAxeX / (maxX - minX)) * unite) - (taillePoint / 2) * unite;
                 float y;
                 if (renverse)
                 {
-                    y = yOrigineAxeGraph + (float)((d.YValues[0] - minY) * longueurAxeY / (maxY - minY) * unite) - (taillePoint / 2) * (float)unite;
+                    y = yOrigineAxeGraph + (float)((d.YValues[0] - minY) * longueurAxeY / (maxY - minY) * unite) - (taillePoint / 2) * unite;
                 }
                 else
                 {
-                    y = yOrigineAxeGraph + (float)((maxY - d.YValues[0]) * longueurAxeY / (maxY - minY) * unite) - (taillePoint / 2) * (float)unite;
+                    y = yOrigineAxeGraph + (float)((maxY - d.YValues[0]) * longueurAxeY / (maxY - minY) * unite) - (taillePoint / 2) * unite;
                 }
 
 
@@ -1387,7 +1387,7 @@ namespace CVue
                 int nbColonneX = (int)((maxX - minX) / intervalX);
 
                 // longueur entre chaque ligne
-                float longueurSousX = (float)(xFin - xDep) / nbColonneX;
+                float longueurSousX = (xFin - xDep) / nbColonneX;
 
                 // valeur du premier degré
                 double TmpX = minX;
@@ -1498,8 +1498,8 @@ namespace CVue
                 
 
                 // position des endroits intéressants (origine du repère et celle de l'axe des X)
-                float xOrigineAxeGraph = (float)(ptHautGauche.X + ptDebutZoneGraphique.X * unite);
-                float yOrigineAxeGraph = (float)(ptHautGauche.Y + ptDebutZoneGraphique.Y * unite);
+                float xOrigineAxeGraph = ptHautGauche.X + ptDebutZoneGraphique.X * unite;
+                float yOrigineAxeGraph = ptHautGauche.Y + ptDebutZoneGraphique.Y * unite;
                 float yFinAxeGraph = yOrigineAxeGraph + longueurAxeY * unite;
                 DecimalPoint ptOrigineImage = new DecimalPoint(xOrigineAxeGraph, yFinAxeGraph);
 
@@ -1818,7 +1818,7 @@ namespace CVue
             for (int i = numVal - 1; i < numVal + nbVals - 1; i++)
             {
                 // taille de la ligne de la cellule en largeur
-                float largeur = (float)(wGraph * unite);
+                float largeur = wGraph * unite;
 
                 // coordonnées de l'écriture
                 float yDebECri = ptHautGauche.Y + (hLigneTitre + hLignesVals * (i - numVal)) * unite + decalage;
@@ -1875,7 +1875,7 @@ namespace CVue
             // hauteur : valeur des lignes est le sectionnement des lignes
             float hauteur = (hLigneTitre + nbVals * hLignesVals) * unite;
             // largeur
-            float xFin = (float)(wGraph * unite);
+            float xFin = wGraph * unite;
 
             if (!onlyDates)
             {
@@ -1942,7 +1942,7 @@ namespace CVue
             format.LineAlignment = StringAlignment.Center;
 
             // longueur totale
-            float xFin = (float)(wGraph * unite);
+            float xFin = wGraph * unite;
             if (!onlyDates)
             {
                 xFin -= (float)(largColRecordon[0] * unite);
@@ -2159,7 +2159,7 @@ namespace CVue
 
             // hauteur : valeur des lignes est le sectionnement des lignes
             float hauteur = (hLigneTitre + nbVals * hLignesVals) * unite;
-            float xFin = (float)(wGraph * unite);
+            float xFin = wGraph * unite;
             if (!isDeplEstime)
             {
                 xFin -= (float)largColGlobal[10] * unite;
@@ -2209,7 +2209,7 @@ namespace CVue
             format.LineAlignment = StringAlignment.Center;
 
             // longueur totale
-            float xFin = (float)(wGraph * unite);
+            float xFin = wGraph * unite;
             if (!isDeplEstime)
             {
                 xFin -= 2 * unite;
