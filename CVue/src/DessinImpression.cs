@@ -1919,7 +1919,7 @@ namespace CVue
             for (int i = 1; i < nbVals; i++)
             {
                 // calcul en fonction des lignes
-                decalY += (float)(0.6 * unite);
+                decalY += hLignesVals * unite;
                 graphics.DrawLine(p2, ptHautGauche.X, decalY, ptHautGauche.X + xFin, decalY);
             }
 
@@ -2188,7 +2188,7 @@ namespace CVue
             for (int i = 1; i < nbVals; i++)
             {
                 // lignes horizontales gris clair
-                decalY += (float)(0.6 * unite);
+                decalY += hLignesVals * unite;
                 graphics.DrawLine(p2, ptHautGauche.X, decalY, ptHautGauche.X + xFin, decalY);
             }
             // dispose
