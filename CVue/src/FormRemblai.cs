@@ -349,8 +349,7 @@ namespace CVue
             // Rows validated during a refill are not saved.
             if (!remplissageDgv)
             {
-                DataGridViewRow newDataRow = new DataGridViewRow();
-                newDataRow = dgdvwDonnees.Rows[e.RowIndex];
+                DataGridViewRow newDataRow = dgdvwDonnees.Rows[e.RowIndex];
                 // A row is saved only when all four cells hold a value; afterwards
                 // gereActivationLignes re-applies the active flags to the model and recolours the
                 // rows.
@@ -372,8 +371,7 @@ namespace CVue
         /// <param name="e"></param>
         public void sauvegardeLigne(DataGridViewCellEventArgs e)
         {
-            DataGridViewRow newDataRow = new DataGridViewRow();
-            newDataRow = dgdvwDonnees.Rows[e.RowIndex];
+            DataGridViewRow newDataRow = dgdvwDonnees.Rows[e.RowIndex];
 
             try
             {
