@@ -2273,7 +2273,6 @@ namespace CVue
         {
             // police d'écriture
             Font cartoucheFont = new Font(font.FontFamily, 6);
-            FontFamily arialFF = new FontFamily(font.FontFamily.Name);
             Font cartoucheFontNail = new Font(font.FontFamily, 7);
             Font titreFont = new Font(font.FontFamily, 8, FontStyle.Bold);
 
