@@ -48,7 +48,7 @@ namespace CVue
         private readonly float hLignesVals = 0.6f;
         private readonly int nbValsParPage = 37;
         private double[] largColGlobal = { 1.1, 1.79, 1.79, 1.79, 1.79, 1.79, 1.79, 1.79, 1.79, 1.79, 1.79 };
-        private double[] largColRecorodn = { 2.1, 2.1, 2.1, 2.1, 2.1, 2.1, 2.1, 2.1, 2.2 };
+        private double[] largColRecordon = { 2.1, 2.1, 2.1, 2.1, 2.1, 2.1, 2.1, 2.1, 2.2 };
 
 
         // cartouche
@@ -178,8 +178,8 @@ namespace CVue
             SizeF sizeS = graphics.MeasureString(texte, fonte);
 
             // gérer sa position pour être à peu près au milieu
-            float x = ptHautGauche.X + (float)((wGraph * unite) / 2 - sizeS.Width / 2);
-            float y = ptHautGauche.Y + (float)((hGraph * unite) / 2 - sizeS.Height / 2);
+            float x = ptHautGauche.X + ((wGraph * unite) / 2 - sizeS.Width / 2);
+            float y = ptHautGauche.Y + ((hGraph * unite) / 2 - sizeS.Height / 2);
 
             // afficher
             graphics.DrawString(texte, fonte, b, x, y);
@@ -500,7 +500,7 @@ namespace CVue
         }
 
         // dessin les points de la légende en fonction de leur style
-        private void dessinePoint(Graphics graphics, DecimalPoint positionHautGauchePoint, Color c, DataVisualization::Charting.MarkerStyle PointStyle, float PointSize, float PointBroderSize)
+        private void dessinePoint(Graphics graphics, DecimalPoint positionHautGauchePoint, Color c, DataVisualization::Charting.MarkerStyle PointStyle, float PointSize, float PointBorderSize)
         {
             switch (PointStyle)
             {
@@ -508,7 +508,7 @@ namespace CVue
                     dessinePointCircle(graphics, positionHautGauchePoint, c, PointSize);
                     break;
                 case DataVisualization::Charting.MarkerStyle.Cross:
-                    dessinePointCross(graphics, positionHautGauchePoint, c, PointSize, PointBroderSize);
+                    dessinePointCross(graphics, positionHautGauchePoint, c, PointSize, PointBorderSize);
                     break;
                 case DataVisualization::Charting.MarkerStyle.Diamond:
                     dessinePointDiamond(graphics, positionHautGauchePoint, c, PointSize);
@@ -527,7 +527,7 @@ namespace CVue
         {
             // dessiner le point
             using (SolidBrush b = new SolidBrush(c))
-                graphics.FillEllipse(b, positionHautGauchePoint.X, positionHautGauchePoint.Y, Size * (float)unite, Size * (float)unite);
+                graphics.FillEllipse(b, positionHautGauchePoint.X, positionHautGauchePoint.Y, Size * unite, Size * unite);
         }
 
         // dessiner un point en forme de losange plein
@@ -573,9 +573,9 @@ namespace CVue
         }
 
         // dessiner un point en forme de croix
-        private void dessinePointCross(Graphics graphics, DecimalPoint positionHautGauchePoint, Color c, float Size, float BrodeSize)
+        private void dessinePointCross(Graphics graphics, DecimalPoint positionHautGauchePoint, Color c, float Size, float BorderSize)
         {
-            Pen p = new Pen(c, BrodeSize);
+            Pen p = new Pen(c, BorderSize);
             PointF pt1 = new PointF(positionHautGauchePoint.X, positionHautGauchePoint.Y);
             PointF pt2 = new PointF(pt1.X + Size * unite, pt1.Y + Size * unite);
             PointF pt3 = new PointF(pt1.X + Size * unite, pt1.Y);
@@ -597,7 +597,7 @@ namespace CVue
         }
 
         // dessiner une série de points
-        private void dessineSeriePoint(Graphics graphics, DecimalPoint ptHautGauche, double minX, double minY, double maxX, double maxY, DataVisualization::Charting.DataPointCollection points, Color c, bool renverse, DataVisualization::Charting.MarkerStyle Marker, int MarkerSize, int MarkerBroderSize)
+        private void dessineSeriePoint(Graphics graphics, DecimalPoint ptHautGauche, double minX, double minY, double maxX, double maxY, DataVisualization::Charting.DataPointCollection points, Color c, bool renverse, DataVisualization::Charting.MarkerStyle Marker, int MarkerSize, int MarkerBorderSize)
         {
             // récupérer les coordonnées des axes
             float xOrigineAxeGraph = ptHautGauche.X + ptDebutZoneGraphique.X * unite;
@@ -606,23 +606,23 @@ namespace CVue
             float yFinAxeGraph = yOrigineAxeGraph + longueurAxeY * unite;
 
             // grosseurs de la marge et des points proportionnelles à celles de la véritable courbe
-            float widthMarge = (float)(0.6 * MarkerBroderSize);
-            float marKerSize = (float)(0.025 * MarkerSize);
+            float widthMarge = (float)(0.6 * MarkerBorderSize);
+            float taillePoint = (float)(0.025 * MarkerSize);
 
             // dessiner les points
             foreach (DataVisualization::Charting.DataPoint d in points)
             {
                 // calcul avec les maximums et minimums + longueurs des axes pour mettre à la bonne longueurs sur l'axe X et le bon "degré" sur les autres
                 // enlever la moitié de la longueur de markerSize pour obtenir le bon centre du point puisque le point se dessine à partir du coin en haut à gauche
-                float x = xOrigineAxeGraph + (float)((longueurAxeX - (maxX - d.XValue) * longueurAxeX / (maxX - minX)) * unite) - (marKerSize / 2) * (float)unite;
+                float x = xOrigineAxeGraph + (float)((longueurAxeX - (maxX - d.XValue) * longueurAxeX / (maxX - minX)) * unite) - (taillePoint / 2) * unite;
                 float y;
                 if (renverse)
                 {
-                    y = yOrigineAxeGraph + (float)((d.YValues[0] - minY) * longueurAxeY / (maxY - minY) * unite) - (marKerSize / 2) * (float)unite;
+                    y = yOrigineAxeGraph + (float)((d.YValues[0] - minY) * longueurAxeY / (maxY - minY) * unite) - (taillePoint / 2) * unite;
                 }
                 else
                 {
-                    y = yOrigineAxeGraph + (float)((maxY - d.YValues[0]) * longueurAxeY / (maxY - minY) * unite) - (marKerSize / 2) * (float)unite;
+                    y = yOrigineAxeGraph + (float)((maxY - d.YValues[0]) * longueurAxeY / (maxY - minY) * unite) - (taillePoint / 2) * unite;
                 }
 
 
@@ -630,21 +630,21 @@ namespace CVue
                 if (x >= xOrigineAxeGraph && x <= xFinAxeGraph && y >= yOrigineAxeGraph && y <= yFinAxeGraph)
                 {
                     // dessiner le point
-                    dessinePoint(graphics, new DecimalPoint(x, y), c, Marker, marKerSize, widthMarge);
+                    dessinePoint(graphics, new DecimalPoint(x, y), c, Marker, taillePoint, widthMarge);
                 }
 
             }
         }
 
         // dessiner une série de courbe
-        private void dessineSerieLine(Graphics graphics, DecimalPoint ptHautGauche, double minX, double minY, double maxX, double maxY, DataVisualization::Charting.DataPointCollection points, Color c, ChartDashStyle dashStyle, int widht)
+        private void dessineSerieLine(Graphics graphics, DecimalPoint ptHautGauche, double minX, double minY, double maxX, double maxY, DataVisualization::Charting.DataPointCollection points, Color c, ChartDashStyle dashStyle, int width)
         {
             // rappel des dimensions pour appeler la bonne méthode pour les graphiques à un seul axe Y
-            dessineSerieLine(graphics, ptHautGauche, minX, minY, maxX, maxY, points, c, dashStyle, widht, false);
+            dessineSerieLine(graphics, ptHautGauche, minX, minY, maxX, maxY, points, c, dashStyle, width, false);
         }
 
         // dessiner une série de courbe
-        private void dessineSerieLine(Graphics graphics, DecimalPoint ptHautGauche, double minX, double minY, double maxX, double maxY, DataVisualization::Charting.DataPointCollection points, Color c, ChartDashStyle dashStyle, int widht, bool renverse)
+        private void dessineSerieLine(Graphics graphics, DecimalPoint ptHautGauche, double minX, double minY, double maxX, double maxY, DataVisualization::Charting.DataPointCollection points, Color c, ChartDashStyle dashStyle, int width, bool renverse)
         {
             // créer le "pen" pour dessiner les courbes
             Pen pen = new Pen(c, epaisseurCourbes);
@@ -1193,7 +1193,7 @@ namespace CVue
             }
 
             // calculer en fonction de la longueur max et le nombre de lignes la longueur de chaque sous-parties (lignes)
-            float longeurSousY = (yFin - yDep) / nbLigneY;
+            float longueurSousY = (yFin - yDep) / nbLigneY;
 
             // placement du nom
             float decalY = (float)(0.2 * unite);
@@ -1220,7 +1220,7 @@ namespace CVue
 
             // créer les lignes et les noms des graduations
             // sens : de bas en haut
-            for (float i = yFin; i >= yDep; i -= longeurSousY)
+            for (float i = yFin; i >= yDep; i -= longueurSousY)
             {
                 textY = TmpY.ToString();
                 textY2 = TmpY2.ToString();
@@ -1251,7 +1251,7 @@ namespace CVue
                 // calcul du deuxième degré
                 TmpY2 = Math.Round((TmpY2 + intervalY2) / intervalY2) * intervalY2;
             }
-            Font fonteFoo = new Font(font.FontFamily, 8);
+            Font fonteAbscisses = new Font(font.FontFamily, 8);
 
             if (onlyDates && !xNumerique)
             {
@@ -1304,7 +1304,7 @@ namespace CVue
                 }
 
                 // longueur entre chaque ligne
-                float longeurSousX = (xFin - xDep) / (float)(maxX - minX);
+                float longueurSousX = (xFin - xDep) / (float)(maxX - minX);
 
                 // placement du nom
                 float decalY2 = (float)(0.3 * unite);
@@ -1317,7 +1317,7 @@ namespace CVue
 
                 // pour le décompte de la position
                 float ecart = (date_dep - date_tmp_initiale).Days;
-                float decompte = xDep + longeurSousX * ecart;
+                float decompte = xDep + longueurSousX * ecart;
 
 
                 int i = 0;
@@ -1344,7 +1344,7 @@ namespace CVue
                         posY = yFin + decalY3;
                     }
 
-                    graphics.DrawString(textX, fonteFoo, brush, posX2, posY);
+                    graphics.DrawString(textX, fonteAbscisses, brush, posX2, posY);
 
 
                     // calcul du premier degré
@@ -1368,7 +1368,7 @@ namespace CVue
                     ecart = (date_dep - date_tmp_initiale).Days;
 
                     // avancement du trait
-                    decompte = xDep + longeurSousX * ecart;
+                    decompte = xDep + longueurSousX * ecart;
 
                     // incrémentation
                     i++;
@@ -1387,7 +1387,7 @@ namespace CVue
                 int nbColonneX = (int)((maxX - minX) / intervalX);
 
                 // longueur entre chaque ligne
-                float longeurSousX = (float)(xFin - xDep) / nbColonneX;
+                float longueurSousX = (xFin - xDep) / nbColonneX;
 
                 // valeur du premier degré
                 double TmpX = minX;
@@ -1417,14 +1417,14 @@ namespace CVue
                 posX2 = xDep - decalX3;
                 posY = yFin + decalY2;
 
-                graphics.DrawString(textX, fonteFoo, brush, posX2, posY);
+                graphics.DrawString(textX, fonteAbscisses, brush, posX2, posY);
 
                 TmpX += intervalX;
 
                 #endregion
 
                 // dessiner les traits et les abscisses les un après les autres
-                for (float i = xDep + longeurSousX; i <= xFin - longeurSousX * 0.09; i += longeurSousX)
+                for (float i = xDep + longueurSousX; i <= xFin - longueurSousX * 0.09; i += longueurSousX)
                 {
                     textX = TmpX.ToString();
                     // dessiner le trait
@@ -1443,7 +1443,7 @@ namespace CVue
                         posY = yFin + decalY3;
                     }
 
-                    graphics.DrawString(textX, fonteFoo, brush, posX2, posY);
+                    graphics.DrawString(textX, fonteAbscisses, brush, posX2, posY);
 
                     // calcul du première degré
                     TmpX += intervalX;
@@ -1468,10 +1468,10 @@ namespace CVue
                     posY = yFin + decalY3;
                 }
 
-                graphics.DrawString(textX, fonteFoo, brush, posX2, posY);
+                graphics.DrawString(textX, fonteAbscisses, brush, posX2, posY);
             }
 
-            fonteFoo.Dispose();
+            fonteAbscisses.Dispose();
             return hautEcritures;
         }
 
@@ -1498,8 +1498,8 @@ namespace CVue
                 
 
                 // position des endroits intéressants (origine du repère et celle de l'axe des X)
-                float xOrigineAxeGraph = (float)(ptHautGauche.X + ptDebutZoneGraphique.X * unite);
-                float yOrigineAxeGraph = (float)(ptHautGauche.Y + ptDebutZoneGraphique.Y * unite);
+                float xOrigineAxeGraph = ptHautGauche.X + ptDebutZoneGraphique.X * unite;
+                float yOrigineAxeGraph = ptHautGauche.Y + ptDebutZoneGraphique.Y * unite;
                 float yFinAxeGraph = yOrigineAxeGraph + longueurAxeY * unite;
                 DecimalPoint ptOrigineImage = new DecimalPoint(xOrigineAxeGraph, yFinAxeGraph);
 
@@ -1510,7 +1510,7 @@ namespace CVue
                 p.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 
                 // pinceau
-                SolidBrush black = new SolidBrush(Color.Purple);
+                SolidBrush bViolet = new SolidBrush(Color.Purple);
 
                 // fonts
                 Font smallFont = new Font(font.FontFamily, 7);
@@ -1562,7 +1562,7 @@ namespace CVue
                         graphics.DrawLine(p, arr.X, ptOrigineImage.Y, arr.X, arr.Y);
 
                         // dessiner le texte la fiabilité
-                        graphics.DrawString(degre + "%", smallFont, black, ptOrigineImage.X + decalX, arr.Y - decalY);
+                        graphics.DrawString(degre + "%", smallFont, bViolet, ptOrigineImage.X + decalX, arr.Y - decalY);
                         degre += 10;
                     }
                 }
@@ -1590,7 +1590,7 @@ namespace CVue
                         graphics.DrawLine(p, arr.X, ptOrigineImage.Y, arr.X, arr.Y);
 
                         // dessiner le texte la fiabilité
-                        graphics.DrawString(degre + "%", smallFont, black, ptOrigineImage.X + decalX, arr.Y - decalY);
+                        graphics.DrawString(degre + "%", smallFont, bViolet, ptOrigineImage.X + decalX, arr.Y - decalY);
                         degre += 10;
                     }
                 }
@@ -1599,7 +1599,7 @@ namespace CVue
                 Pen p2 = new Pen(Color.Teal, epaisseurTraits * 5);
                 p2.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDotDot;
 
-                SolidBrush black2 = new SolidBrush(Color.Teal);
+                SolidBrush bTeal = new SolidBrush(Color.Teal);
 
                 Font smallFont2 = new Font(font.FontFamily, 8);
 
@@ -1639,7 +1639,7 @@ namespace CVue
                     graphics.DrawLine(p2, arrivee.X, arrivee.Y, depart.X, depart.Y);
 
                     // dessiner le texte la fiabilité
-                    graphics.DrawString("Fiable --->", smallFont2, black2, depart.X + decalX2, decalY2);
+                    graphics.DrawString("Fiable --->", smallFont2, bTeal, depart.X + decalX2, decalY2);
                 }
                 else
                 {
@@ -1653,7 +1653,7 @@ namespace CVue
                     graphics.DrawLine(p2, arrivee.X, arrivee.Y, depart.X, depart.Y);
 
                     // dessiner le texte la fiabilité
-                    graphics.DrawString("Fiable --->", smallFont2, black2, depart.X + decalX2, decalY2);
+                    graphics.DrawString("Fiable --->", smallFont2, bTeal, depart.X + decalX2, decalY2);
                 }
 
 
@@ -1661,10 +1661,10 @@ namespace CVue
                 // dispose des trucs plus utiles
                 smallFont.Dispose();
                 p.Dispose();
-                black.Dispose();
+                bViolet.Dispose();
                 smallFont2.Dispose();
                 p2.Dispose();
-                black2.Dispose();
+                bTeal.Dispose();
 
 
             }
@@ -1818,7 +1818,7 @@ namespace CVue
             for (int i = numVal - 1; i < numVal + nbVals - 1; i++)
             {
                 // taille de la ligne de la cellule en largeur
-                float largeur = (float)(wGraph * unite);
+                float largeur = wGraph * unite;
 
                 // coordonnées de l'écriture
                 float yDebECri = ptHautGauche.Y + (hLigneTitre + hLignesVals * (i - numVal)) * unite + decalage;
@@ -1826,12 +1826,12 @@ namespace CVue
 
                 if (!onlyDates)
                 {
-                    largeur -= (float)(largColRecorodn[0] * unite);
+                    largeur -= (float)(largColRecordon[0] * unite);
                 }
                 // prendre en compte si pas altitude
                 if (!options.isAltitudeChecked())
                 {
-                    largeur -= (float)(largColRecorodn[2] * unite);
+                    largeur -= (float)(largColRecordon[2] * unite);
                 }
 
                 // dessiner les valeurs de la ligne i colonne par colonne
@@ -1849,7 +1849,7 @@ namespace CVue
                         }
 
                         // largeur de la ligne
-                        float widthLigne = (float)(largColRecorodn[j] * unite) - (2 * decalage);
+                        float widthLigne = (float)(largColRecordon[j] * unite) - (2 * decalage);
 
                         // dessiner la valeur
                         graphics.DrawString(txt, font, b, new RectangleF(xDebECri, yDebECri, widthLigne, hLigneTitre * unite - 2 * decalage), format);
@@ -1875,15 +1875,15 @@ namespace CVue
             // hauteur : valeur des lignes est le sectionnement des lignes
             float hauteur = (hLigneTitre + nbVals * hLignesVals) * unite;
             // largeur
-            float xFin = (float)(wGraph * unite);
+            float xFin = wGraph * unite;
 
             if (!onlyDates)
             {
-                xFin -= (float)(largColRecorodn[0] * unite);
+                xFin -= (float)(largColRecordon[0] * unite);
             }
             if (!options.isAltitudeChecked())
             {
-                xFin -= (float)(largColRecorodn[2] * unite);
+                xFin -= (float)(largColRecordon[2] * unite);
             }
 
             graphics.DrawRectangle(p, ptHautGauche.X, ptHautGauche.Y, xFin, hauteur);
@@ -1894,7 +1894,7 @@ namespace CVue
             // ligne de la première colonne
             if (onlyDates)
             {
-                decalX += (float)(largColRecorodn[0] * unite);
+                decalX += (float)(largColRecordon[0] * unite);
                 graphics.DrawLine(p2, decalX, ptHautGauche.Y, decalX, ptHautGauche.Y + hauteur);
             }
 
@@ -1905,7 +1905,7 @@ namespace CVue
                 // valeur à ajouter pour arriver au prochain trait
                 if (i != 2 || options.isAltitudeChecked())
                 {
-                    decalX += (float)(largColRecorodn[i] * unite);
+                    decalX += (float)(largColRecordon[i] * unite);
                     graphics.DrawLine(p2, decalX, ptHautGauche.Y, decalX, ptHautGauche.Y + hauteur);
                 }
             }
@@ -1919,7 +1919,7 @@ namespace CVue
             for (int i = 1; i < nbVals; i++)
             {
                 // calcul en fonction des lignes
-                decalY += (float)(0.6 * unite);
+                decalY += hLignesVals * unite;
                 graphics.DrawLine(p2, ptHautGauche.X, decalY, ptHautGauche.X + xFin, decalY);
             }
 
@@ -1942,14 +1942,14 @@ namespace CVue
             format.LineAlignment = StringAlignment.Center;
 
             // longueur totale
-            float xFin = (float)(wGraph * unite);
+            float xFin = wGraph * unite;
             if (!onlyDates)
             {
-                xFin -= (float)(largColRecorodn[0] * unite);
+                xFin -= (float)(largColRecordon[0] * unite);
             }
             if (!options.isAltitudeChecked())
             {
-                xFin -= (float)(largColRecorodn[2] * unite);
+                xFin -= (float)(largColRecordon[2] * unite);
             }
 
             // nombre de colonnes
@@ -1968,7 +1968,7 @@ namespace CVue
                 if ((nbCols == 0 && onlyDates) || nbCols == 1 || (nbCols == 2 && options.isAltitudeChecked()) || nbCols >= 3)
                 {
                     // afficher le nom de la colonne
-                    widthLigne = (float)(largColRecorodn[nbCols] * unite) - (2 * decalage);
+                    widthLigne = (float)(largColRecordon[nbCols] * unite) - (2 * decalage);
 
                     graphics.DrawString(dc.ColumnName, font, b, new RectangleF(posXCol, posYCol, widthLigne, hLigneTitre * unite - 2 * decalage), format);
                     posXCol += widthLigne + 2 * decalage;
@@ -2159,7 +2159,7 @@ namespace CVue
 
             // hauteur : valeur des lignes est le sectionnement des lignes
             float hauteur = (hLigneTitre + nbVals * hLignesVals) * unite;
-            float xFin = (float)(wGraph * unite);
+            float xFin = wGraph * unite;
             if (!isDeplEstime)
             {
                 xFin -= (float)largColGlobal[10] * unite;
@@ -2188,7 +2188,7 @@ namespace CVue
             for (int i = 1; i < nbVals; i++)
             {
                 // lignes horizontales gris clair
-                decalY += (float)(0.6 * unite);
+                decalY += hLignesVals * unite;
                 graphics.DrawLine(p2, ptHautGauche.X, decalY, ptHautGauche.X + xFin, decalY);
             }
             // dispose
@@ -2209,7 +2209,7 @@ namespace CVue
             format.LineAlignment = StringAlignment.Center;
 
             // longueur totale
-            float xFin = (float)(wGraph * unite);
+            float xFin = wGraph * unite;
             if (!isDeplEstime)
             {
                 xFin -= 2 * unite;
@@ -2273,7 +2273,6 @@ namespace CVue
         {
             // police d'écriture
             Font cartoucheFont = new Font(font.FontFamily, 6);
-            FontFamily arialFF = new FontFamily(font.FontFamily.Name);
             Font cartoucheFontNail = new Font(font.FontFamily, 7);
             Font titreFont = new Font(font.FontFamily, 8, FontStyle.Bold);
 

@@ -231,15 +231,15 @@ namespace CVue
             // The series is recreated on every refresh, which also removes the designer's Series1;
             // the single series is kept out of the legend.
             graHauteurTps.Series.Clear();
-            Series seriesDebit = graHauteurTps.Series.Add("Remblai");
-            seriesDebit.IsVisibleInLegend = false;
+            Series seriesRemblai = graHauteurTps.Series.Add("Remblai");
+            seriesRemblai.IsVisibleInLegend = false;
 
-            seriesDebit.ChartType = SeriesChartType.Point;
+            seriesRemblai.ChartType = SeriesChartType.Point;
             // Each pair gives a time as X and a height as Y, the same reading the hover annotation
             // uses.
             foreach (KeyValuePair<double, double> pair in GeoDepl.traitement.getHauteurRemblaiTps())
             {
-                seriesDebit.Points.AddXY(pair.Key, pair.Value);
+                seriesRemblai.Points.AddXY(pair.Key, pair.Value);
             }
 
             foreach (ChartArea chartArea in graHauteurTps.ChartAreas)
@@ -349,8 +349,7 @@ namespace CVue
             // Rows validated during a refill are not saved.
             if (!remplissageDgv)
             {
-                DataGridViewRow newDataRow = new DataGridViewRow();
-                newDataRow = dgdvwDonnees.Rows[e.RowIndex];
+                DataGridViewRow newDataRow = dgdvwDonnees.Rows[e.RowIndex];
                 // A row is saved only when all four cells hold a value; afterwards
                 // gereActivationLignes re-applies the active flags to the model and recolours the
                 // rows.
@@ -372,8 +371,7 @@ namespace CVue
         /// <param name="e"></param>
         public void sauvegardeLigne(DataGridViewCellEventArgs e)
         {
-            DataGridViewRow newDataRow = new DataGridViewRow();
-            newDataRow = dgdvwDonnees.Rows[e.RowIndex];
+            DataGridViewRow newDataRow = dgdvwDonnees.Rows[e.RowIndex];
 
             try
             {
