@@ -39,13 +39,13 @@ namespace CVue
             DataColumn nomPt = new DataColumn(CMetier.TraitementDonnees.nomColonneNomPointImpression, typeof(string));
             DataColumn asaoka = new DataColumn(CMetier.TraitementDonnees.nomColonneAsaokaImpression, typeof(bool));
             DataColumn recordon = new DataColumn(CMetier.TraitementDonnees.nomColonneRecordonImpression, typeof(bool));
-            DataColumn shamrani = new DataColumn(CMetier.TraitementDonnees.nomColonneValleLixImpression, typeof(bool));
+            DataColumn valleLix = new DataColumn(CMetier.TraitementDonnees.nomColonneValleLixImpression, typeof(bool));
             DataColumn alpha = new DataColumn(CMetier.TraitementDonnees.nomColonneAlphaImpression, typeof(bool));
 
             monTableAMajPourDgdvw.Columns.Add(nomPt);
             monTableAMajPourDgdvw.Columns.Add(asaoka);
             monTableAMajPourDgdvw.Columns.Add(recordon);
-            monTableAMajPourDgdvw.Columns.Add(shamrani);
+            monTableAMajPourDgdvw.Columns.Add(valleLix);
             monTableAMajPourDgdvw.Columns.Add(alpha);
 
             // AllowUserToAddRows is false in the designer, so Rows holds no empty new-row entry
