@@ -305,7 +305,7 @@ namespace CVue
         /// Cette procédure correspond à l'option de rafraîchissement.
         /// Elle permet de recalculer les données et de rafraîchir le texte et la liste.
         /// </summary>
-        private void Referesh()
+        private void Rafraichir()
         {
             // On met a jour les resultats
             traitement.RefreshRecordonResult();
@@ -882,7 +882,7 @@ namespace CVue
         /// </summary>
         private void btnActualiser_Click(object sender, EventArgs e)
         {
-            Referesh();
+            Rafraichir();
         }
 
         /// <summary>

@@ -58,7 +58,7 @@ namespace CVue
                     traitement.supprimePoint(chkPointsDisponibles.SelectedItem.ToString());
                     chkPointsDisponibles.DataSource = null;
                     pointsSelectionnes = new List<string>();
-                    Referesh();
+                    Rafraichir();
                 }
             }
             catch(NullReferenceException exc)
