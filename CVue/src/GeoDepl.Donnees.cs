@@ -427,10 +427,10 @@ namespace CVue
         /// </summary>
         private void RefreshDeplTempsVitesse()
         {
-            foreach (DataGridViewRow rwo in dgdvwDonnees.Rows)
+            foreach (DataGridViewRow row in dgdvwDonnees.Rows)
             {
-                string nomPoint = Convert.ToString(rwo.Cells[1].Value); // vide pour la ligne d'ajout
-                string valDate = (string)rwo.Tag;
+                string nomPoint = Convert.ToString(row.Cells[1].Value); // vide pour la ligne d'ajout
+                string valDate = (string)row.Tag;
 
                 if (traitement.Donnees.Ensemble.Points.ContainsKey(nomPoint) && traitement.Donnees.Ensemble.Points[nomPoint].Valeurs.ContainsKey(valDate))
                 {
@@ -440,9 +440,9 @@ namespace CVue
 
                     if (traitement.Donnees.Ensemble.Points[nomPoint].Valeurs[valDate].IsActive)
                     {
-                        rwo.Cells[3].Value = Math.Round(tps, Options.nbDecimales);
-                        rwo.Cells[5].Value = Math.Round(depl, Options.nbDecimales);
-                        rwo.Cells[6].Value = Math.Round(vitesse, Options.nbDecimales);
+                        row.Cells[3].Value = Math.Round(tps, Options.nbDecimales);
+                        row.Cells[5].Value = Math.Round(depl, Options.nbDecimales);
+                        row.Cells[6].Value = Math.Round(vitesse, Options.nbDecimales);
                     }
                 }
             }

@@ -877,7 +877,7 @@ namespace CVue
                 fseDialog.Filter = "Fichier GeoTassement (*.gts)|*.gts";
                 fseDialog.FilterIndex = 2;
                 fseDialog.RestoreDirectory = true;
-                string seloectedFile;
+                string selectedFile;
 
                 try
                 {
@@ -885,9 +885,9 @@ namespace CVue
                     {
                         if ((myStream = fseDialog.OpenFile()) != null)
                         {
-                            seloectedFile = fseDialog.FileName;
+                            selectedFile = fseDialog.FileName;
                             myStream.Close();
-                            traitement.ouvrirProjet(seloectedFile, Application.ProductVersion);
+                            traitement.ouvrirProjet(selectedFile, Application.ProductVersion);
                         }
                     }
                 }

@@ -870,16 +870,16 @@ namespace CVue
                         }
 
                         object min = dateMinPoint;
-                        object max12 = null;
+                        object maxAbscisse = null;
                         if (options.isParDate())
                         {
                             if (traitement.getImposeAbscissesRecordon(nomPoint))
                             {
                                 min = traitement.getDateMinXRecordon(nomPoint);
-                                max12 = traitement.getDateMaxXRecordon(nomPoint);
+                                maxAbscisse = traitement.getDateMaxXRecordon(nomPoint);
                             }
                             else
-                                max12 = ptFinRecordon;
+                                maxAbscisse = ptFinRecordon;
                         }
                         else
                         {
@@ -888,10 +888,10 @@ namespace CVue
                             if (traitement.getImposeAbscissesRecordon(nomPoint))
                             {
                                 min = DateTime.FromOADate(traitement.getValMinXRecordon(nomPoint));
-                                max12 = traitement.getValMaxXRecordon(nomPoint);
+                                maxAbscisse = traitement.getValMaxXRecordon(nomPoint);
                             }
                             else
-                                max12 = ptFinRecordon;
+                                maxAbscisse = ptFinRecordon;
                         }
 
 
@@ -902,15 +902,15 @@ namespace CVue
 
                             if (!double.IsNaN(fValleLix) && !double.IsInfinity(fValleLix) && traitement.getAffichValleLix(nomPoint))
                             {
-                                double falsha = TraitementOptions.ConversionDeplacementInUnit(fValleLix);
-                                if (falsha > tailleAxeYmax)
-                                    tailleAxeYmax = falsha;
+                                double deplValleLix = TraitementOptions.ConversionDeplacementInUnit(fValleLix);
+                                if (deplValleLix > tailleAxeYmax)
+                                    tailleAxeYmax = deplValleLix;
                             }
                             if (!double.IsNaN(dvalInterAsaoka) && !double.IsInfinity(dvalInterAsaoka) && traitement.getAffichAsaoka(nomPoint))
                             {
-                                double fasaok = TraitementOptions.ConversionDeplacementInUnit(dvalInterAsaoka);
-                                if (fasaok > tailleAxeYmax)
-                                    tailleAxeYmax = fasaok;
+                                double deplAsaoka = TraitementOptions.ConversionDeplacementInUnit(dvalInterAsaoka);
+                                if (deplAsaoka > tailleAxeYmax)
+                                    tailleAxeYmax = deplAsaoka;
                             }
 
                             // Axe des ordonnées
@@ -920,26 +920,26 @@ namespace CVue
                                 // Axe des abscisses
                                 if (options.isParDate())
                                 {
-                                    DateTime tempMin12 = Convert.ToDateTime(min);
-                                    DateTime tempMax123 = Convert.ToDateTime(max12);
+                                    DateTime debutAxe = Convert.ToDateTime(min);
+                                    DateTime finAxe = Convert.ToDateTime(maxAbscisse);
                                     DateTimeIntervalType DTIT;
                                     int value1;
-                                    getEchelleAdapteeDates(tempMin12, tempMax123, out DTIT, out value1);
+                                    getEchelleAdapteeDates(debutAxe, finAxe, out DTIT, out value1);
                                     area.AxisX.IntervalType = DTIT;
                                     area.AxisX.Interval = value1;
                                     area.AxisX.Title = ColumnNameTemps;
-                                    area.AxisX.Minimum = tempMin12.ToOADate();
-                                    area.AxisX.Maximum = tempMax123.ToOADate();
+                                    area.AxisX.Minimum = debutAxe.ToOADate();
+                                    area.AxisX.Maximum = finAxe.ToOADate();
                                 }
                                 else
                                 {
                                     var temp = (DateTime)min;
-                                    double tempMin12 = temp.ToOADate();
-                                    double tempMax123 = (double)max12;
+                                    double debutAxe = temp.ToOADate();
+                                    double finAxe = (double)maxAbscisse;
 
-                                    area.AxisX.Interval = traitement.ArrondirPourGraph((tempMax123 - tempMin12) / 10);
-                                    area.AxisX.Minimum = Math.Floor(tempMin12 / area.AxisX.Interval) * area.AxisX.Interval;
-                                    area.AxisX.Maximum = Math.Ceiling(tempMax123 / area.AxisX.Interval) * area.AxisX.Interval;
+                                    area.AxisX.Interval = traitement.ArrondirPourGraph((finAxe - debutAxe) / 10);
+                                    area.AxisX.Minimum = Math.Floor(debutAxe / area.AxisX.Interval) * area.AxisX.Interval;
+                                    area.AxisX.Maximum = Math.Ceiling(finAxe / area.AxisX.Interval) * area.AxisX.Interval;
 
                                     area.AxisX.Title = "Temps " + sUnitTps;
                                 }
@@ -967,7 +967,7 @@ namespace CVue
 
                             foreach (var paire in dXYptsDegreRecordon)
                             {
-                                var falsh = TraitementOptions.ConversionDeplacementInUnit(paire.Value);
+                                var deplDegre = TraitementOptions.ConversionDeplacementInUnit(paire.Value);
 
                                 var resultat = nbRes + "%";
                                 DateTime dateTemp = dateMinPoint; // si rien trouvé avalant, on se place à la fourchette de départ
@@ -989,14 +989,14 @@ namespace CVue
                                 series.BorderDashStyle = ChartDashStyle.Dash;
                                 if (options.isParDate())
                                 {
-                                    series.Points.AddXY(dateMinPoint, falsh);
-                                    series.Points.AddXY(dateMinPoint.AddDays(paire.Key), falsh);
+                                    series.Points.AddXY(dateMinPoint, deplDegre);
+                                    series.Points.AddXY(dateMinPoint.AddDays(paire.Key), deplDegre);
                                     series.Points.AddXY(dateMinPoint.AddDays(paire.Key), 0);
                                 }
                                 else
                                 {
-                                    series.Points.AddXY(min, falsh);
-                                    series.Points.AddXY(paire.Key, falsh);
+                                    series.Points.AddXY(min, deplDegre);
+                                    series.Points.AddXY(paire.Key, deplDegre);
                                     series.Points.AddXY(paire.Key, 0);
                                 }
                                 series.IsVisibleInLegend = false;
