@@ -548,7 +548,7 @@ namespace CVue
         private void RefreshCalculGraph()
         {
             // appel début dessin
-            double debutPenteRectNorm;
+            double valCalculeeAsaoka;
             bool b;
             if (cmbChoixPointDepl.SelectedValue != null)
             {
@@ -564,7 +564,7 @@ namespace CVue
                   graAlphaTous,
                   out valInterAsaoka,
                   out b,
-                  out debutPenteRectNorm,
+                  out valCalculeeAsaoka,
                   out tpsFiabilite,
                   out tFinRecordon,
                   out dXYptsDegreRecordon);
@@ -582,7 +582,7 @@ namespace CVue
                 }
                 // Both results arrive in the internal displacement unit and are converted to the
                 // display unit before they are formatted with the configured number of decimals.
-                double ConvDeplacementA = TraitementOptions.ConversionDeplacementInUnit(debutPenteRectNorm);
+                double ConvDeplacementA = TraitementOptions.ConversionDeplacementInUnit(valCalculeeAsaoka);
                 double ConvDroitesTemp = TraitementOptions.ConversionDeplacementInUnit(valInterAsaoka);
                 txtValCalculeeAsaoka.Text = ConvDeplacementA.ToString("F" + options.getNbDecimales());
                 if (b)

@@ -606,12 +606,12 @@ namespace CVue
                         graAlpha.Legends.Add(new Legend());
                         graAlphaTous.Legends.Add(new Legend());
 
-                        Boolean bLigneSuppr;
-                        Double valAlphaMaxi = 0, valInterAsaoka = 0;
+                        Boolean asaokaOk;
+                        Double valCalculeeAsaoka = 0, valInterAsaoka = 0;
 
                         dessineGraphiques(nomPoint, graVitesse, graPoint, graAsaoka, graZoomAsaoka,
-                            graRecordon, graValleLix, gra2ValleLix, graAlpha, graAlphaTous, out valInterAsaoka, out bLigneSuppr,
-                            out valAlphaMaxi, out tpsFiabilite, out tFinRecordon, out dXYptsDegreRecordon);
+                            graRecordon, graValleLix, gra2ValleLix, graAlpha, graAlphaTous, out valInterAsaoka, out asaokaOk,
+                            out valCalculeeAsaoka, out tpsFiabilite, out tFinRecordon, out dXYptsDegreRecordon);
 
                         tpsFiabiliteTous.Add(tpsFiabilite);
                         tFinRecordonTous.Add(tFinRecordon);
