@@ -90,7 +90,7 @@ namespace CVue
             {
                 Series serie = graVitesseTps.Series.Add(nomPoint);
                 serie.ChartType = SeriesChartType.Point;
-                foreach (KeyValuePair<object, double> valeur in (List<KeyValuePair<object, double>>)traitement.getVitesse(nomPoint))
+                foreach (KeyValuePair<object, double> valeur in traitement.getVitesse(nomPoint))
                 {
                     serie.Points.AddXY(valeur.Key, TraitementOptions.ConversionVitesseInUnit(valeur.Value));
                 }
@@ -115,7 +115,7 @@ namespace CVue
             {
                 Series serie = graDeplTps.Series.Add(nomPoint);
                 serie.ChartType = SeriesChartType.Point;
-                foreach (KeyValuePair<object, double> valeur in (List<KeyValuePair<object, double>>)traitement.getDeplacement(nomPoint))
+                foreach (KeyValuePair<object, double> valeur in traitement.getDeplacement(nomPoint))
                 {
                     serie.Points.AddXY(valeur.Key, TraitementOptions.ConversionDeplacementInUnit(valeur.Value));
                 }

@@ -146,9 +146,9 @@ namespace CVue
                             }
                             else
                             {
-                                area.AxisX.Interval = Convert.ToDouble(traitement.getEchelleAdapteeTps(nomPoint));
+                                area.AxisX.Interval = traitement.getEchelleAdapteeTps(nomPoint);
                                 area.AxisX.Minimum = traitement.getTempsMin(nomPoint);
-                                area.AxisX.Maximum = Convert.ToDouble(traitement.getTempsMaxArrondi(nomPoint));
+                                area.AxisX.Maximum = traitement.getTempsMaxArrondi(nomPoint);
                                 area.AxisX.Title = "Temps " + sUnitTps;
                             }
                         
@@ -183,7 +183,7 @@ namespace CVue
                             Series seriesPtsAlt = chAltfTpsEtDeplfTps.Series.Add("Pts Hauteur de remblai");
                             seriesAlt.ChartType = SeriesChartType.Line;
                             seriesPtsAlt.ChartType = SeriesChartType.Point;
-                            foreach (var paire in (List<KeyValuePair<Object, double>>)traitement.getValeur("Remblai"))
+                            foreach (var paire in traitement.getValeur("Remblai"))
                             {
                                 seriesAlt.Points.AddXY(paire.Key, paire.Value);
                                 seriesPtsAlt.Points.AddXY(paire.Key, paire.Value);
@@ -201,7 +201,7 @@ namespace CVue
                             Series seriesPtsAlt = chAltfTpsEtDeplfTps.Series.Add("Pts Altitude");
                             seriesAlt.ChartType = SeriesChartType.Line;
                             seriesPtsAlt.ChartType = SeriesChartType.Point;
-                            foreach (var paire in (List<KeyValuePair<Object, double>>)traitement.getAltitude(nomPoint))
+                            foreach (var paire in traitement.getAltitude(nomPoint))
                             {
                                 seriesPtsAlt.Points.AddXY(paire.Key, paire.Value);
                                 seriesAlt.Points.AddXY(paire.Key, paire.Value);
@@ -216,7 +216,7 @@ namespace CVue
                         Series seriesPtsDepl = chAltfTpsEtDeplfTps.Series.Add("Pts Deplacement");
                         seriesDepl.ChartType = SeriesChartType.Line;
                         seriesPtsDepl.ChartType = SeriesChartType.Point;
-                        foreach (var paire in (List<KeyValuePair<Object, double>>)traitement.getDeplacement(nomPoint))
+                        foreach (var paire in traitement.getDeplacement(nomPoint))
                         {
                             double val = TraitementOptions.ConversionDeplacementInUnit(paire.Value);
                             seriesPtsDepl.Points.AddXY(paire.Key, val);
@@ -254,10 +254,10 @@ namespace CVue
                         {
                             foreach (ChartArea area in chAltfTpsEtDeplfTps.ChartAreas)
                             {
-                                area.AxisX.Interval = Convert.ToDouble(traitement.getEchelleAdapteeTps(nomPoint));
+                                area.AxisX.Interval = traitement.getEchelleAdapteeTps(nomPoint);
                                 area.AxisX.Title = "Temps " + sUnitTps;
                                 area.AxisX.Minimum = traitement.getTempsMin(nomPoint);
-                                area.AxisX.Maximum = Convert.ToDouble(traitement.getTempsMaxArrondi(nomPoint));
+                                area.AxisX.Maximum = traitement.getTempsMaxArrondi(nomPoint);
                             }
                         }
 
@@ -511,7 +511,7 @@ namespace CVue
                                 double valValleLix = TraitementOptions.ConversionInvVitesseInUnit(paire.Value);
                                 Object keyValleLix;
                                 if (options.isParDate())
-                                    keyValleLix = ((DateTime)dateMinPoint).AddDays(paire.Key);
+                                    keyValleLix = dateMinPoint.AddDays(paire.Key);
                                 else
                                     keyValleLix = paire.Key;
                                 seriesMesureValleLix.Points.AddXY(keyValleLix, valValleLix);
@@ -523,7 +523,7 @@ namespace CVue
                                 double valValleLix = TraitementOptions.ConversionInvVitesseInUnit(paire.Value);
                                 Object keyValleLix;
                                     if (options.isParDate())
-                                        keyValleLix = ((DateTime)dateMinPoint).AddDays(paire.Key);
+                                        keyValleLix = dateMinPoint.AddDays(paire.Key);
                                     else
                                         keyValleLix = paire.Key;
                                 seriesDroiteInterpolationValleLix.Points.AddXY(keyValleLix, valValleLix);
@@ -545,7 +545,7 @@ namespace CVue
                                 else
                                 {
                                     area.AxisX.Minimum = traitement.getTempsMin(nomPoint);
-                                    area.AxisX.Maximum = Convert.ToDouble(traitement.getTempsMaxArrondi(nomPoint));
+                                    area.AxisX.Maximum = traitement.getTempsMaxArrondi(nomPoint);
                                 }
                                 area.AxisX.Title = ColumnNameTemps;
                                 area.AxisY.Minimum = 0;
@@ -753,8 +753,8 @@ namespace CVue
                                     double valDebutSecondaire = TraitementOptions.ConversionDeplacementInUnit(traitement.getDeplSelonTemps(nomPoint, t0finalPrimSecondMC));
                                     if (t0finalPrimSecondMC >= 0 && options.isParDate())
                                     {
-                                        serieTassSecondaire.Points.AddXY(((DateTime)dateMinPoint).AddDays(t0finalPrimSecondMC), 0);
-                                        serieTassSecondaire.Points.AddXY(((DateTime)dateMinPoint).AddDays(t0finalPrimSecondMC), valDebutSecondaire);
+                                        serieTassSecondaire.Points.AddXY(dateMinPoint.AddDays(t0finalPrimSecondMC), 0);
+                                        serieTassSecondaire.Points.AddXY(dateMinPoint.AddDays(t0finalPrimSecondMC), valDebutSecondaire);
                                     }
                                     else if (t0finalPrimSecondMC >= 0)
                                     {
@@ -805,7 +805,7 @@ namespace CVue
                             double asaAsymptote = TraitementOptions.ConversionDeplacementInUnit(dvalInterAsaoka);
                             if (asaAsymptote >= 0 && options.isParDate())
                             {
-                                series.Points.AddXY((DateTime)dateMinPoint, asaAsymptote);
+                                series.Points.AddXY(dateMinPoint, asaAsymptote);
                                 series.Points.AddXY(ptFinRecordon, asaAsymptote);
                             }
                             else
@@ -849,7 +849,7 @@ namespace CVue
                                 {
                                     var valDeplfinprim = TraitementOptions.ConversionDeplacementInUnit(paire.Value);
                                     if (options.isParDate())
-                                        serie.Points.AddXY(((DateTime)dateMinPoint).AddDays(paire.Key), valDeplfinprim);
+                                        serie.Points.AddXY(dateMinPoint.AddDays(paire.Key), valDeplfinprim);
                                     else
                                         serie.Points.AddXY(paire.Key, valDeplfinprim);
                                 }
@@ -1087,8 +1087,8 @@ namespace CVue
                             {
                                 if (options.isParDate())
                                 {
-                                    seriesAlphaPtPC.Points.AddXY((DateTime)dateMinPoint.AddDays((double)paire.Key), (double)paire.Value);
-                                    seriesAlphaPC.Points.AddXY((DateTime)dateMinPoint.AddDays((double)paire.Key), (double)paire.Value);
+                                    seriesAlphaPtPC.Points.AddXY(dateMinPoint.AddDays(paire.Key), paire.Value);
+                                    seriesAlphaPC.Points.AddXY(dateMinPoint.AddDays(paire.Key), paire.Value);
                                 }
                                 else
                                 {
@@ -1097,13 +1097,13 @@ namespace CVue
                                 }
 
                                 if (paire.Value > alphaMax)
-                                    alphaMax = (double)paire.Value;
+                                    alphaMax = paire.Value;
                             }
 
                             if (options.isParDate())
                             {
-                                seriesAlphaAsymptote.Points.AddXY((DateTime)dateMinPoint.AddDays((double)minX), asymptoteAsaokaAlpha);
-                                seriesAlphaAsymptote.Points.AddXY((DateTime)dateMinPoint.AddDays((double)maxX), asymptoteAsaokaAlpha);
+                                seriesAlphaAsymptote.Points.AddXY(dateMinPoint.AddDays(minX), asymptoteAsaokaAlpha);
+                                seriesAlphaAsymptote.Points.AddXY(dateMinPoint.AddDays(maxX), asymptoteAsaokaAlpha);
                             }
                             else
                             {
@@ -1130,8 +1130,8 @@ namespace CVue
                                     {
                                         if (options.isParDate())
                                         {
-                                            serieAlphaAll.Points.AddXY((DateTime)dateMinPoint.AddDays((double)paire.Key), (double)paire.Value);
-                                            seriesAlphaPtPCAll.Points.AddXY((DateTime)dateMinPoint.AddDays((double)paire.Key), (double)paire.Value);
+                                            serieAlphaAll.Points.AddXY(dateMinPoint.AddDays(paire.Key), paire.Value);
+                                            seriesAlphaPtPCAll.Points.AddXY(dateMinPoint.AddDays(paire.Key), paire.Value);
                                         }
                                         else
                                         {
@@ -1140,7 +1140,7 @@ namespace CVue
                                         }
 
                                         if (paire.Value > alphaMaxAll)
-                                            alphaMaxAll = (double)paire.Value;
+                                            alphaMaxAll = paire.Value;
                                     }
                                 }
                                 else
@@ -1148,10 +1148,10 @@ namespace CVue
                                     foreach (KeyValuePair<double, double> paire in valTemp)
                                     {
                                         if (paire.Value > alphaMaxAll)
-                                            alphaMaxAll = (double)paire.Value;
+                                            alphaMaxAll = paire.Value;
 
                                         if (options.isParDate())
-                                            serieAlphaAll.Points.AddXY((DateTime)dateMinPoint.AddDays((double)paire.Key), (double)paire.Value);
+                                            serieAlphaAll.Points.AddXY(dateMinPoint.AddDays(paire.Key), paire.Value);
                                         else
                                             serieAlphaAll.Points.AddXY(paire.Key, paire.Value);
                                     }
@@ -1170,14 +1170,14 @@ namespace CVue
                                     getEchelleAdapteeDates(nomPoint, out DTIT, out value1);
                                     area.AxisX.IntervalType = DTIT;
                                     area.AxisX.Interval = value1;
-                                    area.AxisX.Minimum = ((DateTime)dateMinPoint.AddDays((double)minX)).ToOADate();
-                                    area.AxisX.Maximum = ((DateTime)dateMinPoint.AddDays((double)maxX)).ToOADate();
+                                    area.AxisX.Minimum = dateMinPoint.AddDays(minX).ToOADate();
+                                    area.AxisX.Maximum = dateMinPoint.AddDays(maxX).ToOADate();
                                 }
                                 else
                                 {
-                                    area.AxisX.Interval = traitement.ArrondirPourGraph(((double)maxX - (double)minX) / 10);
-                                    area.AxisX.Minimum = Math.Floor((double)minX / area.AxisX.Interval) * area.AxisX.Interval;
-                                    area.AxisX.Maximum = Math.Ceiling((double)maxX / area.AxisX.Interval) * area.AxisX.Interval;
+                                    area.AxisX.Interval = traitement.ArrondirPourGraph((maxX - minX) / 10);
+                                    area.AxisX.Minimum = Math.Floor(minX / area.AxisX.Interval) * area.AxisX.Interval;
+                                    area.AxisX.Maximum = Math.Ceiling(maxX / area.AxisX.Interval) * area.AxisX.Interval;
                                 }
                                 area.AxisY.Interval = traitement.ArrondirPourGraph(alphaMax / 10);
                                 area.AxisY.Minimum = 0;
@@ -1206,16 +1206,16 @@ namespace CVue
                                     getEchelleAdapteeDates(nomPoint, out DTIT, out value1);
                                     area.AxisX.IntervalType = DTIT;
                                     area.AxisX.Interval = value1;
-                                    area.AxisX.Minimum = ((DateTime)dateMinPoint.AddDays((double)minX)).ToOADate();
-                                    area.AxisX.Maximum = ((DateTime)dateMinPoint.AddDays((double)maxX)).ToOADate();
+                                    area.AxisX.Minimum = dateMinPoint.AddDays(minX).ToOADate();
+                                    area.AxisX.Maximum = dateMinPoint.AddDays(maxX).ToOADate();
                                 }
                                 else
                                 {
-                                    area.AxisX.Interval = traitement.ArrondirPourGraph(((double)maxX - (double)minX) / 10);
-                                    area.AxisX.Minimum = Math.Floor((double)minX / area.AxisX.Interval) * area.AxisX.Interval;
-                                    area.AxisX.Maximum = Math.Ceiling((double)maxX / area.AxisX.Interval) * area.AxisX.Interval;
+                                    area.AxisX.Interval = traitement.ArrondirPourGraph((maxX - minX) / 10);
+                                    area.AxisX.Minimum = Math.Floor(minX / area.AxisX.Interval) * area.AxisX.Interval;
+                                    area.AxisX.Maximum = Math.Ceiling(maxX / area.AxisX.Interval) * area.AxisX.Interval;
                                 }
-                                area.AxisY.Interval = traitement.ArrondirPourGraph((double)alphaMaxAll / 10);
+                                area.AxisY.Interval = traitement.ArrondirPourGraph(alphaMaxAll / 10);
                                 area.AxisY.Minimum = 0;
                                 area.AxisY.Maximum = Math.Ceiling(alphaMaxAll / area.AxisY.Interval) * area.AxisY.Interval;
 

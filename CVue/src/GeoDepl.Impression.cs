@@ -95,7 +95,7 @@ namespace CVue
         {
             try
             {
-                HitTestResult Hit_test = graAlpha.HitTest(e.X, e.Y) as HitTestResult;
+                HitTestResult Hit_test = graAlpha.HitTest(e.X, e.Y);
 
                 if ((Hit_test.ChartElementType == ChartElementType.DataPoint) && (Hit_test.Series.ChartType == SeriesChartType.Point))
                 {
@@ -156,7 +156,7 @@ namespace CVue
         {
             try
             {
-                HitTestResult Hit_test = graAlphaTous.HitTest(e.X, e.Y) as HitTestResult;
+                HitTestResult Hit_test = graAlphaTous.HitTest(e.X, e.Y);
 
                 if (Hit_test.ChartElementType == ChartElementType.DataPoint)
                 {
@@ -366,8 +366,8 @@ namespace CVue
                         }
                         else
                         {
-                            numPoint = ((int)numPageDep - 1) / (GestionPrintPage.nPageResumeGlobal - 1) + 1;
-                            numPage = (int)numPageDep % (GestionPrintPage.nPageResumeGlobal - 1);
+                            numPoint = (numPageDep - 1) / (GestionPrintPage.nPageResumeGlobal - 1) + 1;
+                            numPage = numPageDep % (GestionPrintPage.nPageResumeGlobal - 1);
                             if (numPage == 0)
                             {
                                 numPage = GestionPrintPage.nPageResumeGlobal - 1;
