@@ -313,16 +313,16 @@ namespace CVue
                         switch (CDonnees.Options.uniteTemps)
                         {
                             case CDonnees.Options.unite_temps.jours:
-                                tpsInJours = 1;
+                                tpsInJours = CDonnees.Options.coeff_unite_temps.jours;
                                 break;
                             case CDonnees.Options.unite_temps.semaines:
-                                tpsInJours = 7;
+                                tpsInJours = CDonnees.Options.coeff_unite_temps.semaines;
                                 break;
                             case CDonnees.Options.unite_temps.mois:
-                                tpsInJours = 30.5;
+                                tpsInJours = CDonnees.Options.coeff_unite_temps.mois;
                                 break;
                             case CDonnees.Options.unite_temps.annees:
-                                tpsInJours = 365.25;
+                                tpsInJours = CDonnees.Options.coeff_unite_temps.annees;
                                 break;
                         }
                         valeur.Value.Temps = temps * tpsInJours;
