@@ -307,7 +307,6 @@ namespace CVue
                         switch (e.ColumnIndex)
                         {
                             case 0: // is Active
-                                bool isActive = Convert.ToBoolean(value);
                                 traitement.Donnees.Ensemble.Points[tmpPoint].Valeurs[idTmp].IsActive = Convert.ToBoolean(value);
                                 break;
                             case 1:

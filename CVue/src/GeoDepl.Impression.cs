@@ -765,7 +765,6 @@ namespace CVue
         private void verifierMiseJourToolStripMenuItem_Click(object sender, EventArgs e)
         {
             NativeMethods.win_sparkle_cleanup();
-            StringBuilder m_lang = new StringBuilder("uk");
             NativeMethods.win_sparkle_set_appcast_url("https://updates.example/files/gdl/GeoDepl_version.xml");
             NativeMethods.win_sparkle_init();
             NativeMethods.win_sparkle_check_update_with_ui();
