@@ -660,7 +660,7 @@ namespace CVue
                             series.ChartType = SeriesChartType.Line;
                             series.Color = Color.DarkOrange;
                             // indice de la dernière valeur retenue (-1 : aucune, la fin reste la dernière date)
-                            int derecordoCOZCount = -1;
+                            int indiceDernierCOZ = -1;
                             int indiceCOZ = -1;
                             foreach (var paire in derecordonCOZ)
                             {
@@ -672,11 +672,11 @@ namespace CVue
                                     series.Points.AddXY(paire.Key, valDeplRecordonCOZ);
                                     if (valDeplRecordonCOZ > max)
                                         max = valDeplRecordonCOZ;
-                                    derecordoCOZCount = indiceCOZ;
+                                    indiceDernierCOZ = indiceCOZ;
                                 }
                             }
-                            if (derecordoCOZCount >= 0)
-                                ptFinRecordon = derecordonCOZ.Keys.ElementAt(derecordoCOZCount);
+                            if (indiceDernierCOZ >= 0)
+                                ptFinRecordon = derecordonCOZ.Keys.ElementAt(indiceDernierCOZ);
                         }
 
                         if (traitement.getAffichRecordonPrimaireMC(nomPoint))
