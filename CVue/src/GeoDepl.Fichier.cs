@@ -58,7 +58,7 @@ namespace CVue
                     traitement.supprimePoint(chkPointsDisponibles.SelectedItem.ToString());
                     chkPointsDisponibles.DataSource = null;
                     pointsSelectionnes = new List<string>();
-                    Referesh();
+                    Rafraichir();
                 }
             }
             catch(NullReferenceException exc)
@@ -307,7 +307,6 @@ namespace CVue
                         switch (e.ColumnIndex)
                         {
                             case 0: // is Active
-                                bool isActive = Convert.ToBoolean(value);
                                 traitement.Donnees.Ensemble.Points[tmpPoint].Valeurs[idTmp].IsActive = Convert.ToBoolean(value);
                                 break;
                             case 1:
@@ -877,7 +876,7 @@ namespace CVue
                 fseDialog.Filter = "Fichier GeoTassement (*.gts)|*.gts";
                 fseDialog.FilterIndex = 2;
                 fseDialog.RestoreDirectory = true;
-                string seloectedFile;
+                string selectedFile;
 
                 try
                 {
@@ -885,9 +884,9 @@ namespace CVue
                     {
                         if ((myStream = fseDialog.OpenFile()) != null)
                         {
-                            seloectedFile = fseDialog.FileName;
+                            selectedFile = fseDialog.FileName;
                             myStream.Close();
-                            traitement.ouvrirProjet(seloectedFile, Application.ProductVersion);
+                            traitement.ouvrirProjet(selectedFile, Application.ProductVersion);
                         }
                     }
                 }

@@ -95,7 +95,7 @@ namespace CVue
         {
             try
             {
-                HitTestResult Hit_test = graAlpha.HitTest(e.X, e.Y) as HitTestResult;
+                HitTestResult Hit_test = graAlpha.HitTest(e.X, e.Y);
 
                 if ((Hit_test.ChartElementType == ChartElementType.DataPoint) && (Hit_test.Series.ChartType == SeriesChartType.Point))
                 {
@@ -156,7 +156,7 @@ namespace CVue
         {
             try
             {
-                HitTestResult Hit_test = graAlphaTous.HitTest(e.X, e.Y) as HitTestResult;
+                HitTestResult Hit_test = graAlphaTous.HitTest(e.X, e.Y);
 
                 if (Hit_test.ChartElementType == ChartElementType.DataPoint)
                 {
@@ -366,8 +366,8 @@ namespace CVue
                         }
                         else
                         {
-                            numPoint = ((int)numPageDep - 1) / (GestionPrintPage.nPageResumeGlobal - 1) + 1;
-                            numPage = (int)numPageDep % (GestionPrintPage.nPageResumeGlobal - 1);
+                            numPoint = (numPageDep - 1) / (GestionPrintPage.nPageResumeGlobal - 1) + 1;
+                            numPage = numPageDep % (GestionPrintPage.nPageResumeGlobal - 1);
                             if (numPage == 0)
                             {
                                 numPage = GestionPrintPage.nPageResumeGlobal - 1;
@@ -606,12 +606,12 @@ namespace CVue
                         graAlpha.Legends.Add(new Legend());
                         graAlphaTous.Legends.Add(new Legend());
 
-                        Boolean bLigneSuppr;
-                        Double valAlphaMaxi = 0, valInterAsaoka = 0;
+                        Boolean asaokaOk;
+                        Double valCalculeeAsaoka = 0, valInterAsaoka = 0;
 
                         dessineGraphiques(nomPoint, graVitesse, graPoint, graAsaoka, graZoomAsaoka,
-                            graRecordon, graValleLix, gra2ValleLix, graAlpha, graAlphaTous, out valInterAsaoka, out bLigneSuppr,
-                            out valAlphaMaxi, out tpsFiabilite, out tFinRecordon, out dXYptsDegreRecordon);
+                            graRecordon, graValleLix, gra2ValleLix, graAlpha, graAlphaTous, out valInterAsaoka, out asaokaOk,
+                            out valCalculeeAsaoka, out tpsFiabilite, out tFinRecordon, out dXYptsDegreRecordon);
 
                         tpsFiabiliteTous.Add(tpsFiabilite);
                         tFinRecordonTous.Add(tFinRecordon);
@@ -765,7 +765,6 @@ namespace CVue
         private void verifierMiseJourToolStripMenuItem_Click(object sender, EventArgs e)
         {
             NativeMethods.win_sparkle_cleanup();
-            StringBuilder m_lang = new StringBuilder("uk");
             NativeMethods.win_sparkle_set_appcast_url("https://updates.example/files/gdl/GeoDepl_version.xml");
             NativeMethods.win_sparkle_init();
             NativeMethods.win_sparkle_check_update_with_ui();

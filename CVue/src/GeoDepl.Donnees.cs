@@ -90,7 +90,7 @@ namespace CVue
             {
                 Series serie = graVitesseTps.Series.Add(nomPoint);
                 serie.ChartType = SeriesChartType.Point;
-                foreach (KeyValuePair<object, double> valeur in (List<KeyValuePair<object, double>>)traitement.getVitesse(nomPoint))
+                foreach (KeyValuePair<object, double> valeur in traitement.getVitesse(nomPoint))
                 {
                     serie.Points.AddXY(valeur.Key, TraitementOptions.ConversionVitesseInUnit(valeur.Value));
                 }
@@ -115,7 +115,7 @@ namespace CVue
             {
                 Series serie = graDeplTps.Series.Add(nomPoint);
                 serie.ChartType = SeriesChartType.Point;
-                foreach (KeyValuePair<object, double> valeur in (List<KeyValuePair<object, double>>)traitement.getDeplacement(nomPoint))
+                foreach (KeyValuePair<object, double> valeur in traitement.getDeplacement(nomPoint))
                 {
                     serie.Points.AddXY(valeur.Key, TraitementOptions.ConversionDeplacementInUnit(valeur.Value));
                 }
@@ -305,7 +305,7 @@ namespace CVue
         /// Cette procédure correspond à l'option de rafraîchissement.
         /// Elle permet de recalculer les données et de rafraîchir le texte et la liste.
         /// </summary>
-        private void Referesh()
+        private void Rafraichir()
         {
             // On met a jour les resultats
             traitement.RefreshRecordonResult();
@@ -427,10 +427,10 @@ namespace CVue
         /// </summary>
         private void RefreshDeplTempsVitesse()
         {
-            foreach (DataGridViewRow rwo in dgdvwDonnees.Rows)
+            foreach (DataGridViewRow row in dgdvwDonnees.Rows)
             {
-                string nomPoint = Convert.ToString(rwo.Cells[1].Value); // vide pour la ligne d'ajout
-                string valDate = (string)rwo.Tag;
+                string nomPoint = Convert.ToString(row.Cells[1].Value); // vide pour la ligne d'ajout
+                string valDate = (string)row.Tag;
 
                 if (traitement.Donnees.Ensemble.Points.ContainsKey(nomPoint) && traitement.Donnees.Ensemble.Points[nomPoint].Valeurs.ContainsKey(valDate))
                 {
@@ -440,9 +440,9 @@ namespace CVue
 
                     if (traitement.Donnees.Ensemble.Points[nomPoint].Valeurs[valDate].IsActive)
                     {
-                        rwo.Cells[3].Value = Math.Round(tps, Options.nbDecimales);
-                        rwo.Cells[5].Value = Math.Round(depl, Options.nbDecimales);
-                        rwo.Cells[6].Value = Math.Round(vitesse, Options.nbDecimales);
+                        row.Cells[3].Value = Math.Round(tps, Options.nbDecimales);
+                        row.Cells[5].Value = Math.Round(depl, Options.nbDecimales);
+                        row.Cells[6].Value = Math.Round(vitesse, Options.nbDecimales);
                     }
                 }
             }
@@ -882,7 +882,7 @@ namespace CVue
         /// </summary>
         private void btnActualiser_Click(object sender, EventArgs e)
         {
-            Referesh();
+            Rafraichir();
         }
 
         /// <summary>
