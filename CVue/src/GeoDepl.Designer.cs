@@ -104,7 +104,7 @@ namespace CVue
             this.optionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.mnuCartouche = new System.Windows.Forms.ToolStripMenuItem();
-            this.mnuCartoucheModifer = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuCartoucheModifier = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuCartoucheChoixLogo = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.aProposDeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -150,7 +150,7 @@ namespace CVue
             this.btnMaxNbPtsAsaoka = new System.Windows.Forms.Button();
             this.panGraphNAAsaoka = new System.Windows.Forms.Panel();
             this.btnOptionsImpressionAsaoka = new System.Windows.Forms.Button();
-            this.lblGaphNAAsaoka = new System.Windows.Forms.Label();
+            this.lblGraphNAAsaoka = new System.Windows.Forms.Label();
             this.panChoixPointAsaoka = new System.Windows.Forms.Panel();
             this.lblChoixPointAsaoka = new System.Windows.Forms.Label();
             this.cmbChoixPointAsaoka = new System.Windows.Forms.ComboBox();
@@ -187,7 +187,7 @@ namespace CVue
             this.lblT0ValleLix = new System.Windows.Forms.Label();
             this.panGraphNAValleLix = new System.Windows.Forms.Panel();
             this.btnOptionsImpressionValleLix = new System.Windows.Forms.Button();
-            this.lblGaphNAValleLix = new System.Windows.Forms.Label();
+            this.lblGraphNAValleLix = new System.Windows.Forms.Label();
             this.btnAnnuleSelecValleLix = new System.Windows.Forms.Button();
             this.gra2ValleLix = new System.Windows.Forms.DataVisualization.Charting.Chart();
             this.panChoixPointValleLix = new System.Windows.Forms.Panel();
@@ -787,18 +787,18 @@ namespace CVue
             // mnuCartouche
             // 
             this.mnuCartouche.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnuCartoucheModifer,
+            this.mnuCartoucheModifier,
             this.mnuCartoucheChoixLogo});
             this.mnuCartouche.Name = "mnuCartouche";
             this.mnuCartouche.Size = new System.Drawing.Size(74, 20);
             this.mnuCartouche.Text = "Cartouche";
             // 
-            // mnuCartoucheModifer
+            // mnuCartoucheModifier
             // 
-            this.mnuCartoucheModifer.Name = "mnuCartoucheModifer";
-            this.mnuCartoucheModifer.Size = new System.Drawing.Size(207, 22);
-            this.mnuCartoucheModifer.Text = "Modifier le cartouche";
-            this.mnuCartoucheModifer.Click += new System.EventHandler(this.mnuCartoucheModifer_Click);
+            this.mnuCartoucheModifier.Name = "mnuCartoucheModifier";
+            this.mnuCartoucheModifier.Size = new System.Drawing.Size(207, 22);
+            this.mnuCartoucheModifier.Text = "Modifier le cartouche";
+            this.mnuCartoucheModifier.Click += new System.EventHandler(this.mnuCartoucheModifier_Click);
             // 
             // mnuCartoucheChoixLogo
             // 
@@ -1268,7 +1268,7 @@ namespace CVue
             // 
             this.panGraphNAAsaoka.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.panGraphNAAsaoka.Controls.Add(this.btnOptionsImpressionAsaoka);
-            this.panGraphNAAsaoka.Controls.Add(this.lblGaphNAAsaoka);
+            this.panGraphNAAsaoka.Controls.Add(this.lblGraphNAAsaoka);
             this.panGraphNAAsaoka.Location = new System.Drawing.Point(405, 225);
             this.panGraphNAAsaoka.Name = "panGraphNAAsaoka";
             this.panGraphNAAsaoka.Size = new System.Drawing.Size(524, 164);
@@ -1285,15 +1285,15 @@ namespace CVue
             this.btnOptionsImpressionAsaoka.UseVisualStyleBackColor = true;
             this.btnOptionsImpressionAsaoka.Click += new System.EventHandler(this.btnOptionsImpressionAsaoka_Click);
             // 
-            // lblGaphNAAsaoka
+            // lblGraphNAAsaoka
             // 
-            this.lblGaphNAAsaoka.AutoSize = true;
-            this.lblGaphNAAsaoka.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
-            this.lblGaphNAAsaoka.Location = new System.Drawing.Point(85, 25);
-            this.lblGaphNAAsaoka.Name = "lblGaphNAAsaoka";
-            this.lblGaphNAAsaoka.Size = new System.Drawing.Size(362, 15);
-            this.lblGaphNAAsaoka.TabIndex = 0;
-            this.lblGaphNAAsaoka.Text = "Ces graphiques ont été désactivés dans les options d\'impression.";
+            this.lblGraphNAAsaoka.AutoSize = true;
+            this.lblGraphNAAsaoka.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
+            this.lblGraphNAAsaoka.Location = new System.Drawing.Point(85, 25);
+            this.lblGraphNAAsaoka.Name = "lblGraphNAAsaoka";
+            this.lblGraphNAAsaoka.Size = new System.Drawing.Size(362, 15);
+            this.lblGraphNAAsaoka.TabIndex = 0;
+            this.lblGraphNAAsaoka.Text = "Ces graphiques ont été désactivés dans les options d\'impression.";
             // 
             // panChoixPointAsaoka
             // 
@@ -1690,7 +1690,7 @@ namespace CVue
             // 
             this.panGraphNAValleLix.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.panGraphNAValleLix.Controls.Add(this.btnOptionsImpressionValleLix);
-            this.panGraphNAValleLix.Controls.Add(this.lblGaphNAValleLix);
+            this.panGraphNAValleLix.Controls.Add(this.lblGraphNAValleLix);
             this.panGraphNAValleLix.Location = new System.Drawing.Point(405, 225);
             this.panGraphNAValleLix.Name = "panGraphNAValleLix";
             this.panGraphNAValleLix.Size = new System.Drawing.Size(524, 164);
@@ -1707,15 +1707,15 @@ namespace CVue
             this.btnOptionsImpressionValleLix.UseVisualStyleBackColor = true;
             this.btnOptionsImpressionValleLix.Click += new System.EventHandler(this.btnOptionsImpressionValleLix_Click);
             // 
-            // lblGaphNAValleLix
+            // lblGraphNAValleLix
             // 
-            this.lblGaphNAValleLix.AutoSize = true;
-            this.lblGaphNAValleLix.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
-            this.lblGaphNAValleLix.Location = new System.Drawing.Point(85, 25);
-            this.lblGaphNAValleLix.Name = "lblGaphNAValleLix";
-            this.lblGaphNAValleLix.Size = new System.Drawing.Size(362, 15);
-            this.lblGaphNAValleLix.TabIndex = 0;
-            this.lblGaphNAValleLix.Text = "Ces graphiques ont été désactivés dans les options d\'impression.";
+            this.lblGraphNAValleLix.AutoSize = true;
+            this.lblGraphNAValleLix.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
+            this.lblGraphNAValleLix.Location = new System.Drawing.Point(85, 25);
+            this.lblGraphNAValleLix.Name = "lblGraphNAValleLix";
+            this.lblGraphNAValleLix.Size = new System.Drawing.Size(362, 15);
+            this.lblGraphNAValleLix.TabIndex = 0;
+            this.lblGraphNAValleLix.Text = "Ces graphiques ont été désactivés dans les options d\'impression.";
             // 
             // btnAnnuleSelecValleLix
             // 
@@ -3132,7 +3132,7 @@ namespace CVue
         private System.Windows.Forms.NumericUpDown nudPasTemps;
         private System.Windows.Forms.Panel panGraphNAAsaoka;
         private System.Windows.Forms.Button btnOptionsImpressionAsaoka;
-        private System.Windows.Forms.Label lblGaphNAAsaoka;
+        private System.Windows.Forms.Label lblGraphNAAsaoka;
         private System.Windows.Forms.Panel panChoixPointAsaoka;
         private System.Windows.Forms.Label lblChoixPointAsaoka;
         private System.Windows.Forms.ComboBox cmbChoixPointAsaoka;
@@ -3183,7 +3183,7 @@ namespace CVue
         private System.Windows.Forms.Label lblT0ValleLix;
         private System.Windows.Forms.Panel panGraphNAValleLix;
         private System.Windows.Forms.Button btnOptionsImpressionValleLix;
-        private System.Windows.Forms.Label lblGaphNAValleLix;
+        private System.Windows.Forms.Label lblGraphNAValleLix;
         private System.Windows.Forms.Button btnAnnuleSelecValleLix;
         private System.Windows.Forms.DataVisualization.Charting.Chart gra2ValleLix;
         private System.Windows.Forms.Panel panChoixPointValleLix;
@@ -3246,7 +3246,7 @@ namespace CVue
         private System.Windows.Forms.ToolStripButton btnActualiser;
         private System.Windows.Forms.ToolStripMenuItem mnuCartouche;
         private System.Windows.Forms.ToolStripMenuItem mnuCartoucheChoixLogo;
-        private System.Windows.Forms.ToolStripMenuItem mnuCartoucheModifer;
+        private System.Windows.Forms.ToolStripMenuItem mnuCartoucheModifier;
         private System.Windows.Forms.ToolStripMenuItem mnuOptionsCouche;
         private System.Windows.Forms.ToolStripMenuItem mnuOptionsCoucheModifier;
         private System.Windows.Forms.ToolStripMenuItem mnuOptionsImpression;

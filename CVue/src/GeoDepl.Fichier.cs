@@ -761,7 +761,7 @@ namespace CVue
         #endregion
         #region Projet cartouche fichier
 
-        private void mnuCartoucheModifer_Click(object sender, EventArgs e)
+        private void mnuCartoucheModifier_Click(object sender, EventArgs e)
         {
             FormCartouche fc = new FormCartouche();
             fc.ShowDialog();

@@ -301,7 +301,7 @@ namespace GeoDepl.Tests
                     File.Delete(fichier);
                     new CVue.GeoDepl("").Dispose();
                     string titre = null;
-                    Faire(f, () => Item(f, "mnuCartoucheModifer").PerformClick(), c => { titre = Fenetre.Controle<TextBox>(c, "txtTitre").Text; Cliquer(c, "btnAnnuler"); });
+                    Faire(f, () => Item(f, "mnuCartoucheModifier").PerformClick(), c => { titre = Fenetre.Controle<TextBox>(c, "txtTitre").Text; Cliquer(c, "btnAnnuler"); });
                     Assert.Equal(CVue.GeoDepl.traitement.getTitreCartouche(), titre);
                     Faire(f, () => Item(f, "mnuCartoucheChoixLogo").PerformClick(), c =>
                     {
@@ -319,7 +319,7 @@ namespace GeoDepl.Tests
                 using (CVue.GeoDepl f = Projet())
                 {
                     string apercu = null;
-                    Faire(f, () => Item(f, "mnuCartoucheModifer").PerformClick(), c =>
+                    Faire(f, () => Item(f, "mnuCartoucheModifier").PerformClick(), c =>
                     {
                         apercu = Fenetre.Controle<PictureBox>(c, "ptbApercu").ImageLocation;
                         string[] noms = { "txtTitre", "txtReference", "txtSignature", "txtTypeFigure", "txtNumFigure", "txtCommentaires1", "txtCommentaires2", "txtCommentaires3" };
