@@ -9,7 +9,7 @@ namespace CMetier
 {
     /// <summary>
     /// Lien entre les fenêtres et les données : points, valeurs, remblai, tableaux d'options, cartouche et fichier projet.
-    /// Les calculs (Asaoka, Recordon, ValleLix, alpha) et les résumés sont dans TraitementDonnees.2.cs.
+    /// Les calculs (Asaoka, Recordon, ValleLix, alpha) et les résumés sont dans TraitementDonnees.Analyses.cs.
     /// </summary>
     public partial class TraitementDonnees
     {
