@@ -240,7 +240,7 @@ namespace CMetier
         /// Courbes de Recordon jusqu'au double du dernier temps mesuré : C constant, moindres carrés, partie primaire de la
         /// courbe primaire et secondaire, courbe primaire et secondaire, secondaire seule, et courbe de ValleLix.
         /// </summary>
-        public void GetCourbesRecodon(string nomPoint, out Dictionary<object, double> dCOZ, out Dictionary<object, double> dMC, out Dictionary<object, double> dPrimaire,
+        public void GetCourbesRecordon(string nomPoint, out Dictionary<object, double> dCOZ, out Dictionary<object, double> dMC, out Dictionary<object, double> dPrimaire,
             out Dictionary<object, double> dPrimaireSecondaire, out Dictionary<object, double> dSecondaire, out Dictionary<object, double> dValleLix)
         {
             Point p = pt(nomPoint);

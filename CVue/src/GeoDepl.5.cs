@@ -644,7 +644,7 @@ namespace CVue
                         Dictionary<object, double> derecordonSecondaireMC = new Dictionary<object, double>();
                         Dictionary<object, double> derecordonSecondaireSeule = new Dictionary<object, double>();
                         Dictionary<object, double> derecordonAL = new Dictionary<object, double>();
-                        traitement.GetCourbesRecodon(nomPoint, out derecordonCOZ, out derecordonMC, out derecordonSecondaireCOZ, out derecordonSecondaireMC, out derecordonSecondaireSeule, out derecordonAL);
+                        traitement.GetCourbesRecordon(nomPoint, out derecordonCOZ, out derecordonMC, out derecordonSecondaireCOZ, out derecordonSecondaireMC, out derecordonSecondaireSeule, out derecordonAL);
                         Dictionary<object, double> dpt = traitement.GetActivePoints(nomPoint);
                         dateMinPoint = traitement.getDateMin(nomPoint);
                         DateTime dateMax = traitement.getDateMax(nomPoint);
