@@ -268,9 +268,9 @@ namespace CMetier
 
                                     case "Point":
                                         bool isRemblai = false;
-                                        bool isTousPtsAlShmrani = true;
+                                        bool isTousPtsValleLix = true;
                                         bool imprAsaoka = false, imprRecordon = false, imprValleLix = false, imprAlpha = false, imposeXGraphRecordon = false, initGrapheOne = false;
-                                        int nbValAsa = 3, T0AlS = 0;
+                                        int nbValAsa = 3, T0ValleLix = 0;
                                         double epCoucheCompress = 0.0, propTassPrim = 0.824;
                                         double pasAsaoka = 1.0, TminValleLix = -1.0, TmaxValleLix = -1.0;
                                         DateTime dMinXGraph = DateTime.Now, dMaxXGraph = DateTime.Now;
@@ -325,7 +325,7 @@ namespace CMetier
                                                         pasAsaoka = Convert.ToDouble(reader.ReadContentAsString());
                                                         break;
                                                     case "T0ValleLix":
-                                                        T0AlS = Convert.ToInt32(reader.ReadContentAsString());
+                                                        T0ValleLix = Convert.ToInt32(reader.ReadContentAsString());
                                                         break;
                                                     case "PropTassPrimValleLix":
                                                         propTassPrim = Convert.ToDouble(reader.ReadContentAsString());
@@ -395,7 +395,7 @@ namespace CMetier
 
                                                     case "TousPtsValleLix":
                                                         if (reader.ReadContentAsString().Equals("False"))
-                                                            isTousPtsAlShmrani = false;
+                                                            isTousPtsValleLix = false;
                                                         break;
                                                     case "ImposeXGra":
                                                         string imposeXGra = reader.ReadContentAsString();
@@ -429,7 +429,7 @@ namespace CMetier
                                             }
 
                                             newEnsemble.addPoint(new Point(date, isRemblai, epCoucheCompress, imprAsaoka, imprRecordon, imprValleLix, imprAlpha,
-                                                nbValAsa, pasAsaoka, T0AlS, propTassPrim, TminValleLix, TmaxValleLix, isTousPtsAlShmrani,
+                                                nbValAsa, pasAsaoka, T0ValleLix, propTassPrim, TminValleLix, TmaxValleLix, isTousPtsValleLix,
                                                 affRecordCOZ, affRecordPrimMC, affRecordPrimSecMC, affRecordSecMC, affValleLix, affAsaoka, affFinRecordon,
                                                 imposeXGraphRecordon, dMinXGraph, dMaxXGraph, vMinXGraph, vMaxXGraph, initGrapheOne));
 
