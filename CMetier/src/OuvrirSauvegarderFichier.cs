@@ -134,7 +134,7 @@ namespace CMetier
 
 
             //Sauvegarde pour ouvrir les anciens projets
-            String date = "name";
+            String nomPoint = "name";
             bool isDateSauvegarde = false;
             bool isunit = false;
             String dateValeur = DateTime.MinValue.ToString();
@@ -296,7 +296,7 @@ namespace CMetier
                                                         }
                                                         break;
                                                     case "Nom":
-                                                        date = reader.ReadContentAsString();
+                                                        nomPoint = reader.ReadContentAsString();
 
                                                         break;
                                                     case "EpaisseurCoucheCompressible":
@@ -428,7 +428,7 @@ namespace CMetier
                                                 }
                                             }
 
-                                            newEnsemble.addPoint(new Point(date, isRemblai, epCoucheCompress, imprAsaoka, imprRecordon, imprValleLix, imprAlpha,
+                                            newEnsemble.addPoint(new Point(nomPoint, isRemblai, epCoucheCompress, imprAsaoka, imprRecordon, imprValleLix, imprAlpha,
                                                 nbValAsa, pasAsaoka, T0ValleLix, propTassPrim, TminValleLix, TmaxValleLix, isTousPtsValleLix,
                                                 affRecordCOZ, affRecordPrimMC, affRecordPrimSecMC, affRecordSecMC, affValleLix, affAsaoka, affFinRecordon,
                                                 imposeXGraphRecordon, dMinXGraph, dMaxXGraph, vMinXGraph, vMaxXGraph, initGrapheOne));
@@ -529,17 +529,17 @@ namespace CMetier
 
 
                                             }
-                                            else if (newEnsemble.Points[date].Valeurs.Count > 0)
+                                            else if (newEnsemble.Points[nomPoint].Valeurs.Count > 0)
                                             {
-                                                valueTime = (valueDate - newEnsemble.Points[date].Valeurs[currentKey].Date).TotalDays;
+                                                valueTime = (valueDate - newEnsemble.Points[nomPoint].Valeurs[currentKey].Date).TotalDays;
                                             }
-                                            if (newEnsemble.Points[date].Valeurs.Count == 0)
+                                            if (newEnsemble.Points[nomPoint].Valeurs.Count == 0)
                                             {
-                                                currentKey = newEnsemble.Points[date].AddValeur(isValueActive, valueDate, valueTime, valDpl, valAlt);
+                                                currentKey = newEnsemble.Points[nomPoint].AddValeur(isValueActive, valueDate, valueTime, valDpl, valAlt);
                                             }
                                             else
                                             {
-                                                newEnsemble.Points[date].AddValeur(isValueActive, valueDate, valueTime, valDpl, valAlt);
+                                                newEnsemble.Points[nomPoint].AddValeur(isValueActive, valueDate, valueTime, valDpl, valAlt);
                                             }
                                         }
                                         break;
@@ -776,7 +776,7 @@ namespace CMetier
                     {
                     
                         // L'ancien format n'ajoute son repère à l'ensemble qu'ensuite
-                        Point pointLu = isProjet ? newEnsemble.Points[date] : newPoint;
+                        Point pointLu = isProjet ? newEnsemble.Points[nomPoint] : newPoint;
                         TimeSpan ts = pointLu.LastActiveValue().Date - pointLu.FirstActiveValue().Date;
                         double dts = pointLu.LastActiveValue().Temps - pointLu.FirstActiveValue().Temps;
                         if (ts.Days <= 0 && dts > 0)
