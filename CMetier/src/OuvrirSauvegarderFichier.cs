@@ -508,13 +508,13 @@ namespace CMetier
                                                 switch (options.ContainsKey("UniteTemps") ? options["UniteTemps"] : Options.uniteTemps.ToString())
                                                 {
                                                     case "annees":
-                                                        multiplicationTps = 365.25;
+                                                        multiplicationTps = Options.coeff_unite_temps.annees;
                                                         break;
                                                     case "mois":
-                                                        multiplicationTps = 30.5;
+                                                        multiplicationTps = Options.coeff_unite_temps.mois;
                                                         break;
                                                     case "semaines":
-                                                        multiplicationTps = 7;
+                                                        multiplicationTps = Options.coeff_unite_temps.semaines;
                                                         break;
                                                     default:
                                                         break;
