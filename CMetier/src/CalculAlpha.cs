@@ -21,20 +21,20 @@ namespace CMetier
 
             epaisseur = p.EpCoucheCompressible;
 
-            int tmps_jour_per_an_educ = 36525;
+            int decalageTemps = 36525;
             List<KeyValuePair<string, Valeur>> ValsActivesPts = p.ValeursActives;
 
-            t0 = p.getTempsDays(ValsActivesPts[0].Key) + tmps_jour_per_an_educ;
+            t0 = p.getTempsDays(ValsActivesPts[0].Key) + decalageTemps;
 
             foreach (KeyValuePair<string, Valeur> valeur_actives_point in ValsActivesPts)
             {
-                double tpsFinal = p.getTempsDays(valeur_actives_point.Key) + tmps_jour_per_an_educ;
+                double tpsFinal = p.getTempsDays(valeur_actives_point.Key) + decalageTemps;
                 if (tpsFinal != t0)
                 {
                     double depl = p.getDeplacement(valeur_actives_point.Key);
                     double alpha = depl / epaisseur / Math.Log10(tpsFinal / t0);
 
-                    dXYAlpha.Add(tpsFinal- tmps_jour_per_an_educ, alpha);
+                    dXYAlpha.Add(tpsFinal- decalageTemps, alpha);
                 }
             }
         }
@@ -69,10 +69,10 @@ namespace CMetier
         /// <returns>double, alpha.</returns>
         public static double GetAlphaAsymptote(CFormatDonnees.Point p, bool isDate, double tpsAsymptote, double deplAsymptote)
         {
-            int tmps_jour_per_an_educ = 36525;
+            int decalageTemps = 36525;
 
-            t0 = p.getTempsDays(p.ValeursActives[0].Key) + tmps_jour_per_an_educ;
-            double alphaAsymptote = deplAsymptote / epaisseur / Math.Log10((tpsAsymptote + tmps_jour_per_an_educ) / t0);
+            t0 = p.getTempsDays(p.ValeursActives[0].Key) + decalageTemps;
+            double alphaAsymptote = deplAsymptote / epaisseur / Math.Log10((tpsAsymptote + decalageTemps) / t0);
             return alphaAsymptote;
         }
 
