@@ -72,8 +72,7 @@ namespace CMetier
             int decalageTemps = 36525;
 
             t0 = p.getTempsDays(p.ValeursActives[0].Key) + decalageTemps;
-            double alphaAsymptote = deplAsymptote / epaisseur / Math.Log10((tpsAsymptote + decalageTemps) / t0);
-            return alphaAsymptote;
+            return deplAsymptote / epaisseur / Math.Log10((tpsAsymptote + decalageTemps) / t0);
         }
 
     }
