@@ -179,8 +179,8 @@ namespace CMetier
             if (!m_EndOfStream)
             {
                 m_Value = string.Empty;
-                Range cursororcell_value = (Range)m_Worksheet.Cells[m_RowIndex, m_ColumnIndex];
-                m_Value = (cursororcell_value.Value != null) ? cursororcell_value.Value.ToString() : string.Empty;
+                Range cell = (Range)m_Worksheet.Cells[m_RowIndex, m_ColumnIndex];
+                m_Value = (cell.Value != null) ? cell.Value.ToString() : string.Empty;
                 if (m_ColumnIndex == m_ColumnCount)
                 {
                     if (m_RowIndex < m_RowCount)
