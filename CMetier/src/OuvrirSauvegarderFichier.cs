@@ -134,7 +134,7 @@ namespace CMetier
 
 
             //Sauvegarde pour ouvrir les anciens projets
-            String date = "name";
+            String nomPoint = "name";
             bool isDateSauvegarde = false;
             bool isunit = false;
             String dateValeur = DateTime.MinValue.ToString();
@@ -268,9 +268,9 @@ namespace CMetier
 
                                     case "Point":
                                         bool isRemblai = false;
-                                        bool isTousPtsAlShmrani = true;
+                                        bool isTousPtsValleLix = true;
                                         bool imprAsaoka = false, imprRecordon = false, imprValleLix = false, imprAlpha = false, imposeXGraphRecordon = false, initGrapheOne = false;
-                                        int nbValAsa = 3, T0AlS = 0;
+                                        int nbValAsa = 3, T0ValleLix = 0;
                                         double epCoucheCompress = 0.0, propTassPrim = 0.824;
                                         double pasAsaoka = 1.0, TminValleLix = -1.0, TmaxValleLix = -1.0;
                                         DateTime dMinXGraph = DateTime.Now, dMaxXGraph = DateTime.Now;
@@ -296,7 +296,7 @@ namespace CMetier
                                                         }
                                                         break;
                                                     case "Nom":
-                                                        date = reader.ReadContentAsString();
+                                                        nomPoint = reader.ReadContentAsString();
 
                                                         break;
                                                     case "EpaisseurCoucheCompressible":
@@ -325,7 +325,7 @@ namespace CMetier
                                                         pasAsaoka = Convert.ToDouble(reader.ReadContentAsString());
                                                         break;
                                                     case "T0ValleLix":
-                                                        T0AlS = Convert.ToInt32(reader.ReadContentAsString());
+                                                        T0ValleLix = Convert.ToInt32(reader.ReadContentAsString());
                                                         break;
                                                     case "PropTassPrimValleLix":
                                                         propTassPrim = Convert.ToDouble(reader.ReadContentAsString());
@@ -395,7 +395,7 @@ namespace CMetier
 
                                                     case "TousPtsValleLix":
                                                         if (reader.ReadContentAsString().Equals("False"))
-                                                            isTousPtsAlShmrani = false;
+                                                            isTousPtsValleLix = false;
                                                         break;
                                                     case "ImposeXGra":
                                                         string imposeXGra = reader.ReadContentAsString();
@@ -428,8 +428,8 @@ namespace CMetier
                                                 }
                                             }
 
-                                            newEnsemble.addPoint(new Point(date, isRemblai, epCoucheCompress, imprAsaoka, imprRecordon, imprValleLix, imprAlpha,
-                                                nbValAsa, pasAsaoka, T0AlS, propTassPrim, TminValleLix, TmaxValleLix, isTousPtsAlShmrani,
+                                            newEnsemble.addPoint(new Point(nomPoint, isRemblai, epCoucheCompress, imprAsaoka, imprRecordon, imprValleLix, imprAlpha,
+                                                nbValAsa, pasAsaoka, T0ValleLix, propTassPrim, TminValleLix, TmaxValleLix, isTousPtsValleLix,
                                                 affRecordCOZ, affRecordPrimMC, affRecordPrimSecMC, affRecordSecMC, affValleLix, affAsaoka, affFinRecordon,
                                                 imposeXGraphRecordon, dMinXGraph, dMaxXGraph, vMinXGraph, vMaxXGraph, initGrapheOne));
 
@@ -508,13 +508,13 @@ namespace CMetier
                                                 switch (options.ContainsKey("UniteTemps") ? options["UniteTemps"] : Options.uniteTemps.ToString())
                                                 {
                                                     case "annees":
-                                                        multiplicationTps = 365.25;
+                                                        multiplicationTps = Options.coeff_unite_temps.annees;
                                                         break;
                                                     case "mois":
-                                                        multiplicationTps = 30.5;
+                                                        multiplicationTps = Options.coeff_unite_temps.mois;
                                                         break;
                                                     case "semaines":
-                                                        multiplicationTps = 7;
+                                                        multiplicationTps = Options.coeff_unite_temps.semaines;
                                                         break;
                                                     default:
                                                         break;
@@ -529,17 +529,17 @@ namespace CMetier
 
 
                                             }
-                                            else if (newEnsemble.Points[date].Valeurs.Count > 0)
+                                            else if (newEnsemble.Points[nomPoint].Valeurs.Count > 0)
                                             {
-                                                valueTime = (valueDate - newEnsemble.Points[date].Valeurs[currentKey].Date).TotalDays;
+                                                valueTime = (valueDate - newEnsemble.Points[nomPoint].Valeurs[currentKey].Date).TotalDays;
                                             }
-                                            if (newEnsemble.Points[date].Valeurs.Count == 0)
+                                            if (newEnsemble.Points[nomPoint].Valeurs.Count == 0)
                                             {
-                                                currentKey = newEnsemble.Points[date].AddValeur(isValueActive, valueDate, valueTime, valDpl, valAlt);
+                                                currentKey = newEnsemble.Points[nomPoint].AddValeur(isValueActive, valueDate, valueTime, valDpl, valAlt);
                                             }
                                             else
                                             {
-                                                newEnsemble.Points[date].AddValeur(isValueActive, valueDate, valueTime, valDpl, valAlt);
+                                                newEnsemble.Points[nomPoint].AddValeur(isValueActive, valueDate, valueTime, valDpl, valAlt);
                                             }
                                         }
                                         break;
@@ -776,7 +776,7 @@ namespace CMetier
                     {
                     
                         // L'ancien format n'ajoute son repère à l'ensemble qu'ensuite
-                        Point pointLu = isProjet ? newEnsemble.Points[date] : newPoint;
+                        Point pointLu = isProjet ? newEnsemble.Points[nomPoint] : newPoint;
                         TimeSpan ts = pointLu.LastActiveValue().Date - pointLu.FirstActiveValue().Date;
                         double dts = pointLu.LastActiveValue().Temps - pointLu.FirstActiveValue().Temps;
                         if (ts.Days <= 0 && dts > 0)
