@@ -643,8 +643,8 @@ namespace CVue
                         Dictionary<object, double> derecordonSecondaireCOZ = new Dictionary<object, double>();
                         Dictionary<object, double> derecordonSecondaireMC = new Dictionary<object, double>();
                         Dictionary<object, double> derecordonSecondaireSeule = new Dictionary<object, double>();
-                        Dictionary<object, double> derecordonAL = new Dictionary<object, double>();
-                        traitement.GetCourbesRecordon(nomPoint, out derecordonCOZ, out derecordonMC, out derecordonSecondaireCOZ, out derecordonSecondaireMC, out derecordonSecondaireSeule, out derecordonAL);
+                        Dictionary<object, double> derecordonValleLix = new Dictionary<object, double>();
+                        traitement.GetCourbesRecordon(nomPoint, out derecordonCOZ, out derecordonMC, out derecordonSecondaireCOZ, out derecordonSecondaireMC, out derecordonSecondaireSeule, out derecordonValleLix);
                         Dictionary<object, double> dpt = traitement.GetActivePoints(nomPoint);
                         dateMinPoint = traitement.getDateMin(nomPoint);
                         DateTime dateMax = traitement.getDateMax(nomPoint);
@@ -822,7 +822,7 @@ namespace CVue
                             series.Color = Color.LightSeaGreen;
                             series.ChartType = SeriesChartType.Line;
                             series.BorderWidth = 2;
-                            foreach (var paire in derecordonAL)
+                            foreach (var paire in derecordonValleLix)
                             {
                                 double valDeplValleLix = TraitementOptions.ConversionDeplacementInUnit(paire.Value);
 
@@ -833,7 +833,7 @@ namespace CVue
                                         max = valDeplValleLix;
                                 }
                             }
-                            ptFinRecordon = derecordonAL.Keys.Last();
+                            ptFinRecordon = derecordonValleLix.Keys.Last();
                         }
 
                         if (traitement.getAffichFinRecordon(nomPoint) && traitement.isImprimeRecordon(nomPoint))
