@@ -1393,7 +1393,7 @@ namespace CVue
                 double TmpX = minX;
 
                 // valeur tmp pour savoir si on avait nbCol = 1
-                int cptForRendre = 1;
+                int cptGraduations = 1;
 
                 // placement du nom
                 float decalY2 = (float)(0.3 * unite);
@@ -1434,7 +1434,7 @@ namespace CVue
                     posX2 = i - decalX3;
 
                     // décalage
-                    if (cptForRendre % 2 == 0)
+                    if (cptGraduations % 2 == 0)
                     {
                         posY = yFin + decalY2;
                     }
@@ -1449,7 +1449,7 @@ namespace CVue
                     TmpX += intervalX;
 
                     // incrémentation
-                    cptForRendre++;
+                    cptGraduations++;
                 }
 
 
@@ -1459,7 +1459,7 @@ namespace CVue
 
                 // dessiner l'abscisse
                 posX2 = xFin - decalX3;
-                if (cptForRendre % 2 == 0)
+                if (cptGraduations % 2 == 0)
                 {
                     posY = yFin + decalY2;
                 }
@@ -1821,8 +1821,8 @@ namespace CVue
                 float largeur = wGraph * unite;
 
                 // coordonnées de l'écriture
-                float yDebECri = ptHautGauche.Y + (hLigneTitre + hLignesVals * (i - numVal)) * unite + decalage;
-                float xDebECri = ptHautGauche.X + decalage;
+                float yDebEcriture = ptHautGauche.Y + (hLigneTitre + hLignesVals * (i - numVal)) * unite + decalage;
+                float xDebEcriture = ptHautGauche.X + decalage;
 
                 if (!onlyDates)
                 {
@@ -1852,10 +1852,10 @@ namespace CVue
                         float widthLigne = (float)(largColRecordon[j] * unite) - (2 * decalage);
 
                         // dessiner la valeur
-                        graphics.DrawString(txt, font, b, new RectangleF(xDebECri, yDebECri, widthLigne, hLigneTitre * unite - 2 * decalage), format);
+                        graphics.DrawString(txt, font, b, new RectangleF(xDebEcriture, yDebEcriture, widthLigne, hLigneTitre * unite - 2 * decalage), format);
 
                         // décalage pour la colonne suivante
-                        xDebECri += widthLigne + 2 * decalage;
+                        xDebEcriture += widthLigne + 2 * decalage;
                     }
                 }
             }
@@ -2072,78 +2072,78 @@ namespace CVue
                 float largeur;
 
                 // coordonnées de l'écriture
-                float xDebECri = ptHautGauche.X + decalage;
-                float yDebECri;
+                float xDebEcriture = ptHautGauche.X + decalage;
+                float yDebEcriture;
 
-                yDebECri = ptHautGauche.Y + (hLigneTitre + hLignesVals * (numLignePourNVals)) * unite + decalage;
+                yDebEcriture = ptHautGauche.Y + (hLigneTitre + hLignesVals * (numLignePourNVals)) * unite + decalage;
 
                 // col1
                 int decalTab = 0;
                 largeur = (float)(largColGlobal[decalTab] * unite) - 2 * decalage;
 
-                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebECri, yDebECri, largeur, hauteur), format);
+                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebEcriture, yDebEcriture, largeur, hauteur), format);
 
                 // col2
                 decalTab = 1;
-                xDebECri += (float)(largColGlobal[decalTab - 1] * unite);
+                xDebEcriture += (float)(largColGlobal[decalTab - 1] * unite);
                 largeur = (float)largColGlobal[decalTab] * unite - 2 * decalage;
-                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebECri, yDebECri, largeur, hauteur), format);
+                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebEcriture, yDebEcriture, largeur, hauteur), format);
 
                 // col3
                 decalTab = 2;
-                xDebECri += (float)(largColGlobal[decalTab - 1] * unite);
+                xDebEcriture += (float)(largColGlobal[decalTab - 1] * unite);
                 largeur = (float)largColGlobal[decalTab] * unite - 2 * decalage;
-                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebECri, yDebECri, largeur, hauteur), format);
+                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebEcriture, yDebEcriture, largeur, hauteur), format);
 
                 // col4
                 decalTab = 3;
-                xDebECri += (float)(largColGlobal[decalTab - 1] * unite);
+                xDebEcriture += (float)(largColGlobal[decalTab - 1] * unite);
                 largeur = (float)largColGlobal[decalTab] * unite - 2 * decalage;
-                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebECri, yDebECri, largeur, hauteur), format);
+                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebEcriture, yDebEcriture, largeur, hauteur), format);
 
                 // col5
                 decalTab = 4;
-                xDebECri += (float)(largColGlobal[decalTab - 1] * unite);
+                xDebEcriture += (float)(largColGlobal[decalTab - 1] * unite);
                 largeur = (float)largColGlobal[decalTab] * unite - 2 * decalage;
-                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebECri, yDebECri, largeur, hauteur), format);
+                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebEcriture, yDebEcriture, largeur, hauteur), format);
 
                 // col6
                 decalTab = 5;
-                xDebECri += (float)(largColGlobal[decalTab - 1] * unite);
+                xDebEcriture += (float)(largColGlobal[decalTab - 1] * unite);
                 largeur = (float)largColGlobal[decalTab] * unite - 2 * decalage;
-                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebECri, yDebECri, largeur, hauteur), format);
+                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebEcriture, yDebEcriture, largeur, hauteur), format);
 
                 // col7
                 decalTab = 6;
-                xDebECri += (float)(largColGlobal[decalTab - 1] * unite);
+                xDebEcriture += (float)(largColGlobal[decalTab - 1] * unite);
                 largeur = (float)largColGlobal[decalTab] * unite - 2 * decalage;
-                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebECri, yDebECri, largeur, hauteur), format);
+                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebEcriture, yDebEcriture, largeur, hauteur), format);
 
                 // col8
                 decalTab = 7;
-                xDebECri += (float)(largColGlobal[decalTab - 1] * unite);
+                xDebEcriture += (float)(largColGlobal[decalTab - 1] * unite);
                 largeur = (float)largColGlobal[decalTab] * unite - 2 * decalage;
-                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebECri, yDebECri, largeur, hauteur), format);
+                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebEcriture, yDebEcriture, largeur, hauteur), format);
 
                 // col9
                 decalTab = 8;
-                xDebECri += (float)(largColGlobal[decalTab - 1] * unite);
+                xDebEcriture += (float)(largColGlobal[decalTab - 1] * unite);
                 largeur = (float)largColGlobal[decalTab] * unite - 2 * decalage;
-                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebECri, yDebECri, largeur, hauteur), format);
+                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebEcriture, yDebEcriture, largeur, hauteur), format);
 
                 // col10
                 decalTab = 9;
-                xDebECri += (float)(largColGlobal[decalTab - 1] * unite);
+                xDebEcriture += (float)(largColGlobal[decalTab - 1] * unite);
                 largeur = (float)largColGlobal[decalTab] * unite - 2 * decalage;
-                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebECri, yDebECri, largeur, hauteur), format);
+                graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebEcriture, yDebEcriture, largeur, hauteur), format);
 
                 if (isDeplEstime)
                 {
                     // col11
                     decalTab = 10;
-                    xDebECri += (float)(largColGlobal[decalTab - 1] * unite);
+                    xDebEcriture += (float)(largColGlobal[decalTab - 1] * unite);
                     largeur = (float)largColGlobal[decalTab] * unite - 2 * decalage;
-                    graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebECri, yDebECri, largeur, hauteur), format);
+                    graphics.DrawString(table.Rows[i][decalTab].ToString(), font, b, new RectangleF(xDebEcriture, yDebEcriture, largeur, hauteur), format);
                 }
             }
 
@@ -2273,7 +2273,7 @@ namespace CVue
         {
             // police d'écriture
             Font cartoucheFont = new Font(font.FontFamily, 6);
-            Font cartoucheFontNail = new Font(font.FontFamily, 7);
+            Font cartoucheFontCommentaires = new Font(font.FontFamily, 7);
             Font titreFont = new Font(font.FontFamily, 8, FontStyle.Bold);
 
             // couleur d'écriture
@@ -2345,7 +2345,7 @@ namespace CVue
             int iCom = 0;
             foreach (string com in commentaires)
             {
-                graphics.DrawString(com, cartoucheFontNail, b, new RectangleF(ptHautGauche.X + wColonne1C + decalage, ptHautGauche.Y + hLigne1C + (float)(iCom * 0.4 * unite), (float)(9.7 * unite) - 2 * decalage, (float)(0.4 * unite)), format);
+                graphics.DrawString(com, cartoucheFontCommentaires, b, new RectangleF(ptHautGauche.X + wColonne1C + decalage, ptHautGauche.Y + hLigne1C + (float)(iCom * 0.4 * unite), (float)(9.7 * unite) - 2 * decalage, (float)(0.4 * unite)), format);
                 iCom++;
             }
 
@@ -2359,7 +2359,7 @@ namespace CVue
 
             // dispose
             cartoucheFont.Dispose();
-            cartoucheFontNail.Dispose();
+            cartoucheFontCommentaires.Dispose();
             titreFont.Dispose();
             b.Dispose();
             format.Dispose();
